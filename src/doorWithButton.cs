@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class doorWithButton : MonoBehaviour
+{
+	void Start()
+	{
+		
+	}
+	void Update()
+	{
+		
+	}
+}

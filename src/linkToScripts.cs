@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class linkToScripts : MonoBehaviour
+{
+    public GameObject enemyScript;
+
+    public void destr()
+    {
+        Destroy(this.gameObject);
+    }
+}
