@@ -14,7 +14,7 @@ public class Arrow : MonoBehaviour {
 	
 	public float damagePercent;
 
-	public enum Type {normal, Piercing, Explosive, onlyEnemyes, none};
+	public enum Type {normal, Piercing, Explosive, onlyEnemyes, none, block};
 	public Type type;
 	public enum DamageType {col, fire, ice, lightning, wind, stone, light, dark, pure};
 	public DamageType damageType;

@@ -17,7 +17,7 @@ if (col.tag == "EnemyMissile" && col.GetComponent<Arrow>().type != Arrow.Type.Ex
 
 
 Text dam = Instantiate(Pelrinix.GetComponent<PelrinixController>().text, Pelrinix.GetComponent<PelrinixController>().textSpawn.transform.position, Quaternion.identity, Pelrinix.GetComponent<PelrinixController>().textSpawn.transform.parent);    //Уменьшение здоровья в зависимости от типа урона
-if (col.GetComponent<Arrow>().damageType == Arrow.DamageType.clean) 
+if (col.GetComponent<Arrow>().damageType == Arrow.DamageType.col) 
 {Pelrinix.GetComponent<PelrinixStats>().health -= col.GetComponent<Arrow>().damagePercent / 100 * Pelrinix.GetComponent<PelrinixStats>().damageResist;
 dam.text = "-" + Mathf.RoundToInt(col.GetComponent<Arrow>().damagePercent / 100 * Pelrinix.GetComponent<PelrinixStats>().damageResist);}
 if (col.GetComponent<Arrow>().damageType == Arrow.DamageType.fire) 

@@ -203,7 +203,7 @@ public class EnemyStats : MonoBehaviour
             if (hero.GetComponent<PelrinixController>().attack && !gameObject.GetComponent<enemyDamageTaken>().damageTaken && !col.GetComponent<Weapon>().IceHammer && !col.GetComponent<Weapon>().Familiar)
             {
                 Text itemText = Instantiate(text, textSpawn.transform.position, Quaternion.identity, textSpawn.transform.parent);
-                if (hero.GetComponent<PelrinixController>().type == PelrinixController.AttackType.Cutting)
+                if (hero.GetComponent<PelrinixController>().type == PelrinixController.AttackType.Stitching)
                 {
                     Health -= (hero.GetComponent<PelrinixStats>().damage / 100) * ResistCol;
                     itemText.GetComponent<Text>().text = "-" + Mathf.RoundToInt(hero.GetComponent<PelrinixStats>().damage / 100 * ResistCol);
@@ -295,7 +295,7 @@ public class EnemyStats : MonoBehaviour
         {
             if (!col.GetComponent<Arrow>().NoText)
             {
-                if (col.GetComponent<Arrow>().damageType == Arrow.DamageType.normal)
+                if (col.GetComponent<Arrow>().damageType == Arrow.DamageType.col)
                 {
                     Text itemText = Instantiate(text, col.transform.position, Quaternion.identity, textSpawn.transform.parent);
                     if (col.GetComponent<Arrow>().TextOnEnemy)

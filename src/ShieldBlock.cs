@@ -25,7 +25,7 @@ public class ShieldBlock : MonoBehaviour
         {
             if(col.GetComponent<Arrow>().noShield == false)
             {
-                if(col.GetComponent<Arrow>().damageType == Arrow.DamageType.physical)
+                if(col.GetComponent<Arrow>().damageType == Arrow.DamageType.col)
                 {
                     dmg = col.GetComponent<Arrow>().damagePercent / 100 * Pelrinix.GetComponent<PelrinixStats>().damageResist;
                 }
@@ -65,7 +65,7 @@ public class ShieldBlock : MonoBehaviour
             }
             if (col.GetComponent<Arrow>().noShield == true)
             {
-                if (col.GetComponent<Arrow>().damageType == Arrow.DamageType.physical)
+                if (col.GetComponent<Arrow>().damageType == Arrow.DamageType.col)
                 {
                     dmg = col.GetComponent<Arrow>().damagePercent / 100 * Pelrinix.GetComponent<PelrinixStats>().damageResist;
                 }

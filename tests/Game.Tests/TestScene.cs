@@ -1,0 +1,31 @@
+// What every test shares: one test at a time (the engine is one), a PlayerPrefs file of the
+// tests' own, and an empty scene to start from.
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Game.Tests
+{
+    public abstract class TestScene
+    {
+        protected TestScene()
+        {
+            Environment.SetEnvironmentVariable("PELRINIX_PREFS", Path.Combine(Path.GetTempPath(), "pelrinix-tests-" + Environment.ProcessId + ".txt"));
+            PlayerPrefs.Reload();
+            PlayerPrefs.DeleteAll();
+            PlayerPrefs.Save();
+            Application.systemLanguage = SystemLanguage.English;
+            Example.Scene.New();
+        }
+
+        /// A restart of the program: what was not saved is gone, and the scene is empty.
+        protected static void Restart()
+        {
+            PlayerPrefs.Reload();
+            Example.Scene.New();
+        }
+    }
+}
