@@ -29,7 +29,7 @@ namespace Example
         public Button newGame, continueGame, bossRushButton;
     }
 
-    public static class Scene
+    public static partial class Scene
     {
         static GameObject placeholders;
 
