@@ -15,13 +15,35 @@ namespace Example
             Menu menu = Scene.BuildMenu();
             Engine.Frame();
             Scene.Click(menu.newGame);
-            Console.WriteLine("New game asked for scene " + SceneManager.requestedScene);
+            int scene = SceneManager.requestedScene;
+            Console.WriteLine("New game asked for scene " + scene);
+            Console.WriteLine("PlayerPrefs after New game: sound " + (PlayerPrefs.GetInt("sound", 1) == 0 ? "off" : "on") + ", music " + (PlayerPrefs.GetInt("music", 1) == 0 ? "off" : "on")
+                + " Prolog=" + PlayerPrefs.GetInt("Prolog") + " LoadScene set=" + PlayerPrefs.HasKey("LoadScene"));
 
             Scene.New();
             Hero h = Scene.BuildHero();
+            Engine.Run(2);
+            Print("Scene " + scene + " built", h);
+
+            Input.Press(KeyCode.RightArrow);
+            Engine.Run(25);
+            Print("Walking right", h);
+            Input.Release(KeyCode.RightArrow);
+            Engine.Frame();
+
+            Scene.Tap(KeyCode.Keypad4);
             Engine.Run(5);
-            Console.WriteLine("errors: " + Engine.errors.Count);
-            foreach (var e in System.Linq.Enumerable.Distinct(System.Linq.Enumerable.Select(Engine.errors, x => x.GetType().Name + " " + x.StackTrace.Split('\n')[0]))) Console.WriteLine(e);
+            Print("Attacking", h);
+            Engine.Run(30);
+            Print("Attack over", h);
+            Console.WriteLine("Script errors: " + Engine.errors.Count);
+        }
+
+        static void Print(string what, Hero h)
+        {
+            Console.WriteLine(what + ": position " + h.go.transform.position + ", facing right " + h.ctl.rotateRight
+                + ", health " + h.stats.health + ", mana " + h.stats.mana + ", level " + h.stats.level + ", gold " + h.stats.gold
+                + ", Run " + h.go.GetComponent<Animator>().GetBool("Run") + ", attack " + h.ctl.attack + ", attackAnim " + h.ctl.attackAnim.ToString("F2"));
         }
     }
 }
