@@ -18,6 +18,8 @@ namespace Example
         public EnemyKills kills;
         public Statistics statistics;
         public BoxCollider2D body;
+        /// The hero's ground and water sensor at his feet: Touch it with a "Ground", "OnWater" or "InWater" collider.
+        public BoxCollider2D groundCheck;
     }
 
     /// The main menu's parts.
@@ -206,6 +208,11 @@ namespace Example
             h.weaponCollider.transform.SetParent(h.go.transform, false);
             h.weaponCollider.AddComponent<BoxCollider2D>();
             h.weaponCollider.AddComponent<Weapon>().hero = h.go;
+
+            var sensor = new GameObject("GroundCheck");
+            sensor.transform.SetParent(h.go.transform, false);
+            h.groundCheck = sensor.AddComponent<BoxCollider2D>();
+            sensor.AddComponent<PelrinixGroundCheck>().Pelrinix = h.go;
 
             h.magic = Fill(h.go.AddComponent<PelrinixMagic>());
             h.kills = h.go.AddComponent<EnemyKills>();
