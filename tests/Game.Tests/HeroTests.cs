@@ -6,9 +6,11 @@ using Xunit;
 
 namespace Game.Tests
 {
-    public class HeroTests : TestScene
+    public class HeroTests : TestScene, System.IDisposable
     {
         public HeroTests() { Engine.throwErrors = true; }
+        public void Dispose() { Engine.throwErrors = false; }
+
         static Animator Anim(Hero h) { return h.go.GetComponent<Animator>(); }
         static Rigidbody2D Body(Hero h) { return h.go.GetComponent<Rigidbody2D>(); }
         static float X(Hero h) { return h.go.transform.position.x; }
@@ -264,6 +266,93 @@ namespace Game.Tests
             float healed = h.stats.health;
             Engine.Run(60);
             Assert.Equal(healed, h.stats.health);
+        }
+
+        [Fact]
+        public void SpikesCeilingSpikesAndBarrierHurtEachWithItsKnockbackAndCooldown()
+        {
+            Hero h = Scene.BuildHero();
+            BoxCollider2D hurt = Scene.HurtBox(h);
+            Scene.Tap(KeyCode.RightArrow);
+            float resist = h.stats.damageResist;
+
+            Collider2D spikes = Scene.Hazard("Spikes", new Vector2(0, -1), 30).GetComponent<Collider2D>();
+            Engine.Touch(hurt, spikes);
+            Engine.Frame();
+            Assert.Equal(100 - 0.3f * resist, h.stats.health, 2);
+            Assert.Equal(new Vector2(-60, 40), Body(h).velocity);
+            Assert.True(h.ctl.DamageTaken);
+            Engine.Run(45);
+            Assert.Equal(100 - 0.3f * resist, h.stats.health, 2);
+            Engine.Run(20);
+            Assert.Equal(100 - 0.6f * resist, h.stats.health, 2);
+            Engine.Part(hurt, spikes);
+            Engine.Run(60);
+
+            float health = h.stats.health;
+            var ceiling = Scene.Solid("CeilingSpikes", new Vector2(X(h) - 10, 3)).gameObject.AddComponent<CeilingSpikes>();
+            ceiling.damage = 20;
+            Engine.Touch(hurt, ceiling.GetComponent<Collider2D>());
+            Engine.Frame();
+            Engine.Part(hurt, ceiling.GetComponent<Collider2D>());
+            Assert.Equal(health - 0.2f * resist, h.stats.health, 2);
+            Assert.Equal(new Vector2(60, 20), Body(h).velocity);
+            Engine.Run(60);
+
+            health = h.stats.health;
+            Collider2D barrier = Scene.Hazard("Barrier", new Vector2(X(h) + 1, 0), 1).GetComponent<Collider2D>();
+            Engine.Touch(hurt, barrier);
+            Assert.Equal(health - 50, h.stats.health, 2);
+            Assert.Equal(new Vector2(-60, 40), Body(h).velocity);
+            Engine.Part(hurt, barrier);
+            h.ctl.SkillPassTheBarrier = true;
+            Engine.Touch(hurt, barrier);
+            Assert.Equal(health - 50, h.stats.health, 2);
+        }
+
+        [Fact]
+        public void CurseWeaknessAndShacklesTakeHoldAndEndAfterTheirTime()
+        {
+            Hero h = Scene.BuildHero();
+            BoxCollider2D hurt = Scene.HurtBox(h);
+            Scene.PutOnGround(h);
+            float damage = h.stats.damage, resist = h.stats.damageResist;
+
+            Arrow shackles = Scene.EnemyMissile(h, new Vector2(2, 0), 1);
+            shackles.shackling = true; shackles.debuffDuration = 1;
+            Engine.Touch(hurt, shackles.GetComponent<Collider2D>());
+            Engine.Frame();
+            Engine.Part(hurt, shackles.GetComponent<Collider2D>());
+            Assert.True(h.stats.shackling);
+            Assert.Equal(5, h.ctl.speed);
+            Engine.Run(60);
+            Assert.False(h.stats.shackling);
+            Assert.Equal(10, h.ctl.speed);
+
+            Arrow weak = Scene.EnemyMissile(h, new Vector2(2, 0), 1);
+            weak.weakness = true; weak.weaknessPercent = 2; weak.debuffDuration = 1;
+            Engine.Touch(hurt, weak.GetComponent<Collider2D>());
+            Engine.Frame();
+            Engine.Part(hurt, weak.GetComponent<Collider2D>());
+            Assert.Equal(damage / 2, h.stats.damage);
+            Assert.True(h.stats.damageResist > resist);
+            Engine.Run(60);
+            Assert.False(h.stats.weakness);
+            Assert.Equal(damage, h.stats.damage);
+            Assert.Equal(resist, h.stats.damageResist);
+
+            Arrow curse = Scene.EnemyMissile(h, new Vector2(2, 0), 1);
+            curse.cursed = true; curse.cursedManaBurnPercent = 20; curse.debuffDuration = 1;
+            Engine.Touch(hurt, curse.GetComponent<Collider2D>());
+            Engine.Frame();
+            Engine.Part(hurt, curse.GetComponent<Collider2D>());
+            Assert.True(h.stats.cursed);
+            Engine.Run(60);
+            Assert.False(h.stats.cursed);
+            float mana = h.stats.mana;
+            Assert.True(mana < 50);
+            Engine.Run(10);
+            Assert.Equal(mana, h.stats.mana);
         }
 
         [Fact]
