@@ -22,6 +22,7 @@ namespace Example
 
             Scene.New();
             Hero h = Scene.BuildHero();
+            BoxCollider2D ground = Scene.PutOnGround(h);
             Engine.Run(2);
             Print("Scene " + scene + " built", h);
 
@@ -30,6 +31,15 @@ namespace Example
             Print("Walking right", h);
             Input.Release(KeyCode.RightArrow);
             Engine.Frame();
+
+            Input.Press(KeyCode.Keypad1);
+            Engine.Run(5);
+            Engine.Part(h.groundCheck, ground);
+            Engine.Run(5);
+            Print("Jumping", h);
+            Input.Release(KeyCode.Keypad1);
+            Engine.Touch(h.groundCheck, ground);
+            Engine.Run(2);
 
             Scene.Tap(KeyCode.Keypad4);
             Engine.Run(5);
