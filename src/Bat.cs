@@ -49,6 +49,7 @@ public class Bat : MonoBehaviour
 
     public void attack()
     {
+        Pelrinix = bat.GetComponent<EnemyStats>().hero;
         move = true;
         bat.GetComponent<Animator>().SetBool("Run", true);
         movingObj.transform.LookAt(Pelrinix.transform);
