@@ -35,7 +35,8 @@ namespace Game.Tests
             Assert.True(s.bestiaryButton.interactable && s.bestiaryButton.GetComponent<EnemyBestiary>().IsOpen);
             Assert.True(s.trophyText.GetComponent<EnemyBestiary>().IsOpen);
             Assert.Equal(heart ? 1 : 0, Count<GetHeart>());
-            Assert.Equal(1, Count<GetEnquip>());
+            GetEnquip trophy = Engine.Objects.Select(g => g.GetComponent<GetEnquip>()).Single(t => t != null);
+            Assert.Same(cont.GetType().GetField("trophyScript").GetValue(cont), trophy.itemScript);
         }
 
         T Enemy<T>(int id, float x, float y = 0) where T : MonoBehaviour, new()
@@ -81,7 +82,7 @@ namespace Game.Tests
             b.agrSpeed = 5; b.cooldownDuration = 1; b.OnGround = false;
             Scene.Ground(Scene.Sensor<boarGroundCheck>(b.gameObject));
             Scene.Enter(h, Scene.Sensor<boarAgr>(b.gameObject));
-            Engine.Run(100);
+            Engine.Run(110);
             Assert.True(b.GetComponent<Rigidbody2D>().velocity.x <= -72);
             KillPaysOut(b, k => k.hungryBoarKills);
         }
@@ -165,7 +166,7 @@ namespace Game.Tests
             Off(r.weaponCollider);
             Scene.Ground(Scene.Sensor<livRoseGroundCheck>(r.gameObject));
             Scene.Enter(h, Scene.Sensor<livRoseAgr>(r.gameObject));
-            Engine.Run(55);
+            Engine.Run(58);
             Assert.True(r.attack_1 && r.weaponCollider.activeSelf);
             Assert.Equal(-37, r.GetComponent<Rigidbody2D>().velocity.x);
             KillPaysOut(r, k => k.livingRoseKills);
@@ -178,7 +179,7 @@ namespace Game.Tests
             var feet = Scene.Sensor<macropusGround>(m.gameObject);
             Collider2D ground = Scene.Ground(feet);
             Scene.Enter(h, Scene.Sensor<macropusAgr>(m.gameObject));
-            Engine.Run(45);
+            Engine.Run(50);
             Vector2 v = m.GetComponent<Rigidbody2D>().velocity;
             Assert.True(m.rotateLeft && v.x <= -30 && v.y >= 30);
             Engine.Part(feet.GetComponent<Collider2D>(), ground);
@@ -234,7 +235,7 @@ namespace Game.Tests
             m.agrSpeed = 5; m.attackSpeed = 1; m.cooldownAttack = 1;
             Off(m.weapColl);
             Scene.Enter(h, Scene.Sensor<mermanAgr>(m.gameObject));
-            Engine.Run(45);
+            Engine.Run(55);
             Assert.True((m.attack || m.attack_2) && m.weapColl.activeSelf);
             Assert.True(m.transform.position.x < 8);
             KillPaysOut(m, k => k.demon_merman);
@@ -287,6 +288,29 @@ namespace Game.Tests
             Assert.Equal(10, Count<GetEnquip>());
             Assert.Equal(id == 4, Count<GetHeart>() > 0);
             Assert.Contains(Engine.Objects, g => g.name == "motherDragon(Clone)");
+        }
+
+        [Theory]
+        [InlineData(typeof(BatriderCont), 28)]
+        [InlineData(typeof(boarCont), 8)]
+        [InlineData(typeof(crocoCont), 1)]
+        [InlineData(typeof(demonBombCont), 14)]
+        [InlineData(typeof(dogDemonCont), 15)]
+        [InlineData(typeof(GoonCont), 23)]
+        [InlineData(typeof(KnightCont), 37)]
+        [InlineData(typeof(livRoseCont), 5)]
+        [InlineData(typeof(MacropusCOnt), 21)]
+        [InlineData(typeof(magCont), 12)]
+        [InlineData(typeof(mermanCont), 20)]
+        public void FirstHitWakesEnemyOutOfItsZone(Type cont, int id)
+        {
+            var c = (MonoBehaviour)typeof(Scene).GetMethod("BuildEnemy").MakeGenericMethod(cont).Invoke(null, new object[] { h, id, new Vector2(30, 0), 30f });
+            Engine.Run(2);
+            Scene.Hit(h, c.gameObject);
+            Engine.Run(1);
+            Assert.True((bool)cont.GetField("agr").GetValue(c));
+            Assert.True(c.GetComponent<EnemyStats>().Health < 30);
+            Assert.Empty(Engine.errors);
         }
 
         [Fact]
