@@ -11,7 +11,7 @@ public class snowballs : MonoBehaviour
 	public bool isSnowball;
 	void Start()
 	{
-	    if (isSnowball && basic)
+	    if (!isSnowball && basic)
         {	
             GameObject ball = Instantiate(snowball, snowball.transform.position, snowball.transform.rotation, Pelrinix.GetComponent<PelrinixStats>().nextRoomObjects.GetComponent<ObjectDestroyed>().destrEffect.transform.parent) as GameObject;
 			ball.GetComponent<Arrow>().Pelrinix = Pelrinix;
