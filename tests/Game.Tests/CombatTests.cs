@@ -116,5 +116,78 @@ namespace Game.Tests
             Assert.Single(Spawned("magicBall"));
             Assert.Equal(4, h.stats.mana);
         }
+    
+        static GameObject Shoot(Hero h, Arrow prefab, Vector2 at)
+        {
+            prefab.Pelrinix = h.go;
+            return Object.Instantiate(prefab.gameObject, at, Quaternion.identity);
+        }
+
+        [Fact]
+        public void RaisedShieldStopsWeakMissileAndCutsStrongOneByDamageType()
+        {
+            Engine.throwErrors = true;
+            Hero h = Scene.BuildHero();
+            ShieldBlock shield = Scene.ShieldPart(h, 30, 4);
+            Scene.Gear(h, "Shield", "AdditionalWeapon", Enquipment.WeaponType.Shield, 6).enquip();
+            Arrow weak = Scene.Missile("stone", "EnemyMissile", Arrow.DamageType.col, 4, 0);
+            Arrow strong = Scene.Missile("spear", "EnemyMissile", Arrow.DamageType.col, 20, 0);
+            Arrow fire = Scene.Missile("fireball", "EnemyMissile", Arrow.DamageType.fire, 20, 0);
+            h.stats.MainMagicResistance = 0;
+            Engine.Run(2);
+
+            Input.Press(KeyCode.Keypad2);
+            Engine.Run(6);
+            Assert.True(shield.GetComponent<BoxCollider2D>().enabled);
+
+            GameObject stone = Shoot(h, weak, new Vector2(2, 0));
+            Scene.Meet(stone, shield.gameObject);
+            Engine.Frame();
+            Assert.False(stone);
+            Assert.Equal(100, h.stats.health);
+
+            Scene.Meet(Shoot(h, strong, new Vector2(2, 0)), shield.gameObject);
+            float blocked = 20 / 100f * h.stats.damageResist - 4;
+            Assert.Equal(100 - blocked, h.stats.health, 3);
+            Assert.True(h.ctl.DamageTaken);
+
+            Engine.Run(60);
+            Assert.True(shield.GetComponent<BoxCollider2D>().enabled);
+            Scene.Meet(Shoot(h, fire, new Vector2(2, 0)), shield.gameObject);
+            Assert.Equal(100 - blocked - (20 - 4), h.stats.health, 3);
+        }
+    
+        [Fact]
+        public void KnightContactHurtsHeroAfterEachCooldownAndRaisedShieldSoftensIt()
+        {
+            Engine.throwErrors = true;
+            Hero h = Scene.BuildHero();
+            ShieldBlock shield = Scene.ShieldPart(h, 30, 4);
+            Scene.Gear(h, "Shield", "AdditionalWeapon", Enquipment.WeaponType.Shield, 6).enquip();
+            KnightCont knight = Scene.BuildEnemy<KnightCont>(h, 37, new Vector2(1, 0));
+            EnemyStats enemy = knight.GetComponent<EnemyStats>();
+            enemy.DamageTakenSpeed = 12; enemy.DamageTakenHeight = 6;
+            Engine.Run(2);
+            float blow = 10 / 100f * h.stats.damageResist;
+
+            Scene.Meet(h.go, knight.gameObject);
+            Engine.Frame();
+            Assert.Equal(100 - blow, h.stats.health, 3);
+            Assert.Equal("-9", Spawned("damageText").Single().GetComponent<Text>().text);
+            Assert.Equal(-12, h.go.GetComponent<Rigidbody2D>().velocity.x);
+            Engine.Run(40);
+            Assert.Equal(100 - blow, h.stats.health, 3);
+            Engine.Run(20);
+            Assert.Equal(100 - 2 * blow, h.stats.health, 3);
+
+            Engine.Part(h.body, enemy.GetComponent<Collider2D>());
+            Engine.Run(60);
+            Input.Press(KeyCode.Keypad2);
+            Engine.Run(6);
+            Scene.Meet(shield.gameObject, knight.gameObject);
+            Scene.Meet(h.go, knight.gameObject);
+            Engine.Frame();
+            Assert.Equal(100 - 2 * blow - blow * 0.3f, h.stats.health, 3);
+        }
     }
 }
