@@ -19,11 +19,11 @@ namespace Game.Tests
             Engine.throwErrors = true;
             Random.InitState(1);
             Hero h = Scene.BuildHero();
-            Scene.Gear(h, "Sword", "MainWeapon", Enquipment.WeaponType.Stitching, 3, 5).enquip();
+            Scene.Combat.Gear(h, "Sword", "MainWeapon", Enquipment.WeaponType.Stitching, 3, 5).enquip();
             KnightCont knight = Scene.BuildEnemy<KnightCont>(h, 37, new Vector2(3, 0));
             EnemyStats enemy = knight.GetComponent<EnemyStats>();
             enemy.ResistCol = 50; enemy.EnemyDamageTakenSpeed = 8; knight.DamageTakenTime = 0.5f;
-            decorDestr pot = Scene.Decor(h, new Vector2(-2, 0));
+            decorDestr pot = Scene.Combat.Decor(h, new Vector2(-2, 0));
             Engine.Run(2);
 
             Scene.Hit(h, knight.gameObject);
@@ -37,7 +37,7 @@ namespace Game.Tests
             Scene.Hit(h, knight.gameObject);
             Assert.Equal(22.5f, enemy.Health);
 
-            Scene.Meet(h.weaponCollider, pot.gameObject);
+            Scene.Combat.Meet(h.weaponCollider, pot.gameObject);
             Engine.Run(30);
             Assert.False(pot);
             Assert.Equal(1, h.statistics.DecorationBroken);
@@ -51,9 +51,9 @@ namespace Game.Tests
         {
             Engine.throwErrors = true;
             Hero h = Scene.BuildHero();
-            arrows quiver = Scene.Bow(h);
-            Scene.Gear(h, "Bow", "MainWeapon", Enquipment.WeaponType.Bow, 4, 5).enquip();
-            Enquipment arrowGear = Scene.Gear(h, "Arrows", "AdditionalWeapon", Enquipment.WeaponType.Arrow, 17);
+            arrows quiver = Scene.Combat.Bow(h);
+            Scene.Combat.Gear(h, "Bow", "MainWeapon", Enquipment.WeaponType.Bow, 4, 5).enquip();
+            Enquipment arrowGear = Scene.Combat.Gear(h, "Arrows", "AdditionalWeapon", Enquipment.WeaponType.Arrow, 17);
             KnightCont knight = Scene.BuildEnemy<KnightCont>(h, 37, new Vector2(12, 0));
             EnemyStats enemy = knight.GetComponent<EnemyStats>();
             enemy.ResistCol = 60; knight.agrSpeed = 10;
@@ -70,7 +70,7 @@ namespace Game.Tests
             float x = shot.transform.position.x;
             Engine.Run(5);
             Assert.True(shot.transform.position.x > x);
-            Scene.Meet(shot, knight.gameObject);
+            Scene.Combat.Meet(shot, knight.gameObject);
             Assert.Equal(30 - 15 * 0.6f, enemy.Health);
             Assert.True(knight.agr);
 
@@ -78,7 +78,7 @@ namespace Game.Tests
             Engine.Run(20);
             Scene.Tap(KeyCode.Keypad4);
             Engine.Run(10);
-            Scene.Meet(Spawned("arrow").Last(), knight.gameObject);
+            Scene.Combat.Meet(Spawned("arrow").Last(), knight.gameObject);
             Assert.Equal(21 - 9, enemy.Health);
             Assert.True(enemy.poisoned);
             Assert.Equal(7, knight.agrSpeed, 3);
@@ -94,8 +94,8 @@ namespace Game.Tests
         {
             Engine.throwErrors = true;
             Hero h = Scene.BuildHero();
-            Scene.Staff(h);
-            Scene.Gear(h, "Staff", "MainWeapon", Enquipment.WeaponType.Staff, 5, 5).enquip();
+            Scene.Combat.Staff(h);
+            Scene.Combat.Gear(h, "Staff", "MainWeapon", Enquipment.WeaponType.Staff, 5, 5).enquip();
             KnightCont knight = Scene.BuildEnemy<KnightCont>(h, 37, new Vector2(12, 0));
             EnemyStats enemy = knight.GetComponent<EnemyStats>();
             Engine.Run(2);
@@ -104,7 +104,7 @@ namespace Game.Tests
             Engine.Run(15);
             Assert.Equal(45, h.stats.mana);
             GameObject ball = Spawned("magicBall").Single();
-            Scene.Meet(ball, knight.gameObject);
+            Scene.Combat.Meet(ball, knight.gameObject);
             Assert.Equal(30 - 15, enemy.Health, 3);
             Assert.True(knight.agr);
 
@@ -128,11 +128,11 @@ namespace Game.Tests
         {
             Engine.throwErrors = true;
             Hero h = Scene.BuildHero();
-            ShieldBlock shield = Scene.ShieldPart(h, 30, 4);
-            Scene.Gear(h, "Shield", "AdditionalWeapon", Enquipment.WeaponType.Shield, 6).enquip();
-            Arrow weak = Scene.Missile("stone", "EnemyMissile", Arrow.DamageType.col, 4, 0);
-            Arrow strong = Scene.Missile("spear", "EnemyMissile", Arrow.DamageType.col, 20, 0);
-            Arrow fire = Scene.Missile("fireball", "EnemyMissile", Arrow.DamageType.fire, 20, 0);
+            ShieldBlock shield = Scene.Combat.ShieldPart(h, 30, 4);
+            Scene.Combat.Gear(h, "Shield", "AdditionalWeapon", Enquipment.WeaponType.Shield, 6).enquip();
+            Arrow weak = Scene.Combat.Missile("stone", "EnemyMissile", Arrow.DamageType.col, 4, 0);
+            Arrow strong = Scene.Combat.Missile("spear", "EnemyMissile", Arrow.DamageType.col, 20, 0);
+            Arrow fire = Scene.Combat.Missile("fireball", "EnemyMissile", Arrow.DamageType.fire, 20, 0);
             h.stats.MainMagicResistance = 0;
             Engine.Run(2);
 
@@ -141,19 +141,19 @@ namespace Game.Tests
             Assert.True(shield.GetComponent<BoxCollider2D>().enabled);
 
             GameObject stone = Shoot(h, weak, new Vector2(2, 0));
-            Scene.Meet(stone, shield.gameObject);
+            Scene.Combat.Meet(stone, shield.gameObject);
             Engine.Frame();
             Assert.False(stone);
             Assert.Equal(100, h.stats.health);
 
-            Scene.Meet(Shoot(h, strong, new Vector2(2, 0)), shield.gameObject);
+            Scene.Combat.Meet(Shoot(h, strong, new Vector2(2, 0)), shield.gameObject);
             float blocked = 20 / 100f * h.stats.damageResist - 4;
             Assert.Equal(100 - blocked, h.stats.health, 3);
             Assert.True(h.ctl.DamageTaken);
 
             Engine.Run(60);
             Assert.True(shield.GetComponent<BoxCollider2D>().enabled);
-            Scene.Meet(Shoot(h, fire, new Vector2(2, 0)), shield.gameObject);
+            Scene.Combat.Meet(Shoot(h, fire, new Vector2(2, 0)), shield.gameObject);
             Assert.Equal(100 - blocked - (20 - 4), h.stats.health, 3);
         }
     
@@ -162,15 +162,15 @@ namespace Game.Tests
         {
             Engine.throwErrors = true;
             Hero h = Scene.BuildHero();
-            ShieldBlock shield = Scene.ShieldPart(h, 30, 4);
-            Scene.Gear(h, "Shield", "AdditionalWeapon", Enquipment.WeaponType.Shield, 6).enquip();
+            ShieldBlock shield = Scene.Combat.ShieldPart(h, 30, 4);
+            Scene.Combat.Gear(h, "Shield", "AdditionalWeapon", Enquipment.WeaponType.Shield, 6).enquip();
             KnightCont knight = Scene.BuildEnemy<KnightCont>(h, 37, new Vector2(1, 0));
             EnemyStats enemy = knight.GetComponent<EnemyStats>();
             enemy.DamageTakenSpeed = 12; enemy.DamageTakenHeight = 6;
             Engine.Run(2);
             float blow = 10 / 100f * h.stats.damageResist;
 
-            Scene.Meet(h.go, knight.gameObject);
+            Scene.Combat.Meet(h.go, knight.gameObject);
             Engine.Frame();
             Assert.Equal(100 - blow, h.stats.health, 3);
             Assert.Equal("-9", Spawned("damageText").Single().GetComponent<Text>().text);
@@ -184,10 +184,103 @@ namespace Game.Tests
             Engine.Run(60);
             Input.Press(KeyCode.Keypad2);
             Engine.Run(6);
-            Scene.Meet(shield.gameObject, knight.gameObject);
-            Scene.Meet(h.go, knight.gameObject);
+            Scene.Combat.Meet(shield.gameObject, knight.gameObject);
+            Scene.Combat.Meet(h.go, knight.gameObject);
             Engine.Frame();
             Assert.Equal(100 - 2 * blow - blow * 0.3f, h.stats.health, 3);
+        }
+    
+        [Fact]
+        public void FamiliarMirrorsAttackHurtsKnightGainsExpAndStopsAtLevelTen()
+        {
+            Engine.throwErrors = true;
+            Hero h = Scene.BuildHero();
+            Familiar owl = Scene.Combat.FamiliarGear(h, "Owl", 30, 50, 10, 0);
+            owl.level = 8; owl.MaxExp = 100;
+            owl.GetComponent<Enquipment>().enquip();
+            KnightCont knight = Scene.BuildEnemy<KnightCont>(h, 37, new Vector2(3, 0), 1000);
+            EnemyStats enemy = knight.GetComponent<EnemyStats>();
+            GameObject claws = Engine.Objects.Single(g => g.name == "FamiliarWeapon");
+            Engine.Run(2);
+
+            float[] hits = { 50, 50, 60, 60, 70 };
+            float health = 1000;
+            for (int i = 0; i < hits.Length; i++)
+            {
+                Scene.Tap(KeyCode.Keypad4);
+                Engine.Run(2);
+                Assert.Equal(h.ctl.attackAnim, owl.attackAnim);
+                Scene.Combat.Meet(claws, knight.gameObject);
+                Scene.Combat.Meet(claws, knight.gameObject);
+                Engine.Part(claws.GetComponent<Collider2D>(), enemy.GetComponent<Collider2D>());
+                health -= hits[i];
+                Assert.Equal(health, enemy.Health);
+                Engine.Run(40);
+            }
+            Assert.Equal(10, owl.level);
+            Assert.Equal(100, owl.Exp);
+            Assert.Equal("10", owl.levelText.text);
+            Assert.Equal("100/100", owl.ExpText.text);
+            Assert.Equal(1, h.statistics.FamiliarsUpgraded);
+        }
+    
+        [Fact]
+        public void KillRaisesLevelWithStatsBarsAndTextsAndBuffsAndPoisonWearOff()
+        {
+            Engine.throwErrors = true;
+            PlayerPrefs.SetInt("sound", 1);
+            Hero h = Scene.BuildHero();
+            h.stats.mana = 20; h.stats.buffTextENG = "None";
+            DamageTaken body = Scene.Combat.HeroBody(h);
+            itemScript potion = Scene.Combat.BuffPotion(h, 5, 10, 1);
+            Arrow venom = Scene.Combat.Missile("venom", "EnemyMissile", Arrow.DamageType.col, 9, 0);
+            venom.poison = true; venom.poisonDamagePercent = 10; venom.debuffDuration = 2;
+            KnightCont knight = Scene.BuildEnemy<KnightCont>(h, 37, new Vector2(3, 0), 5);
+            knight.expForKill = 120;
+            Engine.Run(2);
+
+            Scene.Hit(h, knight.gameObject);
+            Engine.Run(2);
+            PelrinixStats s = h.stats;
+            Assert.Equal(2, s.level);
+            Assert.Equal(20, s.Exp, 3);
+            Assert.Equal(180, s.MaxExp);
+            Assert.Equal(new[] { 11, 5.75f, 5.5f, 115, 115, 57, 27 }, new[] { s.damage, s.armor, s.magicResistance, s.maxHealth, s.health, s.maxMana, s.mana });
+            Assert.Equal("2", s.LevelCounterInGame.text);
+            Assert.Equal(new[] { "11", "6", "2", "20/180", "115/115" }, new[] { s.damageTextInStats.text, s.armorTextInStats.text, s.LevelInStats.text, s.ExpInStats.text, s.healthTextInSlider.text });
+            Assert.Equal(20 / 180f, s.ExpCounterInGame.fillAmount, 3);
+            Assert.Single(Spawned("levelUpText"));
+            Assert.Equal(s.lvlUpSound, h.cam.GetComponent<AudioSource>().lastPlayed);
+
+            potion.useItem();
+            Assert.Equal(16, s.damage);
+            Assert.Equal("Strength", s.buffTextStatus.text);
+            Engine.Run(10);
+            Assert.True(s.mana > 27);
+            Assert.Equal(Mathf.RoundToInt(s.mana) + "/57", s.manaTextInSlider.text);
+            Engine.Run(45);
+            Assert.False(s.buff);
+            Assert.Equal(11, s.damage);
+            Assert.Equal(0, s.manaRegen);
+            Assert.Equal("None", s.buffTextStatus.text);
+            float mana = s.mana;
+            Engine.Run(5);
+            Assert.Equal(mana, s.mana);
+
+            venom.Pelrinix = h.go;
+            GameObject shot = Object.Instantiate(venom.gameObject);
+            Scene.Combat.Meet(shot, body.gameObject);
+            Engine.Frame();
+            Engine.Part(shot.GetComponent<Collider2D>(), body.GetComponent<Collider2D>());
+            float hurt = 115 - 9 / 100f * s.damageResist;
+            Assert.Equal(hurt, s.health, 3);
+            Assert.True(s.poison);
+            Engine.Run(55);
+            Assert.Equal(hurt - 115 / 100f * 10 / 100 * s.magicResist, s.health, 3);
+            Engine.Run(50);
+            Assert.False(s.poison);
+            Assert.Equal("Normal", s.debuffTextStatus.text);
+            Assert.False(s.debuffStatus.activeSelf);
         }
     }
 }
