@@ -316,5 +316,65 @@ namespace Game.Tests
             }
             finally { Time.frameSeconds = 0.02f; }
         }
+    
+        [Fact]
+        public void AxeHitsByChoppingResistanceAndBareHandsPunchIgnoresResistance()
+        {
+            Engine.throwErrors = true;
+            Hero h = Scene.BuildHero();
+            Enquipment axe = Scene.Combat.Gear(h, "Axe", "MainWeapon", Enquipment.WeaponType.Chopping, 7, 10);
+            axe.enquip();
+            KnightCont knight = Scene.BuildEnemy<KnightCont>(h, 37, new Vector2(3, 0), 100);
+            EnemyStats enemy = knight.GetComponent<EnemyStats>();
+            enemy.ResistCol = 0; enemy.ResistRub = 40;
+            Engine.Run(2);
+
+            Scene.Hit(h, knight.gameObject);
+            Assert.Equal(100 - 20 * 0.4f, enemy.Health, 3);
+            Assert.Equal("40%", enemy.ResistRubText.text);
+
+            Engine.Run(40);
+            axe.UnEnquip();
+            Assert.Equal(PelrinixController.AttackType.Punch, h.ctl.type);
+            Scene.Hit(h, knight.gameObject);
+            Assert.Equal(92 - 10, enemy.Health, 3);
+        }
+
+        [Fact]
+        public void ExplosiveArrowBlastsOnEnemyAndWeaponCutsDownBreakableMissile()
+        {
+            Engine.throwErrors = true;
+            Hero h = Scene.BuildHero();
+            arrows quiver = Scene.Combat.Bow(h);
+            Arrow blast = Scene.Combat.Missile("blast", "Missle", Arrow.DamageType.fire, 0, 0);
+            blast.type = Arrow.Type.none; blast.explosiveArrow = true;
+            quiver.ExplosiveArrow.GetComponent<Arrow>().ExplosiveEffect = blast.gameObject;
+            quiver.ExplosiveArrow.GetComponent<Arrow>().damagePercent = 150;
+            Scene.Combat.Gear(h, "Bow", "MainWeapon", Enquipment.WeaponType.Bow, 4).enquip();
+            Scene.Combat.Gear(h, "BlastArrows", "AdditionalWeapon", Enquipment.WeaponType.Arrow, 19).enquip();
+            KnightCont knight = Scene.BuildEnemy<KnightCont>(h, 37, new Vector2(12, 0), 100);
+            EnemyStats enemy = knight.GetComponent<EnemyStats>();
+            enemy.ResistCol = 100; enemy.ResistFire = 50;
+            Engine.Run(2);
+
+            Scene.Tap(KeyCode.Keypad4);
+            Engine.Run(10);
+            GameObject shot = Spawned("ExplosiveArrow").Single();
+            Scene.Combat.Meet(shot, knight.gameObject);
+            GameObject boom = Spawned("blast").Single();
+            Assert.Equal(150, boom.GetComponent<Arrow>().damagePercent);
+            Engine.Frame();
+            Assert.False(shot);
+            Assert.Equal(100 - 15, enemy.Health, 3);
+            Scene.Combat.Meet(boom, knight.gameObject);
+            Assert.Equal(85 - 10 * 0.5f * 1.5f, enemy.Health, 3);
+
+            Arrow axeThrow = Scene.Combat.Missile("thrownAxe", "EnemyMissile", Arrow.DamageType.col, 20, 0);
+            axeThrow.destroyedWeapons = true; axeThrow.Pelrinix = h.go;
+            GameObject thrown = Object.Instantiate(axeThrow.gameObject);
+            Scene.Combat.Meet(h.weaponCollider, thrown);
+            Engine.Frame();
+            Assert.False(thrown);
+        }
     }
 }
