@@ -376,5 +376,30 @@ namespace Game.Tests
             Engine.Frame();
             Assert.False(thrown);
         }
+    
+        [Fact]
+        public void FamiliarLoadsSavedStateUnderItsNameAndMaxedOneCountsNoNewUpgrade()
+        {
+            Engine.throwErrors = true;
+            PlayerPrefs.SetInt("OwlLevel", 10);
+            PlayerPrefs.SetFloat("OwlMaxExp", 300);
+            PlayerPrefs.SetFloat("OwlExp", 300);
+            PlayerPrefs.SetFloat("OwlDamage", 70);
+            PlayerPrefs.SetInt("AdditionalWeaponEnquip", 30);
+            PlayerPrefs.Save();
+            Restart();
+            Hero h = Scene.BuildHero();
+            Familiar owl = Scene.Combat.FamiliarGear(h, "Owl", 30, 50, 10, 0);
+            KnightCont knight = Scene.BuildEnemy<KnightCont>(h, 37, new Vector2(3, 0), 1000);
+            Engine.Run(2);
+
+            Assert.Equal(owl.gameObject, h.stats.AdditionalWeapon);
+            Assert.True(owl.familiar.activeSelf);
+            Assert.Equal(new[] { "10", "300/300", "70" }, new[] { owl.levelText.text, owl.ExpText.text, owl.damageText.text });
+            Assert.Equal(0, h.statistics.FamiliarsUpgraded);
+            Scene.Combat.Meet(Engine.Objects.Single(g => g.name == "FamiliarWeapon"), knight.gameObject);
+            Assert.Equal(930, knight.GetComponent<EnemyStats>().Health);
+            Assert.Equal(300, owl.Exp);
+        }
     }
 }
