@@ -1,0 +1,405 @@
+using System.Linq;
+using Example;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class CombatTests : TestScene
+    {
+        static GameObject[] Spawned(string name)
+        {
+            return Engine.Objects.Where(g => g.name == name + "(Clone)").ToArray();
+        }
+
+        [Fact]
+        public void SwordSwingHurtsKnightOncePerSwingByResistanceWakesAndKnocksItBack()
+        {
+            Engine.throwErrors = true;
+            Random.InitState(1);
+            Hero h = Scene.BuildHero();
+            Scene.Combat.Gear(h, "Sword", "MainWeapon", Enquipment.WeaponType.Stitching, 3, 5).enquip();
+            KnightCont knight = Scene.BuildEnemy<KnightCont>(h, 37, new Vector2(3, 0));
+            EnemyStats enemy = knight.GetComponent<EnemyStats>();
+            enemy.ResistCol = 50; enemy.EnemyDamageTakenSpeed = 8; knight.DamageTakenTime = 0.5f;
+            decorDestr pot = Scene.Combat.Decor(h, new Vector2(-2, 0));
+            Engine.Run(2);
+
+            Scene.Hit(h, knight.gameObject);
+            Assert.Equal(30 - 15 * 0.5f, enemy.Health);
+            Assert.Equal("-8", Spawned("enemyDamageText").Single().GetComponent<Text>().text);
+            Assert.Equal("50%", enemy.ResistColText.text);
+            Assert.True(knight.agr);
+            Assert.True(knight.DamageTaken);
+            Assert.Equal(8, knight.GetComponent<Rigidbody2D>().velocity.x);
+
+            Scene.Hit(h, knight.gameObject);
+            Assert.Equal(22.5f, enemy.Health);
+
+            Scene.Combat.Meet(h.weaponCollider, pot.gameObject);
+            Engine.Run(30);
+            Assert.False(pot);
+            Assert.Equal(1, h.statistics.DecorationBroken);
+
+            Scene.Hit(h, knight.gameObject);
+            Assert.Equal(15, enemy.Health);
+        }
+    
+        [Fact]
+        public void BowShootsFlyingArrowThatHurtsByDamageTypeAndPoisonsWithoutArrowsSaysSo()
+        {
+            Engine.throwErrors = true;
+            Hero h = Scene.BuildHero();
+            arrows quiver = Scene.Combat.Bow(h);
+            Scene.Combat.Gear(h, "Bow", "MainWeapon", Enquipment.WeaponType.Bow, 4, 5).enquip();
+            Enquipment arrowGear = Scene.Combat.Gear(h, "Arrows", "AdditionalWeapon", Enquipment.WeaponType.Arrow, 17);
+            KnightCont knight = Scene.BuildEnemy<KnightCont>(h, 37, new Vector2(12, 0));
+            EnemyStats enemy = knight.GetComponent<EnemyStats>();
+            enemy.ResistCol = 60; knight.agrSpeed = 10;
+            Engine.Run(2);
+
+            Scene.Tap(KeyCode.Keypad4);
+            Assert.Single(Spawned("textNoArrows"));
+            Assert.False(h.ctl.attack);
+
+            arrowGear.enquip();
+            Scene.Tap(KeyCode.Keypad4);
+            Engine.Run(10);
+            GameObject shot = Spawned("arrow").Single();
+            float x = shot.transform.position.x;
+            Engine.Run(5);
+            Assert.True(shot.transform.position.x > x);
+            Scene.Combat.Meet(shot, knight.gameObject);
+            Assert.Equal(30 - 15 * 0.6f, enemy.Health);
+            Assert.True(knight.agr);
+
+            quiver.arrow.GetComponent<Arrow>().poisonArrow = true;
+            Engine.Run(20);
+            Scene.Tap(KeyCode.Keypad4);
+            Engine.Run(10);
+            Scene.Combat.Meet(Spawned("arrow").Last(), knight.gameObject);
+            Assert.Equal(21 - 9, enemy.Health);
+            Assert.True(enemy.poisoned);
+            Assert.Equal(7, knight.agrSpeed, 3);
+            Engine.Run(100);
+            Assert.Equal(12 - 5 * 1.5f, enemy.Health, 3);
+            Assert.Equal(5, Spawned("textPoison").Length);
+            Assert.False(enemy.poisoned);
+            Assert.Equal(10, knight.agrSpeed, 3);
+        }
+    
+        [Fact]
+        public void StaffSpendsManaOnBallThatHurtsAndWithoutManaSaysSo()
+        {
+            Engine.throwErrors = true;
+            Hero h = Scene.BuildHero();
+            Scene.Combat.Staff(h);
+            Scene.Combat.Gear(h, "Staff", "MainWeapon", Enquipment.WeaponType.Staff, 5, 5).enquip();
+            KnightCont knight = Scene.BuildEnemy<KnightCont>(h, 37, new Vector2(12, 0));
+            EnemyStats enemy = knight.GetComponent<EnemyStats>();
+            Engine.Run(2);
+
+            Scene.Tap(KeyCode.Keypad4);
+            Engine.Run(15);
+            Assert.Equal(45, h.stats.mana);
+            GameObject ball = Spawned("magicBall").Single();
+            Scene.Combat.Meet(ball, knight.gameObject);
+            Assert.Equal(30 - 15, enemy.Health, 3);
+            Assert.True(knight.agr);
+
+            h.stats.mana = 4;
+            Engine.Run(30);
+            Scene.Tap(KeyCode.Keypad4);
+            Engine.Run(15);
+            Assert.Single(Spawned("textNoMana"));
+            Assert.Single(Spawned("magicBall"));
+            Assert.Equal(4, h.stats.mana);
+        }
+    
+        static GameObject Shoot(Hero h, Arrow prefab, Vector2 at)
+        {
+            prefab.Pelrinix = h.go;
+            return Object.Instantiate(prefab.gameObject, at, Quaternion.identity);
+        }
+
+        [Fact]
+        public void RaisedShieldStopsWeakMissileAndCutsStrongOneByDamageType()
+        {
+            Engine.throwErrors = true;
+            Hero h = Scene.BuildHero();
+            ShieldBlock shield = Scene.Combat.ShieldPart(h, 30, 4);
+            Scene.Combat.Gear(h, "Shield", "AdditionalWeapon", Enquipment.WeaponType.Shield, 6).enquip();
+            Arrow weak = Scene.Combat.Missile("stone", "EnemyMissile", Arrow.DamageType.col, 4, 0);
+            Arrow strong = Scene.Combat.Missile("spear", "EnemyMissile", Arrow.DamageType.col, 20, 0);
+            Arrow fire = Scene.Combat.Missile("fireball", "EnemyMissile", Arrow.DamageType.fire, 20, 0);
+            h.stats.MainMagicResistance = 0;
+            Engine.Run(2);
+
+            Input.Press(KeyCode.Keypad2);
+            Engine.Run(6);
+            Assert.True(shield.GetComponent<BoxCollider2D>().enabled);
+
+            GameObject stone = Shoot(h, weak, new Vector2(2, 0));
+            Scene.Combat.Meet(stone, shield.gameObject);
+            Engine.Frame();
+            Assert.False(stone);
+            Assert.Equal(100, h.stats.health);
+
+            Scene.Combat.Meet(Shoot(h, strong, new Vector2(2, 0)), shield.gameObject);
+            float blocked = 20 / 100f * h.stats.damageResist - 4;
+            Assert.Equal(100 - blocked, h.stats.health, 3);
+            Assert.True(h.ctl.DamageTaken);
+
+            Engine.Run(60);
+            Assert.True(shield.GetComponent<BoxCollider2D>().enabled);
+            Scene.Combat.Meet(Shoot(h, fire, new Vector2(2, 0)), shield.gameObject);
+            Assert.Equal(100 - blocked - (20 - 4), h.stats.health, 3);
+        }
+    
+        [Fact]
+        public void KnightContactHurtsHeroAfterEachCooldownAndRaisedShieldSoftensIt()
+        {
+            Engine.throwErrors = true;
+            Hero h = Scene.BuildHero();
+            ShieldBlock shield = Scene.Combat.ShieldPart(h, 30, 4);
+            Scene.Combat.Gear(h, "Shield", "AdditionalWeapon", Enquipment.WeaponType.Shield, 6).enquip();
+            KnightCont knight = Scene.BuildEnemy<KnightCont>(h, 37, new Vector2(1, 0));
+            EnemyStats enemy = knight.GetComponent<EnemyStats>();
+            enemy.DamageTakenSpeed = 12; enemy.DamageTakenHeight = 6;
+            Engine.Run(2);
+            float blow = 10 / 100f * h.stats.damageResist;
+
+            Scene.Combat.Meet(h.go, knight.gameObject);
+            Engine.Frame();
+            Assert.Equal(100 - blow, h.stats.health, 3);
+            Assert.Equal("-9", Spawned("damageText").Single().GetComponent<Text>().text);
+            Assert.Equal(-12, h.go.GetComponent<Rigidbody2D>().velocity.x);
+            Engine.Run(40);
+            Assert.Equal(100 - blow, h.stats.health, 3);
+            Engine.Run(20);
+            Assert.Equal(100 - 2 * blow, h.stats.health, 3);
+
+            Engine.Part(h.body, enemy.GetComponent<Collider2D>());
+            Engine.Run(60);
+            Input.Press(KeyCode.Keypad2);
+            Engine.Run(6);
+            Scene.Combat.Meet(shield.gameObject, knight.gameObject);
+            Scene.Combat.Meet(h.go, knight.gameObject);
+            Engine.Frame();
+            Assert.Equal(100 - 2 * blow - blow * 0.3f, h.stats.health, 3);
+        }
+    
+        [Fact]
+        public void FamiliarMirrorsAttackHurtsKnightGainsExpAndStopsAtLevelTen()
+        {
+            Engine.throwErrors = true;
+            Hero h = Scene.BuildHero();
+            Familiar owl = Scene.Combat.FamiliarGear(h, "Owl", 30, 50, 10, 0);
+            owl.level = 8; owl.MaxExp = 100;
+            owl.GetComponent<Enquipment>().enquip();
+            KnightCont knight = Scene.BuildEnemy<KnightCont>(h, 37, new Vector2(3, 0), 1000);
+            EnemyStats enemy = knight.GetComponent<EnemyStats>();
+            GameObject claws = Engine.Objects.Single(g => g.name == "FamiliarWeapon");
+            Engine.Run(2);
+
+            float[] hits = { 50, 50, 60, 60, 70 };
+            float health = 1000;
+            for (int i = 0; i < hits.Length; i++)
+            {
+                Scene.Tap(KeyCode.Keypad4);
+                Engine.Run(2);
+                Assert.Equal(h.ctl.attackAnim, owl.attackAnim);
+                Scene.Combat.Meet(claws, knight.gameObject);
+                Scene.Combat.Meet(claws, knight.gameObject);
+                Engine.Part(claws.GetComponent<Collider2D>(), enemy.GetComponent<Collider2D>());
+                health -= hits[i];
+                Assert.Equal(health, enemy.Health);
+                Engine.Run(40);
+            }
+            Assert.Equal(10, owl.level);
+            Assert.Equal(100, owl.Exp);
+            Assert.Equal("10", owl.levelText.text);
+            Assert.Equal("100/100", owl.ExpText.text);
+            Assert.Equal(1, h.statistics.FamiliarsUpgraded);
+        }
+    
+        [Fact]
+        public void KillRaisesLevelWithStatsBarsAndTextsAndBuffsAndPoisonWearOff()
+        {
+            Engine.throwErrors = true;
+            PlayerPrefs.SetInt("sound", 1);
+            Hero h = Scene.BuildHero();
+            h.stats.mana = 20; h.stats.buffTextENG = "None";
+            DamageTaken body = Scene.Combat.HeroBody(h);
+            itemScript potion = Scene.Combat.BuffPotion(h, 5, 10, 1);
+            Arrow venom = Scene.Combat.Missile("venom", "EnemyMissile", Arrow.DamageType.col, 9, 0);
+            venom.poison = true; venom.poisonDamagePercent = 10; venom.debuffDuration = 2;
+            KnightCont knight = Scene.BuildEnemy<KnightCont>(h, 37, new Vector2(3, 0), 5);
+            knight.expForKill = 120;
+            Engine.Run(2);
+
+            Scene.Hit(h, knight.gameObject);
+            Engine.Run(2);
+            PelrinixStats s = h.stats;
+            Assert.Equal(2, s.level);
+            Assert.Equal(20, s.Exp, 3);
+            Assert.Equal(180, s.MaxExp);
+            Assert.Equal(new[] { 11, 5.75f, 5.5f, 115, 115, 57, 27 }, new[] { s.damage, s.armor, s.magicResistance, s.maxHealth, s.health, s.maxMana, s.mana });
+            Assert.Equal("2", s.LevelCounterInGame.text);
+            Assert.Equal(new[] { "11", "6", "2", "20/180", "115/115" }, new[] { s.damageTextInStats.text, s.armorTextInStats.text, s.LevelInStats.text, s.ExpInStats.text, s.healthTextInSlider.text });
+            Assert.Equal(20 / 180f, s.ExpCounterInGame.fillAmount, 3);
+            Assert.Single(Spawned("levelUpText"));
+            Assert.Equal(s.lvlUpSound, h.cam.GetComponent<AudioSource>().lastPlayed);
+
+            potion.useItem();
+            Assert.Equal(16, s.damage);
+            Assert.Equal("Strength", s.buffTextStatus.text);
+            Engine.Run(10);
+            Assert.True(s.mana > 27);
+            Assert.Equal(Mathf.RoundToInt(s.mana) + "/57", s.manaTextInSlider.text);
+            Engine.Run(45);
+            Assert.False(s.buff);
+            Assert.Equal(11, s.damage);
+            Assert.Equal(0, s.manaRegen);
+            Assert.Equal("None", s.buffTextStatus.text);
+            float mana = s.mana;
+            Engine.Run(5);
+            Assert.Equal(mana, s.mana);
+
+            venom.Pelrinix = h.go;
+            GameObject shot = Object.Instantiate(venom.gameObject);
+            Scene.Combat.Meet(shot, body.gameObject);
+            Engine.Frame();
+            Engine.Part(shot.GetComponent<Collider2D>(), body.GetComponent<Collider2D>());
+            float hurt = 115 - 9 / 100f * s.damageResist;
+            Assert.Equal(hurt, s.health, 3);
+            Assert.True(s.poison);
+            Engine.Run(55);
+            Assert.Equal(hurt - 115 / 100f * 10 / 100 * s.magicResist, s.health, 3);
+            Engine.Run(50);
+            Assert.False(s.poison);
+            Assert.Equal("Normal", s.debuffTextStatus.text);
+            Assert.False(s.debuffStatus.activeSelf);
+        }
+    
+        [Fact]
+        public void AdReadyAfterThreeMinutesPaysGoldAndExpAndRaisesNextReward()
+        {
+            Engine.throwErrors = true;
+            PlayerPrefs.SetInt("Prolog", 1);
+            PlayerPrefs.SetFloat("adtimer", 0);
+            Hero h = Scene.BuildHero();
+            Time.frameSeconds = 0.5f;
+            try
+            {
+                Engine.Run(359);
+                Assert.False(h.ctl.adIsReady);
+                Engine.Run(2);
+                Assert.True(h.ctl.adIsReady);
+                Assert.Equal(1, PlayerPrefs.GetInt("adrdy"));
+
+                Restart();
+                h = Scene.BuildHero();
+                Engine.Run(1);
+                Assert.Equal(100, h.stats.gold);
+                Assert.Equal(25, h.stats.Exp);
+                Assert.False(h.ctl.adIsReady);
+                Assert.Equal(0, PlayerPrefs.GetInt("adrdy"));
+
+                Engine.Run(361);
+                h.ctl.adv();
+                Assert.Equal(225, h.stats.gold);
+                Assert.Equal(65, h.stats.Exp);
+                Assert.Equal(150, PlayerPrefs.GetInt("adGold"));
+                Assert.Equal(55, PlayerPrefs.GetInt("adExp"));
+            }
+            finally { Time.frameSeconds = 0.02f; }
+        }
+    
+        [Fact]
+        public void AxeHitsByChoppingResistanceAndBareHandsPunchIgnoresResistance()
+        {
+            Engine.throwErrors = true;
+            Hero h = Scene.BuildHero();
+            Enquipment axe = Scene.Combat.Gear(h, "Axe", "MainWeapon", Enquipment.WeaponType.Chopping, 7, 10);
+            axe.enquip();
+            KnightCont knight = Scene.BuildEnemy<KnightCont>(h, 37, new Vector2(3, 0), 100);
+            EnemyStats enemy = knight.GetComponent<EnemyStats>();
+            enemy.ResistCol = 0; enemy.ResistRub = 40;
+            Engine.Run(2);
+
+            Scene.Hit(h, knight.gameObject);
+            Assert.Equal(100 - 20 * 0.4f, enemy.Health, 3);
+            Assert.Equal("40%", enemy.ResistRubText.text);
+
+            Engine.Run(40);
+            axe.UnEnquip();
+            Assert.Equal(PelrinixController.AttackType.Punch, h.ctl.type);
+            Scene.Hit(h, knight.gameObject);
+            Assert.Equal(92 - 10, enemy.Health, 3);
+        }
+
+        [Fact]
+        public void ExplosiveArrowBlastsOnEnemyAndWeaponCutsDownBreakableMissile()
+        {
+            Engine.throwErrors = true;
+            Hero h = Scene.BuildHero();
+            arrows quiver = Scene.Combat.Bow(h);
+            Arrow blast = Scene.Combat.Missile("blast", "Missle", Arrow.DamageType.fire, 0, 0);
+            blast.type = Arrow.Type.none; blast.explosiveArrow = true;
+            quiver.ExplosiveArrow.GetComponent<Arrow>().ExplosiveEffect = blast.gameObject;
+            quiver.ExplosiveArrow.GetComponent<Arrow>().damagePercent = 150;
+            Scene.Combat.Gear(h, "Bow", "MainWeapon", Enquipment.WeaponType.Bow, 4).enquip();
+            Scene.Combat.Gear(h, "BlastArrows", "AdditionalWeapon", Enquipment.WeaponType.Arrow, 19).enquip();
+            KnightCont knight = Scene.BuildEnemy<KnightCont>(h, 37, new Vector2(12, 0), 100);
+            EnemyStats enemy = knight.GetComponent<EnemyStats>();
+            enemy.ResistCol = 100; enemy.ResistFire = 50;
+            Engine.Run(2);
+
+            Scene.Tap(KeyCode.Keypad4);
+            Engine.Run(10);
+            GameObject shot = Spawned("ExplosiveArrow").Single();
+            Scene.Combat.Meet(shot, knight.gameObject);
+            GameObject boom = Spawned("blast").Single();
+            Assert.Equal(150, boom.GetComponent<Arrow>().damagePercent);
+            Engine.Frame();
+            Assert.False(shot);
+            Assert.Equal(100 - 15, enemy.Health, 3);
+            Scene.Combat.Meet(boom, knight.gameObject);
+            Assert.Equal(85 - 10 * 0.5f * 1.5f, enemy.Health, 3);
+
+            Arrow axeThrow = Scene.Combat.Missile("thrownAxe", "EnemyMissile", Arrow.DamageType.col, 20, 0);
+            axeThrow.destroyedWeapons = true; axeThrow.Pelrinix = h.go;
+            GameObject thrown = Object.Instantiate(axeThrow.gameObject);
+            Scene.Combat.Meet(h.weaponCollider, thrown);
+            Engine.Frame();
+            Assert.False(thrown);
+        }
+    
+        [Fact]
+        public void FamiliarLoadsSavedStateUnderItsNameAndMaxedOneCountsNoNewUpgrade()
+        {
+            Engine.throwErrors = true;
+            PlayerPrefs.SetInt("OwlLevel", 10);
+            PlayerPrefs.SetFloat("OwlMaxExp", 300);
+            PlayerPrefs.SetFloat("OwlExp", 300);
+            PlayerPrefs.SetFloat("OwlDamage", 70);
+            PlayerPrefs.SetInt("AdditionalWeaponEnquip", 30);
+            PlayerPrefs.Save();
+            Restart();
+            Hero h = Scene.BuildHero();
+            Familiar owl = Scene.Combat.FamiliarGear(h, "Owl", 30, 50, 10, 0);
+            KnightCont knight = Scene.BuildEnemy<KnightCont>(h, 37, new Vector2(3, 0), 1000);
+            Engine.Run(2);
+
+            Assert.Equal(owl.gameObject, h.stats.AdditionalWeapon);
+            Assert.True(owl.familiar.activeSelf);
+            Assert.Equal(new[] { "10", "300/300", "70" }, new[] { owl.levelText.text, owl.ExpText.text, owl.damageText.text });
+            Assert.Equal(0, h.statistics.FamiliarsUpgraded);
+            Scene.Combat.Meet(Engine.Objects.Single(g => g.name == "FamiliarWeapon"), knight.gameObject);
+            Assert.Equal(930, knight.GetComponent<EnemyStats>().Health);
+            Assert.Equal(300, owl.Exp);
+        }
+    }
+}
