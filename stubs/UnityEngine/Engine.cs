@@ -28,7 +28,7 @@ namespace UnityEngine
         {
             foreach (GameObject g in objects) g.destroyed = true;
             objects.Clear(); destroys.Clear(); contacts.Clear(); errors.Clear(); reported.Clear();
-            time = 0; frameCount = 0; Time.timeScale = 1f;
+            time = 0; frameCount = 0; Time.timeScale = 1f; Time.frameSeconds = 0.02f;
             Input.Clear();
             SceneManagement.SceneManager.requestedScene = -1;
             Application.openedURL = null; Application.quitRequested = false;
