@@ -301,6 +301,7 @@ namespace Game.Tests
 
                 Restart();
                 h = Scene.BuildHero();
+                Time.frameSeconds = 0.5f;
                 Engine.Run(1);
                 Assert.Equal(100, h.stats.gold);
                 Assert.Equal(25, h.stats.Exp);
