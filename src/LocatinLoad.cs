@@ -21,7 +21,7 @@ public class LocatinLoad : MonoBehaviour
 
     private void Awake()
     {
-        if (PlayerPrefs.GetInt("PositionLoc") == LocPos)
+        if (PlayerPrefs.GetInt("LoadPosition") == LocPos)
         {
             Pelrinix.transform.position = transform.position;                
             Pelrinix.GetComponent<PelrinixController>().camFollowX = camX;
