@@ -227,6 +227,20 @@ namespace Example
             return t;
         }
 
+        /// A pickup lying in a room: gear (enquip) or an item for the menu entry `entry`.
+        public static GetEnquip BuildPickup(GameObject entry, string itemID, bool enquip, Vector2 at)
+        {
+            var g = new GameObject("Pickup_" + itemID);
+            g.transform.position = at;
+            g.AddComponent<BoxCollider2D>().isTrigger = true;
+            var p = g.AddComponent<GetEnquip>();
+            p.itemScript = entry;
+            p.itemID = itemID;
+            p.enquip = enquip;
+            p.nameENG = entry.name;
+            return p;
+        }
+
         /// Gold lying in a room as a story object: once taken it stays taken.
         public static GetGold BuildStoryGold(Vector2 at, int gold, string plotName)
         {
@@ -272,7 +286,8 @@ namespace Example
         }
 
         /// A knight whose bestiary entry keeps what the hero learns: the entry's button, the
-        /// kills, the trophy (dropped from the first kill on) and the resistances.
+        /// kills, the trophy (dropped from the first kill on) and the resistances, on the closed
+        /// bestiary page.
         public static KnightCont BuildBestiaryKnight(Hero h, Vector2 at)
         {
             KnightCont k = BuildEnemy<KnightCont>(h, 37, at, 1);
@@ -283,8 +298,18 @@ namespace Example
             kills.stateName = "enemy_37_kills"; kills.kills = true;
             EnemyBestiary trophy = s.trophyText.GetComponent<EnemyBestiary>();
             trophy.stateName = "enemy_37_trophy"; trophy.trophy = true; trophy.EngStateText = "Knight's helm";
+            // The bestiary is a page of the pause menu, closed while the hero plays.
+            var page = new GameObject("BestiaryPage");
+            page.SetActive(false);
+            s.bestiaryButton.transform.SetParent(page.transform);
+            s.killsText.transform.SetParent(page.transform);
+            s.trophyText.transform.SetParent(page.transform);
             foreach (string r in new[] { "Col", "Rub", "Fire", "Ice", "Lightning", "Wind", "Stone", "Light", "Dark" })
-                ((Text)typeof(EnemyStats).GetField("Resist" + r + "Text").GetValue(s)).GetComponent<EnemyBestiary>().resists = true;
+            {
+                Text t = (Text)typeof(EnemyStats).GetField("Resist" + r + "Text").GetValue(s);
+                t.GetComponent<EnemyBestiary>().resists = true;
+                t.transform.SetParent(page.transform);
+            }
             k.needKillsToTrophy = 1;
             k.percentToDropTrophy = 100;
             k.trophy = Prefab("KnightTrophy", typeof(GetEnquip));

@@ -19,11 +19,13 @@ namespace Game.Tests
         {
             Hero h = Scene.BuildHero();
             SaveSpot s = Scene.BuildSavePoint(h, 3, 2, Vector2.zero);
+            s.point.item_1 = Scene.BuildPickup(s.sword.gameObject, "sword_1", true, new Vector2(2, 0)).gameObject;
             Engine.Run(2);
+            Engine.Touch(h.body, s.point.item_1.GetComponent<BoxCollider2D>());
+            s.sword.enquip();
             h.stats.level = 2; h.stats.gold = 150;
             h.stats.health = 20; h.stats.mana = 5; h.stats.poison = true;
             h.ctl.SkillSlide = true;
-            s.sword.open(); s.sword.number = 1; s.sword.enquip();
             s.potion.open(); s.potion.number = 3;
 
             s.point.save();
@@ -37,6 +39,8 @@ namespace Game.Tests
             Assert.Equal(2, PlayerPrefs.GetInt("Level"));
             Assert.Equal(150, PlayerPrefs.GetInt("Gold"));
             Assert.Equal(1, PlayerPrefs.GetInt("SwordOpen"));
+            Assert.Equal(1, PlayerPrefs.GetInt("SwordNumber"));
+            Assert.Equal(1, PlayerPrefs.GetInt("itemIDsword_1"));
             Assert.Equal(1, PlayerPrefs.GetInt("MainWeaponEnquip"));
             Assert.Equal(1, PlayerPrefs.GetInt("Slide"));
             Assert.Equal(3, PlayerPrefs.GetInt("HealPotionNumber"));
@@ -52,9 +56,11 @@ namespace Game.Tests
         {
             Hero h = Scene.BuildHero();
             SaveSpot s = Scene.BuildSavePoint(h, 3, 2, new Vector2(40, 6));
+            s.point.item_1 = Scene.BuildPickup(s.sword.gameObject, "sword_1", true, new Vector2(2, 0)).gameObject;
             Engine.Run(2);
+            Engine.Touch(h.body, s.point.item_1.GetComponent<BoxCollider2D>());
+            s.sword.enquip();
             h.stats.level = 2; h.stats.gold = 150; h.ctl.SkillSlide = true;
-            s.sword.open(); s.sword.number = 1; s.sword.enquip();
             s.point.save();
             PlayerPrefs.Save();
             Restart();
@@ -62,6 +68,7 @@ namespace Game.Tests
             Hero again = Scene.BuildHero();
             SaveSpot other = Scene.BuildSavePoint(again, 1, 2, new Vector2(-20, 0));
             SaveSpot back = Scene.BuildSavePoint(again, 3, 2, new Vector2(40, 6));
+            GetEnquip pickup = Scene.BuildPickup(back.sword.gameObject, "sword_1", true, new Vector2(2, 0));
             Engine.Run(1);
 
             Near(new Vector3(40, 6), again.go.transform.position);
@@ -75,6 +82,8 @@ namespace Game.Tests
             Assert.Equal(150, again.stats.gold);
             Assert.True(again.ctl.SkillSlide);
             Assert.True(back.sword.isOpen);
+            Assert.Equal(1, back.sword.number);
+            Assert.False(pickup.gameObject.activeSelf);
             Assert.Same(back.sword.gameObject, again.stats.MainWeapon);
         }
 
