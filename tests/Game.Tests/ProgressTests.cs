@@ -1,6 +1,7 @@
 using Example;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Game.Tests
@@ -101,7 +102,7 @@ namespace Game.Tests
             Assert.Equal(-1, SceneManager.requestedScene);
 
             // The save's message stops time; its button lets the way go on.
-            Scene.Click(exit.GetComponent<SavePoint>().SaveMessage.GetComponent<UnityEngine.UI.Button>());
+            Scene.Click(exit.GetComponent<SavePoint>().SaveMessage.GetComponent<Button>());
             Engine.Run(100);
             Assert.Equal(4, SceneManager.requestedScene);
             Assert.True(exit.loadScreen.activeSelf);
@@ -119,7 +120,7 @@ namespace Game.Tests
             Near(new Vector3(-28, 2), again.cam.transform.position);
             Assert.Equal(180f, again.go.transform.eulerAngles.y, 1);
             Assert.Equal("NextRoomTemplate(Clone)", again.stats.nextRoomObjects.name);
-            Assert.True(path.GetComponent<UnityEngine.UI.Image>().enabled);
+            Assert.True(path.GetComponent<Image>().enabled);
             Assert.True(path.nextLocName.enabled);
         }
 
