@@ -1,0 +1,285 @@
+// The items area's scene parts: pickups in the world, breakable decoration, the hero menu's gear
+// and item entries (Enquipment, itemScript) with their buttons, the shop, forge and alchemy
+// entries (ShopScript, ForgeItem, EnquipDescrip), the pages that refresh them (updEquipments) and
+// a save point that holds them. UI is blank placeholders wired as the scene wires it.
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Example
+{
+    public static partial class Scene
+    {
+        static GameObject spares;
+        static readonly Dictionary<string, Text> slotTexts = new Dictionary<string, Text>();
+
+        /// The menu's unused entries: an inactive holder, so they never start on their own.
+        static Transform Spares()
+        {
+            if (spares == null) { spares = new GameObject("SpareEntries"); spares.SetActive(false); slotTexts.Clear(); }
+            return spares.transform;
+        }
+
+        static GameObject Hidden(string name, Transform parent = null)
+        {
+            GameObject g = Blank(name, parent);
+            g.SetActive(false);
+            return g;
+        }
+
+        /// The slot's name in the hero's gear page, one for each slot, shared by the gear of that slot.
+        static Text SlotText(string slot)
+        {
+            Spares();
+            if (!slotTexts.TryGetValue(slot, out Text t))
+            {
+                t = Blank(slot + "SlotName").GetComponent<Text>();
+                t.gameObject.AddComponent<EnglishText>().englishText = "- - - - - - - - - - - - - -";
+                slotTexts[slot] = t;
+            }
+            return t;
+        }
+
+        /// A gear entry of the hero's menu: locked until found; its Equip and Unequip buttons call
+        /// enquip and UnEnquip; a weapon has its object in the hero's hand and its attack image.
+        public static Enquipment Gear(Hero h, string name, int number, string slot, Enquipment.WeaponType type,
+            float damage = 0, float armor = 0, float magicArmor = 0, Transform parent = null)
+        {
+            GameObject g = Blank(name, parent);
+            var e = g.AddComponent<Enquipment>();
+            e.Pelrinix = h.go;
+            e.enquipName = name; e.enquipNubmer = number; e.slotName = slot; e.weaponType = type;
+            e.damage = damage; e.armor = armor; e.magicArmor = magicArmor;
+            e.NameInSlotENG = name; e.NameInSlotRU = name;
+            e.ButtonInEnquipment = g.GetComponent<Button>();
+            e.ButtonInEnquipment.interactable = false;
+            e.Icon = Hidden(name + "Icon", g.transform).GetComponent<Image>();
+            e.LockIcon = Blank(name + "Lock", g.transform).GetComponent<Image>();
+            e.TextOfNumber = Hidden(name + "Number", g.transform).GetComponent<Text>();
+            e.SlotName = SlotText(slot);
+            e.EnquipButton = Blank(name + "Equip", g.transform).GetComponent<Button>();
+            e.EnquipButton.interactable = false;
+            e.EnquipButton.onClick.AddListener(e.enquip);
+            e.UnEnquipButton = Hidden(name + "Unequip", g.transform).GetComponent<Button>();
+            e.UnEnquipButton.onClick.AddListener(e.UnEnquip);
+            if (type != Enquipment.WeaponType.none)
+            {
+                e.Object_1 = new GameObject(name + "InHand");
+                e.Object_1.transform.SetParent(h.go.transform, false);
+                e.Object_1.SetActive(false);
+                e.attackImage = Hidden(name + "AttackImage").GetComponent<Image>();
+                e.punchImage = h.stats.AttackImage;
+                e.ManaForMagicAttack = Hidden(name + "ManaForMagic");
+                e.magic = Hidden(name + "Magic");
+            }
+            return e;
+        }
+
+        /// An item entry of the hero's menu; its Use button calls useItem. A teleport item saves
+        /// at the point given and closes the hero's menu.
+        public static itemScript Item(Hero h, string name, itemScript.ItemType type, Transform parent = null)
+        {
+            GameObject g = Blank(name, parent);
+            var i = g.AddComponent<itemScript>();
+            i.Pelrinix = h.go;
+            i.itemName = name; i.itemType = type;
+            i.ButtonInEnquipment = g.GetComponent<Button>();
+            i.ButtonInEnquipment.interactable = false;
+            i.Icon = Hidden(name + "Icon", g.transform).GetComponent<Image>();
+            i.LockIcon = Blank(name + "Lock", g.transform).GetComponent<Image>();
+            i.TextOfNumber = Hidden(name + "Number", g.transform).GetComponent<Text>();
+            i.UseButton = Blank(name + "Use", g.transform).GetComponent<Button>();
+            i.UseButton.interactable = false;
+            i.UseButton.onClick.AddListener(i.useItem);
+            i.buffTextStatus = Blank(name + "BuffText", g.transform).GetComponent<Text>();
+            i.buffTextENG = i.buffTextRU = name;
+            i.potionUse = new AudioClip { name = "potionUse" };
+            i.PelrinixMenu = Blank("PelrinixMenu");
+            i.telepObj = Hidden("telepObj", h.go.transform);
+            i.loadScreen = h.ctl.loadscreen;
+            return i;
+        }
+
+        /// A save point holding the scene's gear, items and pickups; the menu's other entries are
+        /// spares. Its message's OK button lets game time run on.
+        public static SavePoint SavePointWith(Hero h, int pointNumber, int sceneNumber, IList<Component> gear, IList<Component> items, params GameObject[] pickups)
+        {
+            var g = new GameObject("SavePoint" + pointNumber);
+            g.AddComponent<BoxCollider2D>().isTrigger = true;
+            var sp = g.AddComponent<SavePoint>();
+            sp.Pelrinix = h.go;
+            sp.pointNumber = pointNumber; sp.sceneNumber = sceneNumber;
+            sp.loadPosition = new GameObject("loadPosition").transform;
+            sp.camPos = new GameObject("camPos").transform;
+            sp.SaveMessage = Hidden("SaveMessage");
+            sp.SaveMessage.GetComponent<Button>().onClick.AddListener(() => h.ctl.time(1));
+            var quests = new GameObject("Quests");
+            quests.transform.SetParent(Spares(), false);
+            sp.quests = Fill(quests.AddComponent<Quests>()).gameObject;
+            sp.enquipmnets = new GameObject[80];
+            for (int k = 0; k < 80; k++)
+                sp.enquipmnets[k] = k < gear.Count ? gear[k].gameObject : Gear(h, "spareGear" + k, 1000 + k, "Spare", Enquipment.WeaponType.none, parent: Spares()).gameObject;
+            sp.item = new GameObject[49];
+            for (int k = 0; k < 49; k++)
+                sp.item[k] = k < items.Count ? items[k].gameObject : Item(h, "spareItem" + k, itemScript.ItemType.Unused, Spares()).gameObject;
+            sp.books = new GameObject[8];
+            for (int k = 0; k < 8; k++)
+            {
+                sp.books[k] = Gear(h, "spareBook" + k, 2000 + k, "Book", Enquipment.WeaponType.none, parent: Spares()).gameObject;
+                sp.books[k].AddComponent<book>();
+            }
+            sp.familiars = new GameObject[4];
+            for (int k = 0; k < 4; k++)
+            {
+                sp.familiars[k] = Gear(h, "spareFamiliar" + k, 3000 + k, "Familiar", Enquipment.WeaponType.none, parent: Spares()).gameObject;
+                sp.familiars[k].AddComponent<Familiar>();
+            }
+            for (int k = 0; k < pickups.Length; k++)
+                typeof(SavePoint).GetField("item_" + (k + 1)).SetValue(sp, pickups[k]);
+            return sp;
+        }
+
+        /// Gold lying in a room.
+        public static GetGold GoldPickup(int amount, Vector2 position)
+        {
+            var g = new GameObject("gold");
+            g.transform.position = position;
+            g.AddComponent<CircleCollider2D>().isTrigger = true;
+            var gold = g.AddComponent<GetGold>();
+            gold.getGold = amount; gold.sizeENG = gold.sizeRUS = 200;
+            return gold;
+        }
+
+        /// A heart lying in a room.
+        public static GetHeart HeartPickup(Vector2 position)
+        {
+            var g = new GameObject("heart");
+            g.transform.position = position;
+            g.AddComponent<CircleCollider2D>().isTrigger = true;
+            return g.AddComponent<GetHeart>();
+        }
+
+        /// Gear or an item lying in a room, pointing at its menu entry.
+        public static GetEnquip Pickup(Component entry, string itemID, Vector2 position)
+        {
+            var g = new GameObject("pickup" + itemID);
+            g.transform.position = position;
+            g.AddComponent<CircleCollider2D>().isTrigger = true;
+            var p = g.AddComponent<GetEnquip>();
+            p.itemScript = entry.gameObject; p.itemID = itemID; p.enquip = entry is Enquipment;
+            p.nameENG = p.nameRUS = entry.name; p.sizeENG = p.sizeRUS = 300;
+            return p;
+        }
+
+        /// A pot that breaks when hit: its effect, two gold prefabs and three loot prefabs, the
+        /// loot pointing at the menu entries given.
+        public static decorDestr Decor(Hero h, Vector2 position, Component loot1, Component loot2, Component loot3)
+        {
+            var g = new GameObject("pot");
+            g.tag = "Decor";
+            g.transform.position = position;
+            g.AddComponent<BoxCollider2D>().isTrigger = true;
+            var d = g.AddComponent<decorDestr>();
+            d.Pelrinix = h.go;
+            d.destrEffect = Prefab("potDestrEffect");
+            d.destrSound = new AudioClip { name = "destrSound" };
+            d.gold_1 = Engine.Prefab(GoldPickup(5, Vector2.zero).gameObject);
+            d.gold_2 = Engine.Prefab(GoldPickup(15, Vector2.zero).gameObject);
+            Component[] loot = { loot1, loot2, loot3 };
+            var prefabs = new GameObject[3];
+            for (int k = 0; k < 3; k++)
+            {
+                prefabs[k] = Engine.Prefab(Pickup(loot[k], "drop", Vector2.zero).gameObject);
+                prefabs[k].GetComponent<GetEnquip>().itemScript = null;
+                prefabs[k].GetComponent<GetEnquip>().enquip = loot[k] is Enquipment;
+            }
+            d.item_1 = prefabs[0]; d.item_1_Script = loot1.gameObject;
+            d.item_2 = prefabs[1]; d.item_2_Script = loot2.gameObject;
+            d.item_3 = prefabs[2]; d.item_3_Script = loot3.gameObject;
+            return d;
+        }
+
+        /// A shop entry: its panel (ShopScript and EnquipDescrip) opens from the shop list's button
+        /// and holds the Buy and Sell buttons.
+        public static ShopScript ShopEntry(Hero h, Component entry, int price, out Button listButton)
+        {
+            GameObject panel = Hidden("shop_" + entry.name);
+            var s = panel.AddComponent<ShopScript>();
+            s.Equip = entry is Enquipment;
+            s.price = price;
+            s.ItemScript = entry.gameObject;
+            s.currentGold = Hidden("currentGold", panel.transform).GetComponent<Text>();
+            s.number = Blank("shopNumber", panel.transform).GetComponent<Text>();
+            s.BuyButton = Blank("Buy", panel.transform).GetComponent<Button>();
+            s.buyText = s.BuyButton.GetComponent<Text>();
+            s.BuyButton.onClick.AddListener(s.buy);
+            s.SellButton = Blank("Sell", panel.transform).GetComponent<Button>();
+            s.sellText = s.SellButton.GetComponent<Text>();
+            s.SellButton.onClick.AddListener(s.sell);
+            var d = panel.AddComponent<EnquipDescrip>();
+            d.Pelrinix = h.go;
+            listButton = Blank("shopList_" + entry.name).GetComponent<Button>();
+            listButton.onClick.AddListener(d.shopItemDescrip);
+            return s;
+        }
+
+        /// A forge or alchemy entry: its panel (ForgeItem and EnquipDescrip) opens from the list's
+        /// button and holds the Create button; the materials are item entries.
+        public static ForgeItem ForgeEntry(Hero h, Component entry, float exp, bool alchemy, out Button listButton, params (itemScript material, int need)[] materials)
+        {
+            GameObject panel = Hidden((alchemy ? "alch_" : "forge_") + entry.name);
+            var f = panel.AddComponent<ForgeItem>();
+            f.Equip = entry is Enquipment;
+            f.ItemScript = entry.gameObject;
+            f.expForCreate = exp;
+            f.numberOfMaterials = materials.Length;
+            f.enoughMaterialsColor = Color.white; f.notEnoughMaterialsColor = new Color(1, 0, 0, 1);
+            for (int k = 0; k < materials.Length; k++)
+            {
+                Text t = Blank("material_" + (k + 1), panel.transform).GetComponent<Text>();
+                t.gameObject.AddComponent<EnglishText>().englishText = materials[k].material.itemName;
+                typeof(ForgeItem).GetField("material_" + (k + 1)).SetValue(f, materials[k].material.gameObject);
+                typeof(ForgeItem).GetField("material_" + (k + 1) + "_needNumber").SetValue(f, materials[k].need);
+                typeof(ForgeItem).GetField("material_" + (k + 1) + "_text").SetValue(f, t);
+            }
+            f.createButton = Blank("Create", panel.transform).GetComponent<Button>();
+            f.createButton.onClick.AddListener(f.create);
+            var d = panel.AddComponent<EnquipDescrip>();
+            d.Pelrinix = h.go;
+            listButton = Blank("list_" + panel.name).GetComponent<Button>();
+            if (alchemy) listButton.onClick.AddListener(d.alchItemDescrip);
+            else listButton.onClick.AddListener(d.forgeItemDescrip);
+            return f;
+        }
+
+        /// A menu page whose opening button refreshes its entries through updEquipments; the
+        /// page's other places hold spare entries. kind: "gear", "items", "shop", "forge", "alch".
+        public static updEquipments Page(Hero h, string kind, out Button openButton, params Component[] entries)
+        {
+            int size = kind == "gear" ? 92 : kind == "items" ? 49 : kind == "shop" ? 120 : kind == "forge" ? 59 : 20;
+            var g = new GameObject("page_" + kind);
+            var u = g.AddComponent<updEquipments>();
+            u.equip = kind == "gear";
+            u.items = new GameObject[size];
+            for (int k = 0; k < size; k++)
+            {
+                if (k < entries.Length) { u.items[k] = entries[k].gameObject; continue; }
+                if (kind == "gear") u.items[k] = Gear(h, "spareGear" + k, 1000 + k, "Spare", Enquipment.WeaponType.none, parent: Spares()).gameObject;
+                else if (kind == "forge" || kind == "alch") { u.items[k] = new GameObject("spareForge" + k); u.items[k].transform.SetParent(Spares(), false); u.items[k].AddComponent<ForgeItem>(); }
+                else
+                {
+                    itemScript spare = Item(h, "spareItem" + k, itemScript.ItemType.Unused, Spares());
+                    if (kind == "items") { u.items[k] = spare.gameObject; continue; }
+                    u.items[k] = ShopEntry(h, spare, 1, out Button unused).gameObject;
+                    u.items[k].transform.SetParent(Spares(), false);
+                }
+            }
+            openButton = Blank("open_" + kind).GetComponent<Button>();
+            if (kind == "gear" || kind == "items") openButton.onClick.AddListener(u.upd);
+            if (kind == "shop") { openButton.onClick.AddListener(u.shop_1_upd); openButton.onClick.AddListener(u.shop_3_upd); }
+            if (kind == "forge") { openButton.onClick.AddListener(u.forge_1_upd); openButton.onClick.AddListener(u.forge_2_upd); }
+            if (kind == "alch") { openButton.onClick.AddListener(u.alch_1_upd); openButton.onClick.AddListener(u.alch_2_upd); }
+            return u;
+        }
+    }
+}
