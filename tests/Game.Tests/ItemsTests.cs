@@ -205,8 +205,12 @@ namespace Game.Tests
             itemScript potion = Scene.Item(h, "healPotion", itemScript.ItemType.healPotion);
             ShopScript sSword = Scene.ShopEntry(h, sword, 60, out Button listSword);
             ShopScript sPotion = Scene.ShopEntry(h, potion, 30, out Button listPotion);
+            Scene.Page(h, "shop", out Button openShop, sSword, sPotion);
             Engine.Run(2);
 
+            Scene.Click(openShop);
+            Assert.Equal("0", sPotion.number.text);
+            Assert.Equal("Buy for $30", sPotion.buyText.text);
             Scene.Click(listSword);
             Assert.True(sSword.gameObject.activeSelf);
             Assert.Equal("(You have 100$)", sSword.currentGold.text);
@@ -271,6 +275,150 @@ namespace Game.Tests
             Assert.Equal(1, h.statistics.EquipmentsOpen);
             Assert.False(fAxe.createButton.interactable);
             Assert.Equal(fAxe.notEnoughMaterialsColor, fAxe.material_1_text.color);
+        }
+        [Fact]
+        public void PickupRules_FullHealthLeavesHeart_PlotGoldStaysTakenAfterSave()
+        {
+            Hero h = Scene.BuildHero();
+            GetHeart heart = Scene.HeartPickup(new Vector2(3, 0));
+            GetGold gold = Scene.GoldPickup(40, new Vector2(2, 0));
+            gold.gameObject.AddComponent<plotsObjects>().plotName = "goldChest1";
+            SavePoint sp = Scene.SavePointWith(h, 1, 3, new Component[0], new Component[0]);
+            sp.gold_1 = gold.gameObject;
+            Engine.Run(2);
+
+            Engine.Touch(h.body, heart.GetComponent<Collider2D>());
+            Engine.Touch(h.body, gold.GetComponent<Collider2D>());
+            Engine.Run(1);
+            Assert.True(heart != null && heart.gameObject.activeSelf);
+            Assert.Equal(100, h.stats.health);
+            Assert.True(gold != null && !gold.gameObject.activeSelf);
+            Assert.Equal(40, h.stats.gold);
+
+            sp.save();
+            Restart();
+            h = Scene.BuildHero();
+            gold = Scene.GoldPickup(40, new Vector2(2, 0));
+            gold.gameObject.AddComponent<plotsObjects>().plotName = "goldChest1";
+            Engine.Run(2);
+            Assert.False(gold.gameObject.activeSelf);
+            Assert.Equal(40, h.stats.gold);
+        }
+
+        [Fact]
+        public void PotRules_ArrowBreaksItOnceAndItsGoldCanBePickedUp()
+        {
+            Hero h = Scene.BuildHero();
+            decorDestr pot = Scene.Decor(h, new Vector2(1, 0), Scene.Item(h, "a", itemScript.ItemType.Unused), Scene.Item(h, "b", itemScript.ItemType.Unused), Scene.Item(h, "c", itemScript.ItemType.Unused));
+            var arrowObj = new GameObject("arrow");
+            arrowObj.AddComponent<BoxCollider2D>().isTrigger = true;
+            Arrow arrow = arrowObj.AddComponent<Arrow>();
+            arrow.Pelrinix = h.go;
+            Engine.Run(2);
+
+            Random.InitState(5);
+            Engine.Touch(arrowObj.GetComponent<Collider2D>(), pot.GetComponent<Collider2D>());
+            Engine.Touch(h.weaponCollider.GetComponent<Collider2D>(), pot.GetComponent<Collider2D>());
+            Engine.Run(1);
+
+            Assert.True(pot == null && arrow == null);
+            Assert.Equal(1, h.statistics.DecorationBroken);
+            GetGold drop = Engine.Objects.Select(g => g.GetComponent<GetGold>()).Single(d => d != null);
+            int amount = drop.getGold;
+            Engine.Touch(h.body, drop.GetComponent<Collider2D>());
+            Engine.Run(1);
+            Assert.Equal(amount, h.stats.gold);
+            Assert.True(drop == null);
+        }
+
+        [Fact]
+        public void GearRules_SlotHoldsOnePiece_LevelAndStockGateTheEquipButton()
+        {
+            Has("dagger", 1); Has("spear", 1); Has("greatsword", 1);
+            Hero h = Scene.BuildHero();
+            Enquipment dagger = Scene.Gear(h, "dagger", 1, "MainWeapon", Enquipment.WeaponType.Stitching, damage: 3);
+            Enquipment spear = Scene.Gear(h, "spear", 2, "MainWeapon", Enquipment.WeaponType.Stitching, damage: 7);
+            Enquipment great = Scene.Gear(h, "greatsword", 3, "MainWeapon", Enquipment.WeaponType.Chopping, damage: 20);
+            Enquipment boots = Scene.Gear(h, "boots", 4, "Torso", Enquipment.WeaponType.none, armor: 2);
+            great.NeedLevel = 5;
+            Scene.Page(h, "gear", out Button openGear, dagger, spear, great, boots);
+            Engine.Run(2);
+
+            Scene.Click(openGear);
+            Assert.True(dagger.EnquipButton.interactable);
+            Assert.False(great.EnquipButton.interactable);
+            Assert.False(boots.EnquipButton.interactable);
+
+            Scene.Click(dagger.EnquipButton);
+            Scene.Click(spear.EnquipButton);
+            Assert.Same(spear.gameObject, h.stats.MainWeapon);
+            Assert.False(dagger.Enquip || dagger.Object_1.activeSelf);
+            Assert.True(dagger.EnquipButton.gameObject.activeSelf);
+            Assert.Equal(17, h.stats.damage);
+            Assert.Equal(7, h.ctl.attackSpeed);
+        }
+
+        [Fact]
+        public void ItemRules_NothingWastedAndBuffWearsOff()
+        {
+            Has("healPotion", 2); Has("antidote", 1); Has("strength", 1); Has("scroll", 1);
+            Hero h = Scene.BuildHero();
+            itemScript heal = Scene.Item(h, "healPotion", itemScript.ItemType.healPotion);
+            heal.healing = 30;
+            itemScript cure = Scene.Item(h, "antidote", itemScript.ItemType.antipoison);
+            itemScript buff = Scene.Item(h, "strength", itemScript.ItemType.buffPotion);
+            buff.buffArmor = 10; buff.buffTime = 1;
+            itemScript scroll = Scene.Item(h, "scroll", itemScript.ItemType.teleport);
+            Scene.Page(h, "items", out Button openItems, heal, cure, buff, scroll);
+            Engine.Run(2);
+
+            Scene.Click(heal.UseButton);
+            Scene.Click(cure.UseButton);
+            Assert.Equal(2, heal.number);
+            Assert.Equal(1, cure.number);
+            h.stats.health = 90;
+            Scene.Click(heal.UseButton);
+            Assert.Equal(100, h.stats.health);
+
+            h.stats.bossBattle = true;
+            Scene.Click(openItems);
+            Assert.True(heal.UseButton.interactable);
+            Assert.False(scroll.UseButton.interactable);
+
+            Scene.Click(buff.UseButton);
+            Assert.Equal(15, h.stats.armor);
+            Engine.Run(60);
+            Assert.False(h.stats.buff);
+            Assert.Equal(5, h.stats.armor);
+        }
+
+        [Fact]
+        public void ForgeRules_AnyShortMaterialKeepsCreateOff()
+        {
+            Has("ore", 1); Has("herb", 3);
+            Hero h = Scene.BuildHero();
+            itemScript ore = Scene.Item(h, "ore", itemScript.ItemType.Unused);
+            itemScript herb = Scene.Item(h, "herb", itemScript.ItemType.Unused);
+            itemScript coal = Scene.Item(h, "coal", itemScript.ItemType.Unused);
+            itemScript elixir = Scene.Item(h, "elixir", itemScript.ItemType.healPotion);
+            ForgeItem shortFirst = Scene.ForgeEntry(h, elixir, 10, true, out Button l1, (ore, 2), (herb, 1));
+            ForgeItem shortLast = Scene.ForgeEntry(h, elixir, 10, true, out Button l2, (herb, 1), (ore, 1), (coal, 1));
+            ForgeItem enough = Scene.ForgeEntry(h, elixir, 10, true, out Button l3, (herb, 2), (ore, 1));
+            Scene.Page(h, "alch", out Button openAlch, shortFirst, shortLast, enough);
+            Engine.Run(2);
+
+            Scene.Click(openAlch);
+            Assert.False(shortFirst.createButton.interactable);
+            Assert.False(shortLast.createButton.interactable);
+            Assert.True(enough.createButton.interactable);
+
+            Scene.Click(l3);
+            Scene.Click(enough.createButton);
+            Assert.Equal(1, elixir.number);
+            Assert.Equal(1, herb.number);
+            Assert.Equal(0, ore.number);
+            Assert.Equal(1, h.statistics.MakingPotions);
+            Assert.False(enough.createButton.interactable);
         }
     }
 }
