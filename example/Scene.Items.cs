@@ -10,17 +10,17 @@ namespace Example
 {
     public static partial class Scene
     {
-        static GameObject spares;
+        static GameObject itemsSpares;
         static readonly Dictionary<string, Text> slotTexts = new Dictionary<string, Text>();
 
         /// The menu's unused entries: an inactive holder, so they never start on their own.
-        static Transform Spares()
+        static Transform ItemsSpares()
         {
-            if (spares == null) { spares = new GameObject("SpareEntries"); spares.SetActive(false); slotTexts.Clear(); }
-            return spares.transform;
+            if (itemsSpares == null) { itemsSpares = new GameObject("SpareEntries"); itemsSpares.SetActive(false); slotTexts.Clear(); }
+            return itemsSpares.transform;
         }
 
-        static GameObject Hidden(string name, Transform parent = null)
+        static GameObject ItemsHidden(string name, Transform parent = null)
         {
             GameObject g = Blank(name, parent);
             g.SetActive(false);
@@ -30,7 +30,7 @@ namespace Example
         /// The slot's name in the hero's gear page, one for each slot, shared by the gear of that slot.
         static Text SlotText(string slot)
         {
-            Spares();
+            ItemsSpares();
             if (!slotTexts.TryGetValue(slot, out Text t))
             {
                 t = Blank(slot + "SlotName").GetComponent<Text>();
@@ -53,24 +53,24 @@ namespace Example
             e.NameInSlotENG = name; e.NameInSlotRU = name;
             e.ButtonInEnquipment = g.GetComponent<Button>();
             e.ButtonInEnquipment.interactable = false;
-            e.Icon = Hidden(name + "Icon", g.transform).GetComponent<Image>();
+            e.Icon = ItemsHidden(name + "Icon", g.transform).GetComponent<Image>();
             e.LockIcon = Blank(name + "Lock", g.transform).GetComponent<Image>();
-            e.TextOfNumber = Hidden(name + "Number", g.transform).GetComponent<Text>();
+            e.TextOfNumber = ItemsHidden(name + "Number", g.transform).GetComponent<Text>();
             e.SlotName = SlotText(slot);
             e.EnquipButton = Blank(name + "Equip", g.transform).GetComponent<Button>();
             e.EnquipButton.interactable = false;
             e.EnquipButton.onClick.AddListener(e.enquip);
-            e.UnEnquipButton = Hidden(name + "Unequip", g.transform).GetComponent<Button>();
+            e.UnEnquipButton = ItemsHidden(name + "Unequip", g.transform).GetComponent<Button>();
             e.UnEnquipButton.onClick.AddListener(e.UnEnquip);
             if (type != Enquipment.WeaponType.none)
             {
                 e.Object_1 = new GameObject(name + "InHand");
                 e.Object_1.transform.SetParent(h.go.transform, false);
                 e.Object_1.SetActive(false);
-                e.attackImage = Hidden(name + "AttackImage").GetComponent<Image>();
+                e.attackImage = ItemsHidden(name + "AttackImage").GetComponent<Image>();
                 e.punchImage = h.stats.AttackImage;
-                e.ManaForMagicAttack = Hidden(name + "ManaForMagic");
-                e.magic = Hidden(name + "Magic");
+                e.ManaForMagicAttack = ItemsHidden(name + "ManaForMagic");
+                e.magic = ItemsHidden(name + "Magic");
             }
             return e;
         }
@@ -85,9 +85,9 @@ namespace Example
             i.itemName = name; i.itemType = type;
             i.ButtonInEnquipment = g.GetComponent<Button>();
             i.ButtonInEnquipment.interactable = false;
-            i.Icon = Hidden(name + "Icon", g.transform).GetComponent<Image>();
+            i.Icon = ItemsHidden(name + "Icon", g.transform).GetComponent<Image>();
             i.LockIcon = Blank(name + "Lock", g.transform).GetComponent<Image>();
-            i.TextOfNumber = Hidden(name + "Number", g.transform).GetComponent<Text>();
+            i.TextOfNumber = ItemsHidden(name + "Number", g.transform).GetComponent<Text>();
             i.UseButton = Blank(name + "Use", g.transform).GetComponent<Button>();
             i.UseButton.interactable = false;
             i.UseButton.onClick.AddListener(i.useItem);
@@ -95,7 +95,7 @@ namespace Example
             i.buffTextENG = i.buffTextRU = name;
             i.potionUse = new AudioClip { name = "potionUse" };
             i.PelrinixMenu = Blank("PelrinixMenu");
-            i.telepObj = Hidden("telepObj", h.go.transform);
+            i.telepObj = ItemsHidden("telepObj", h.go.transform);
             i.loadScreen = h.ctl.loadscreen;
             return i;
         }
@@ -111,27 +111,27 @@ namespace Example
             sp.pointNumber = pointNumber; sp.sceneNumber = sceneNumber;
             sp.loadPosition = new GameObject("loadPosition").transform;
             sp.camPos = new GameObject("camPos").transform;
-            sp.SaveMessage = Hidden("SaveMessage");
+            sp.SaveMessage = ItemsHidden("SaveMessage");
             sp.SaveMessage.GetComponent<Button>().onClick.AddListener(() => h.ctl.time(1));
             var quests = new GameObject("Quests");
-            quests.transform.SetParent(Spares(), false);
+            quests.transform.SetParent(ItemsSpares(), false);
             sp.quests = Fill(quests.AddComponent<Quests>()).gameObject;
             sp.enquipmnets = new GameObject[80];
             for (int k = 0; k < 80; k++)
-                sp.enquipmnets[k] = k < gear.Count ? gear[k].gameObject : Gear(h, "spareGear" + k, 1000 + k, "Spare", Enquipment.WeaponType.none, parent: Spares()).gameObject;
+                sp.enquipmnets[k] = k < gear.Count ? gear[k].gameObject : Gear(h, "spareGear" + k, 1000 + k, "Spare", Enquipment.WeaponType.none, parent: ItemsSpares()).gameObject;
             sp.item = new GameObject[49];
             for (int k = 0; k < 49; k++)
-                sp.item[k] = k < items.Count ? items[k].gameObject : Item(h, "spareItem" + k, itemScript.ItemType.Unused, Spares()).gameObject;
+                sp.item[k] = k < items.Count ? items[k].gameObject : Item(h, "spareItem" + k, itemScript.ItemType.Unused, ItemsSpares()).gameObject;
             sp.books = new GameObject[8];
             for (int k = 0; k < 8; k++)
             {
-                sp.books[k] = Gear(h, "spareBook" + k, 2000 + k, "Book", Enquipment.WeaponType.none, parent: Spares()).gameObject;
+                sp.books[k] = Gear(h, "spareBook" + k, 2000 + k, "Book", Enquipment.WeaponType.none, parent: ItemsSpares()).gameObject;
                 sp.books[k].AddComponent<book>();
             }
             sp.familiars = new GameObject[4];
             for (int k = 0; k < 4; k++)
             {
-                sp.familiars[k] = Gear(h, "spareFamiliar" + k, 3000 + k, "Familiar", Enquipment.WeaponType.none, parent: Spares()).gameObject;
+                sp.familiars[k] = Gear(h, "spareFamiliar" + k, 3000 + k, "Familiar", Enquipment.WeaponType.none, parent: ItemsSpares()).gameObject;
                 sp.familiars[k].AddComponent<Familiar>();
             }
             for (int k = 0; k < pickups.Length; k++)
@@ -203,12 +203,12 @@ namespace Example
         /// and holds the Buy and Sell buttons.
         public static ShopScript ShopEntry(Hero h, Component entry, int price, out Button listButton)
         {
-            GameObject panel = Hidden("shop_" + entry.name);
+            GameObject panel = ItemsHidden("shop_" + entry.name);
             var s = panel.AddComponent<ShopScript>();
             s.Equip = entry is Enquipment;
             s.price = price;
             s.ItemScript = entry.gameObject;
-            s.currentGold = Hidden("currentGold", panel.transform).GetComponent<Text>();
+            s.currentGold = ItemsHidden("currentGold", panel.transform).GetComponent<Text>();
             s.number = Blank("shopNumber", panel.transform).GetComponent<Text>();
             s.BuyButton = Blank("Buy", panel.transform).GetComponent<Button>();
             s.buyText = s.BuyButton.GetComponent<Text>();
@@ -227,7 +227,7 @@ namespace Example
         /// button and holds the Create button; the materials are item entries.
         public static ForgeItem ForgeEntry(Hero h, Component entry, float exp, bool alchemy, out Button listButton, params (itemScript material, int need)[] materials)
         {
-            GameObject panel = Hidden((alchemy ? "alch_" : "forge_") + entry.name);
+            GameObject panel = ItemsHidden((alchemy ? "alch_" : "forge_") + entry.name);
             var f = panel.AddComponent<ForgeItem>();
             f.Equip = entry is Enquipment;
             f.ItemScript = entry.gameObject;
@@ -254,7 +254,7 @@ namespace Example
 
         /// A menu page whose opening button refreshes its entries through updEquipments; the
         /// page's other places hold spare entries. kind: "gear", "items", "shop", "forge", "alch".
-        public static updEquipments Page(Hero h, string kind, out Button openButton, params Component[] entries)
+        public static updEquipments ItemsPage(Hero h, string kind, out Button openButton, params Component[] entries)
         {
             int size = kind == "gear" ? 92 : kind == "items" ? 49 : kind == "shop" ? 120 : kind == "forge" ? 59 : 20;
             var g = new GameObject("page_" + kind);
@@ -264,14 +264,14 @@ namespace Example
             for (int k = 0; k < size; k++)
             {
                 if (k < entries.Length) { u.items[k] = entries[k].gameObject; continue; }
-                if (kind == "gear") u.items[k] = Gear(h, "spareGear" + k, 1000 + k, "Spare", Enquipment.WeaponType.none, parent: Spares()).gameObject;
-                else if (kind == "forge" || kind == "alch") { u.items[k] = new GameObject("spareForge" + k); u.items[k].transform.SetParent(Spares(), false); u.items[k].AddComponent<ForgeItem>(); }
+                if (kind == "gear") u.items[k] = Gear(h, "spareGear" + k, 1000 + k, "Spare", Enquipment.WeaponType.none, parent: ItemsSpares()).gameObject;
+                else if (kind == "forge" || kind == "alch") { u.items[k] = new GameObject("spareForge" + k); u.items[k].transform.SetParent(ItemsSpares(), false); u.items[k].AddComponent<ForgeItem>(); }
                 else
                 {
-                    itemScript spare = Item(h, "spareItem" + k, itemScript.ItemType.Unused, Spares());
+                    itemScript spare = Item(h, "spareItem" + k, itemScript.ItemType.Unused, ItemsSpares());
                     if (kind == "items") { u.items[k] = spare.gameObject; continue; }
                     u.items[k] = ShopEntry(h, spare, 1, out Button unused).gameObject;
-                    u.items[k].transform.SetParent(Spares(), false);
+                    u.items[k].transform.SetParent(ItemsSpares(), false);
                 }
             }
             openButton = Blank("open_" + kind).GetComponent<Button>();

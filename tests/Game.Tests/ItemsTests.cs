@@ -108,7 +108,7 @@ namespace Game.Tests
             Hero h = Scene.BuildHero();
             Enquipment sword = Scene.Gear(h, "sword", 1, "MainWeapon", Enquipment.WeaponType.Chopping, damage: 8);
             Enquipment helm = Scene.Gear(h, "helm", 2, "Head", Enquipment.WeaponType.none, armor: 4, magicArmor: 3);
-            Scene.Page(h, "gear", out Button openGear, sword, helm);
+            Scene.ItemsPage(h, "gear", out Button openGear, sword, helm);
             SavePoint sp = Scene.SavePointWith(h, 1, 3, new Component[] { sword, helm }, new Component[0]);
             Engine.Run(2);
 
@@ -205,7 +205,7 @@ namespace Game.Tests
             itemScript potion = Scene.Item(h, "healPotion", itemScript.ItemType.healPotion);
             ShopScript sSword = Scene.ShopEntry(h, sword, 60, out Button listSword);
             ShopScript sPotion = Scene.ShopEntry(h, potion, 30, out Button listPotion);
-            Scene.Page(h, "shop", out Button openShop, sSword, sPotion);
+            Scene.ItemsPage(h, "shop", out Button openShop, sSword, sPotion);
             Engine.Run(2);
 
             Scene.Click(openShop);
@@ -254,8 +254,8 @@ namespace Game.Tests
             itemScript elixir = Scene.Item(h, "elixir", itemScript.ItemType.healPotion);
             ForgeItem fAxe = Scene.ForgeEntry(h, axe, 40, false, out Button listAxe, (ore, 2));
             ForgeItem fElixir = Scene.ForgeEntry(h, elixir, 10, true, out Button listElixir, (herb, 1), (ore, 1));
-            Scene.Page(h, "forge", out Button openForge, fAxe);
-            Scene.Page(h, "alch", out Button openAlch, fElixir);
+            Scene.ItemsPage(h, "forge", out Button openForge, fAxe);
+            Scene.ItemsPage(h, "alch", out Button openAlch, fElixir);
             Engine.Run(2);
 
             Scene.Click(openForge);
@@ -341,7 +341,7 @@ namespace Game.Tests
             Enquipment great = Scene.Gear(h, "greatsword", 3, "MainWeapon", Enquipment.WeaponType.Chopping, damage: 20);
             Enquipment boots = Scene.Gear(h, "boots", 4, "Torso", Enquipment.WeaponType.none, armor: 2);
             great.NeedLevel = 5;
-            Scene.Page(h, "gear", out Button openGear, dagger, spear, great, boots);
+            Scene.ItemsPage(h, "gear", out Button openGear, dagger, spear, great, boots);
             Engine.Run(2);
 
             Scene.Click(openGear);
@@ -369,7 +369,7 @@ namespace Game.Tests
             itemScript buff = Scene.Item(h, "strength", itemScript.ItemType.buffPotion);
             buff.buffArmor = 10; buff.buffTime = 1;
             itemScript scroll = Scene.Item(h, "scroll", itemScript.ItemType.teleport);
-            Scene.Page(h, "items", out Button openItems, heal, cure, buff, scroll);
+            Scene.ItemsPage(h, "items", out Button openItems, heal, cure, buff, scroll);
             Engine.Run(2);
 
             Scene.Click(heal.UseButton);
@@ -404,7 +404,7 @@ namespace Game.Tests
             ForgeItem shortFirst = Scene.ForgeEntry(h, elixir, 10, true, out Button l1, (ore, 2), (herb, 1));
             ForgeItem shortLast = Scene.ForgeEntry(h, elixir, 10, true, out Button l2, (herb, 1), (ore, 1), (coal, 1));
             ForgeItem enough = Scene.ForgeEntry(h, elixir, 10, true, out Button l3, (herb, 2), (ore, 1));
-            Scene.Page(h, "alch", out Button openAlch, shortFirst, shortLast, enough);
+            Scene.ItemsPage(h, "alch", out Button openAlch, shortFirst, shortLast, enough);
             Engine.Run(2);
 
             Scene.Click(openAlch);
