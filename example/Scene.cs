@@ -200,7 +200,7 @@ namespace Example
             h.ctl.textNoMana = TextPrefab("textNoMana");
             h.ctl.textHeal = TextPrefab("textHeal");
             h.ctl.textPoison = TextPrefab("textPoison");
-            h.ctl.heart = Prefab("heart", typeof(GetHeart));
+            h.ctl.heart = Prefab("heart", typeof(GetHeart), typeof(BoxCollider2D));
             Fill(h.ctl);
 
             h.weaponCollider = new GameObject("Weapon");

@@ -89,7 +89,7 @@ namespace UnityEngine
         public static void Part(Collider2D a, Collider2D b)
         {
             contacts.RemoveAll(c => Same(c, a, b));
-            Trigger(a, b, "OnTriggerExit2D");
+            if (a != null && b != null) Trigger(a, b, "OnTriggerExit2D");
         }
 
         static bool Same(KeyValuePair<Collider2D, Collider2D> c, Collider2D a, Collider2D b)
