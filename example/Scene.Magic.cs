@@ -1,0 +1,155 @@
+// The start's scene code for magic: the staff in the hero's hand, the seven spell books (each an
+// Enquipment with its book and its skills' UI), and the spells as the scene and its prefabs hold
+// them (projectiles with Arrow and a collider, the shields, tornado, sun and ice hammer that live
+// on the hero). Art and sound are blank placeholders.
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Example
+{
+    /// The staff and the seven books, books[1] to books[7] being book_1 to book_7.
+    public class Magic
+    {
+        public GameObject staff;
+        public GameObject[] books = new GameObject[8];
+        public book Book(int n) { return books[n].GetComponent<book>(); }
+    }
+
+    public static partial class Scene
+    {
+        static readonly string[] bookObjects = { null, "FireSkills", "IceSkills", "LightningSkills", "WindSkills", "StoneSkills", "LightSkills", "DarkSkills" };
+        static readonly Arrow.DamageType[] bookTypes = { Arrow.DamageType.col, Arrow.DamageType.fire, Arrow.DamageType.ice, Arrow.DamageType.lightning,
+            Arrow.DamageType.wind, Arrow.DamageType.stone, Arrow.DamageType.light, Arrow.DamageType.dark };
+
+        /// Gives the hero a staff and the seven books, book number equipped (0: none) and standing
+        /// on the ground. A level above 1 is put in PlayerPrefs as a save point stores it, so the
+        /// book climbs to it through its own loading in the first frames.
+        public static Magic BuildMagic(Hero h, int equipped, int level = 1)
+        {
+            var m = new Magic();
+            PelrinixMagic pm = h.magic;
+            h.ctl.OnGround = true;
+            h.stats.maxMana = h.stats.mana = 300;
+
+            m.staff = new GameObject("Staff");
+            Enquipment staff = m.staff.AddComponent<Enquipment>();
+            staff.Pelrinix = h.go;
+            staff.enquipName = "staff"; staff.slotName = "MainWeapon"; staff.enquipNubmer = 1;
+            staff.weaponType = Enquipment.WeaponType.Staff;
+            staff.Object_1 = new GameObject("StaffInHand");
+            staff.Object_1.transform.SetParent(h.go.transform, false);
+            staff.Enquip = true;
+            Fill(staff);
+            h.stats.MainWeapon = m.staff;
+
+            for (int n = 1; n <= 7; n++)
+            {
+                var g = new GameObject(bookObjects[n]);
+                Enquipment e = g.AddComponent<Enquipment>();
+                e.Pelrinix = h.go;
+                e.enquipName = "book_" + n; e.slotName = "AdditionalWeapon"; e.enquipNubmer = 8 + n;
+                e.weaponType = Enquipment.WeaponType.book;
+                e.isOpen = true;
+                e.Enquip = n == equipped;
+                Fill(e);
+                book b = g.AddComponent<book>();
+                b.level = 1;
+                b.Skill_1_Damage_LVL_2 = 1.0f; b.Skill_1_Damage_LVL_3 = 1.2f; b.Skill_1_Damage_LVL_4 = 1.4f; b.Skill_1_Damage_LVL_5 = 1.6f;
+                b.Skill_1_Mana_LVL_2 = 10; b.Skill_1_Mana_LVL_3 = 12; b.Skill_1_Mana_LVL_4 = 14; b.Skill_1_Mana_LVL_5 = 16;
+                b.Skill_1_Cooldown_LVL_2 = b.Skill_1_Cooldown_LVL_3 = b.Skill_1_Cooldown_LVL_4 = b.Skill_1_Cooldown_LVL_5 = 1;
+                b.Skill_2_Damage_LVL_3 = 0.5f; b.Skill_2_Damage_LVL_4 = 0.6f; b.Skill_2_Damage_LVL_5 = 0.7f;
+                b.Skill_2_Mana_LVL_3 = 20; b.Skill_2_Mana_LVL_4 = 22; b.Skill_2_Mana_LVL_5 = 24;
+                b.Skill_2_Cooldown_LVL_3 = b.Skill_2_Cooldown_LVL_4 = b.Skill_2_Cooldown_LVL_5 = 0.5f;
+                b.Skill_3_Damage_LVL_4 = 0.3f; b.Skill_3_Damage_LVL_5 = 0.4f;
+                b.Skill_3_Mana_LVL_4 = 30; b.Skill_3_Mana_LVL_5 = 35;
+                b.Skill_3_Cooldown_LVL_4 = b.Skill_3_Cooldown_LVL_5 = 1;
+                Fill(b);
+                foreach (string s in new[] { "Skill_1_", "Skill_2_", "Skill_3_" })
+                {
+                    ((GameObject)typeof(book).GetField(s + "Description").GetValue(b)).SetActive(false);
+                    ((GameObject)typeof(book).GetField(s + "Button").GetValue(b)).SetActive(false);
+                }
+                if (n == equipped && level > 1) PlayerPrefs.SetInt(e.enquipName + "level", level);
+                m.books[n] = g;
+                typeof(PelrinixMagic).GetField(bookObjects[n]).SetValue(pm, g);
+            }
+            if (equipped > 0) h.stats.AdditionalWeapon = m.books[equipped];
+
+            MagicBalls balls = h.go.AddComponent<MagicBalls>();
+            balls.ballSpawn = new GameObject("ballSpawn").transform;
+            balls.ballSpawn.SetParent(h.go.transform, false);
+            balls.IceBall = Spell("IceBall", 2);
+
+            // Cooldown pictures and the spells that live on the hero start hidden.
+            foreach (var f in typeof(PelrinixMagic).GetFields())
+                if (f.FieldType == typeof(Image) && f.GetValue(pm) is Image img) img.gameObject.SetActive(false);
+            foreach (GameObject g in new[] { pm.FireShield_lvl_3, pm.FireShield_lvl_4, pm.FireShield_lvl_5, pm.WindSkill_2_Tornado, pm.LightSkill_3_Sun })
+                g.SetActive(false);
+
+            pm.FireSkill_1_Fireball = Spell("FireBall", 0);
+            pm.FireSkill_3_Fireball = Spell("FireRain", 1);
+
+            pm.IceHammer = new GameObject("IceHammer");
+            pm.IceHammer.tag = "Weapon";
+            pm.IceHammer.transform.SetParent(h.go.transform, false);
+            pm.IceHammer.AddComponent<BoxCollider2D>();
+            Weapon hammer = pm.IceHammer.AddComponent<Weapon>();
+            hammer.hero = h.go; hammer.IceHammer = true;
+            pm.IceHammer.SetActive(false);
+            pm.IceHammerDestroy = Prefab("IceHammerDestroy");
+            pm.IceSkill_3_Thorn = Spell("IceThorn", 2);
+            pm.IceSkill_3_Spawns = new Transform[12];
+            for (int i = 0; i < 12; i++) { pm.IceSkill_3_Spawns[i] = new GameObject("thornSpawn_" + i).transform; pm.IceSkill_3_Spawns[i].SetParent(h.go.transform, false); }
+
+            pm.LightningSkill_1_Lightning = Spell("Lightning", 3);
+            pm.LightningSkill_2_Lightning = Spell("ChainLightning", 3);
+            pm.LightningSkill_3 = Spell("BallLightning", 3);
+            pm.LightningSkill_3 = UnityEngine.Object.Instantiate(pm.LightningSkill_3, h.go.transform);
+            pm.LightningSkill_3.SetActive(false);
+
+            pm.WindSkill_Boomerang = Spell("WindBoomerang", 4, typeof(SoundCycle));
+            pm.Windkill_WindBlade = Spell("WindBlade", 4);
+            pm.WindSkill_3_Tornado = Spell("Tornado", 4);
+
+            pm.Boulder = Spell("Boulder", 0, typeof(Rigidbody2D));
+            pm.StoneSpikes = Spell("StoneSpikes", 5);
+            pm.StoneFists = Spell("StoneFist", 5, typeof(SoundCycle));
+
+            pm.LightSkill_1_Ray = Spell("LightRay", 6);
+            pm.LightSkill_2_HealingLight = Spell("HealingLight", 6, typeof(ExplosiveDamage));
+            pm.LightSkill_3_Lightball = Spell("LightBall", 6);
+
+            pm.DarkSkill_1_Balls = Prefab("DarkBalls", typeof(linkToSpheres), typeof(SoundCycle));
+            linkToSpheres link = pm.DarkSkill_1_Balls.GetComponent<linkToSpheres>();
+            link.sphere_1 = Sphere(pm.DarkSkill_1_Balls, 1);
+            link.sphere_2 = Sphere(pm.DarkSkill_1_Balls, 2);
+            link.sphere_3 = Sphere(pm.DarkSkill_1_Balls, 3);
+            pm.DarkSkill_2_Sphere = Spell("DarkSphere", 7, typeof(SoundCycle));
+            pm.DarkSkill_3_Balls = Spell("DarkRain", 7);
+            return m;
+        }
+
+        /// A spell's prefab: a missile (Arrow with the book's damage type, tag Missle) with its
+        /// trigger collider and the extra components given.
+        public static GameObject Spell(string name, int bookNumber, params Type[] more)
+        {
+            GameObject g = Prefab(name, typeof(BoxCollider2D), typeof(Arrow));
+            foreach (Type t in more) Add(g, t);
+            g.tag = "Missle";
+            g.GetComponent<Arrow>().damageType = bookTypes[bookNumber];
+            return g;
+        }
+
+        static GameObject Sphere(GameObject balls, int i)
+        {
+            var s = new GameObject("sphere_" + i);
+            s.tag = "Missle";
+            s.AddComponent<BoxCollider2D>();
+            s.AddComponent<Arrow>().damageType = Arrow.DamageType.dark;
+            s.transform.SetParent(balls.transform, false);
+            Engine.Prefab(s);
+            return s;
+        }
+    }
+}
