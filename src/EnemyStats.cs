@@ -235,6 +235,7 @@ public class EnemyStats : MonoBehaviour
             }
             if (!gameObject.GetComponent<enemyDamageTaken>().damageTaken && col.GetComponent<Weapon>().IceHammer)
             {
+                float healthBefore = Health;
                 Text itemText = Instantiate(text, textSpawn.transform.position, Quaternion.identity, textSpawn.transform.parent);
                 if (hero.GetComponent<PelrinixMagic>().IceSkills.GetComponent<book>().level == 2)
                 {
@@ -262,7 +263,7 @@ public class EnemyStats : MonoBehaviour
                 ResistIceText.GetComponent<EnemyBestiary>().IsOpen = true;
 			    if (hero.GetComponent<PelrinixStats>().AdditionalWeapon.GetComponent<book>().level < 5)
 			    {
-                    hero.GetComponent<PelrinixStats>().AdditionalWeapon.GetComponent<book>().bookExp(hero.GetComponent<PelrinixStats>().damage / 100 * ResistIce / 100 * (hero.GetComponent<PelrinixMagic>().IceSkills.GetComponent<book>().Skill_1_Damage_LVL_5 * 100));
+                    hero.GetComponent<PelrinixStats>().AdditionalWeapon.GetComponent<book>().bookExp(healthBefore - Health);
 			    }
                 if (Health > 0)
                 {

@@ -1045,7 +1045,7 @@ public partial class PelrinixMagic : MonoBehaviour
                     }
                     if(LightningSkills.GetComponent<book>().level == 5)
                     {
-                        GameObject lightning = Instantiate(LightningSkill_2_Lightning, GetComponent<MagicBalls>().ballSpawn.position, transform.rotation, GetComponent<PelrinixStats>().nextRoomObjects.transform.parent);
+                        GameObject lightning = Instantiate(LightningSkill_2_Lightning, GetComponent<MagicBalls>().ballSpawn.position, transform.rotation, GetComponent<PelrinixStats>().nextRoomObjects.GetComponent<ObjectDestroyed>().destrEffect.transform.parent);
                         lightning.GetComponent<Arrow>().Pelrinix = gameObject;
                         lightning.GetComponent<Arrow>().damagePercent = LightningSkills.GetComponent<book>().Skill_2_Damage_LVL_5 * 100;
 

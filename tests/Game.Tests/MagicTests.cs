@@ -86,5 +86,215 @@ namespace Game.Tests
             Assert.True(h.stats.mana <= mana - 3 * 3);          // 3 mana each 0.1 s
             Assert.Equal(3f, Hit(rain[0]), 3);               // 10 x 30 %
         }
+            [Fact]
+        public void IceBookSwingsHammerShootsIceAndRaisesThorns()
+        {
+            Start(2, 4);
+            float mana = h.stats.mana;
+
+            Scene.Tap(KeyCode.Keypad7);
+            Assert.True(h.magic.IceHammer.activeSelf);
+            Assert.False(m.staff.GetComponent<Enquipment>().Object_1.activeSelf);
+            Assert.Equal(14f, Hit(h.magic.IceHammer), 3);
+            Assert.Equal("100%", knight.ResistIceText.text);
+            Assert.Equal(14f, m.Book(2).Exp, 3);             // the level's own damage, not level 5's
+            Engine.Run(14);
+            Assert.False(h.magic.IceHammer.activeSelf);
+            Assert.True(m.staff.GetComponent<Enquipment>().Object_1.activeSelf);
+            Assert.Single(Engine.Objects.Where(g => g.name == "IceHammerDestroy(Clone)"));
+            Assert.Equal(mana - 14, h.stats.mana, 3);
+            CoolsDown(h.magic.IceSkill_1_CooldownImage, 50);
+
+            Input.Press(KeyCode.Keypad8);
+            Engine.Run(45);
+            Input.Release(KeyCode.Keypad8);
+            Engine.Run(20);
+            Assert.False(h.magic.IceSkill_2_Use);
+            List<GameObject> balls = Spawned("IceBall");
+            Assert.Equal(2, balls.Count);
+            Assert.Equal(6f, Hit(balls[0]), 3);
+
+            mana = h.stats.mana;
+            Scene.Tap(KeyCode.Keypad9);
+            Engine.Run(15);
+            List<GameObject> thorns = Spawned("IceThorn");
+            Assert.Equal(12, thorns.Count);
+            Assert.Equal(mana - 30, h.stats.mana, 3);
+            Assert.Equal(3f, Hit(thorns[5]), 3);
+            CoolsDown(h.magic.IceSkill_3_CooldownImage, 50);
+        }
+
+        [Fact]
+        public void LightningBookStrikesChainsAllBoltsInTheRoomAndCallsBallLightning()
+        {
+            Start(3, 5);
+            float mana = h.stats.mana;
+
+            Scene.Tap(KeyCode.Keypad7);
+            Engine.Run(12);
+            GameObject bolt = Assert.Single(Spawned("Lightning"));
+            Assert.Equal(mana - 16, h.stats.mana, 3);
+            Assert.Equal(16f, Hit(bolt), 3);
+            Assert.Equal("100%", knight.ResistLightningText.text);
+            CoolsDown(h.magic.LightningSkill_1_CooldownImage, 50);
+
+            mana = h.stats.mana;
+            Scene.Tap(KeyCode.Keypad8);
+            Engine.Run(12);
+            List<GameObject> chain = Spawned("ChainLightning");
+            Assert.Equal(5, chain.Count);                    // every bolt is held by the room, to go with it
+            Assert.Equal(mana - 24, h.stats.mana, 3);
+            Assert.Equal(7f, Hit(chain[4]), 3);
+            Assert.True(h.magic.LightningSkill_2_CooldownImage.gameObject.activeSelf);
+            Engine.Run(12);
+
+            Input.Press(KeyCode.Keypad9);
+            Engine.Run(20);
+            Assert.True(h.magic.LightningSkill_3.activeSelf);
+            Assert.Equal(4f, Hit(h.magic.LightningSkill_3), 3);
+            Input.Release(KeyCode.Keypad9);
+            Engine.Run(2);
+            Assert.False(h.magic.LightningSkill_3.activeSelf);
+            Assert.False(h.magic.LightningSkill_3_Use);
+        }
+
+        [Fact]
+        public void WindBookThrowsBoomerangSpinsBladesAndSendsTornadoes()
+        {
+            Start(4, 4);
+            float mana = h.stats.mana;
+
+            Scene.Tap(KeyCode.Keypad7);
+            Engine.Run(12);
+            GameObject boomerang = Assert.Single(Spawned("WindBoomerang"));
+            Assert.Equal(h.go, boomerang.GetComponent<SoundCycle>().Pelrinix);
+            Assert.Equal(mana - 14, h.stats.mana, 3);
+            Assert.Equal(14f, Hit(boomerang), 3);
+            Assert.Equal("100%", knight.ResistWindText.text);
+            CoolsDown(h.magic.WindSkill_1_CooldownImage, 50);
+
+            mana = h.stats.mana;
+            Scene.Tap(KeyCode.Keypad8);
+            Assert.True(h.magic.WindSkill_2_Tornado.activeSelf);
+            Engine.Run(20);
+            List<GameObject> blades = Spawned("WindBlade");
+            Assert.True(blades.Count >= 2);
+            Assert.True(h.stats.mana < mana);
+            Assert.Equal(6f, Hit(blades[0]), 3);
+            Scene.Tap(KeyCode.Keypad8);
+            Assert.False(h.magic.WindSkill_2_Tornado.activeSelf);
+            Assert.False(h.magic.WindSkill_2_Use);
+
+            Input.Press(KeyCode.Keypad9);
+            Engine.Run(30);
+            Input.Release(KeyCode.Keypad9);
+            Engine.Run(2);
+            Assert.False(h.magic.WindSkill_3_Use);
+            List<GameObject> tornadoes = Spawned("Tornado");
+            Assert.Equal(2, tornadoes.Count);
+            Assert.Equal(h.cam.transform.position.x - 27, tornadoes[0].transform.position.x, 3);
+            Assert.Equal(h.cam.transform.position.x + 27, tornadoes[1].transform.position.x, 3);
+            Assert.Equal(3f, Hit(tornadoes[1]), 3);
+        }
+
+        [Fact]
+        public void StoneBookThrowsBouldersRaisesSpikesAndSummonsFists()
+        {
+            Start(5, 4);
+            float mana = h.stats.mana;
+
+            Scene.Tap(KeyCode.Keypad7);
+            Engine.Run(12);
+            List<GameObject> boulders = Spawned("Boulder");
+            Assert.Equal(4, boulders.Count);
+            Assert.Equal(60f, System.Math.Abs(boulders[0].GetComponent<Rigidbody2D>().velocity.x));
+            Assert.Equal(mana - 14, h.stats.mana, 3);
+            Assert.Equal(14f, Hit(boulders[3]), 3);
+            Assert.Equal("100%", knight.ResistStoneText.text);
+            CoolsDown(h.magic.StoneSkill_1_CooldownImage, 50);
+
+            mana = h.stats.mana;
+            Scene.Tap(KeyCode.Keypad8);
+            Engine.Run(14);
+            GameObject spikes = Assert.Single(Spawned("StoneSpikes"));
+            Assert.Equal(mana - 22, h.stats.mana, 3);
+            Assert.Equal(6f, Hit(spikes), 3);
+            CoolsDown(h.magic.StoneSkill_2_CooldownImage, 25);
+
+            mana = h.stats.mana;
+            Scene.Tap(KeyCode.Keypad9);
+            List<GameObject> fists = Spawned("StoneFist");
+            Assert.Equal(2, fists.Count);
+            Assert.Equal(mana - 30, h.stats.mana, 3);
+            Assert.Equal(3f, Hit(fists[1]), 3);
+            CoolsDown(h.magic.StoneSkill_3_CooldownImage, 50);
+        }
+
+        [Fact]
+        public void LightBookCastsRayHealingLightAndSun()
+        {
+            Start(6, 4);
+            float mana = h.stats.mana;
+
+            Scene.Tap(KeyCode.Keypad7);
+            Engine.Run(8);
+            GameObject ray = Assert.Single(Spawned("LightRay"));
+            Assert.Equal(mana - 14, h.stats.mana, 3);
+            Assert.Equal(14f, Hit(ray), 3);
+            Assert.Equal("100%", knight.ResistLightText.text);
+            CoolsDown(h.magic.LightSkill_1_CooldownImage, 50);
+
+            mana = h.stats.mana;
+            Scene.Tap(KeyCode.Keypad8);
+            GameObject healing = Assert.Single(Spawned("HealingLight"));
+            Assert.Equal(60f, healing.GetComponent<ExplosiveDamage>().damagePercent, 3);
+            Assert.Equal(h.go, healing.GetComponent<ExplosiveDamage>().Pelrinix);
+            Assert.Equal(mana - 22, h.stats.mana, 3);
+            Assert.Equal(6f, Hit(healing), 3);
+            CoolsDown(h.magic.LightSkill_2_CooldownImage, 25);
+
+            Input.Press(KeyCode.Keypad9);
+            Engine.Run(20);
+            Assert.True(h.magic.LightSkill_3_Sun.activeSelf);
+            List<GameObject> lightballs = Spawned("LightBall");
+            Assert.True(lightballs.Count >= 2);
+            Assert.Equal(3f, Hit(lightballs[0]), 3);
+            Input.Release(KeyCode.Keypad9);
+            Engine.Run(2);
+            Assert.False(h.magic.LightSkill_3_Sun.activeSelf);
+        }
+
+        [Fact]
+        public void DarkBookCallsSpheresSealAndWrath()
+        {
+            Start(7, 4);
+            float mana = h.stats.mana;
+
+            Scene.Tap(KeyCode.Keypad7);
+            Engine.Run(18);
+            GameObject balls = Assert.Single(Spawned("DarkBalls"));
+            Assert.Equal(h.go, balls.GetComponent<SoundCycle>().Pelrinix);
+            Assert.Equal(mana - 14, h.stats.mana, 3);
+            Assert.Equal(14f, Hit(balls.GetComponent<linkToSpheres>().sphere_2), 3);
+            Assert.Equal("100%", knight.ResistDarkText.text);
+            CoolsDown(h.magic.DarkSkill_1_CooldownImage, 50);
+
+            mana = h.stats.mana;
+            Scene.Tap(KeyCode.Keypad8);
+            Engine.Run(12);
+            GameObject sphere = Assert.Single(Spawned("DarkSphere"));
+            Assert.Equal(mana - 22, h.stats.mana, 3);
+            Assert.Equal(6f, Hit(sphere), 3);
+            CoolsDown(h.magic.DarkSkill_2_CooldownImage, 25);
+
+            mana = h.stats.mana;
+            Scene.Tap(KeyCode.Keypad9);
+            Engine.Run(18);
+            List<GameObject> wrath = Spawned("DarkRain");
+            Assert.Equal(13, wrath.Count);
+            Assert.Equal(mana - 30, h.stats.mana, 3);
+            Assert.Equal(3f, Hit(wrath[12]), 3);
+            CoolsDown(h.magic.DarkSkill_3_CooldownImage, 50);
+        }
     }
 }
