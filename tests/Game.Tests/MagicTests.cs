@@ -15,14 +15,25 @@ namespace Game.Tests
 
         /// The hero with a staff and book number n (its level loaded as a save holds it) and a
         /// knight before him; the book has climbed to its level after the first frames.
-        void Start(int n, int level)
+        void Start(int n, int level, float damage = 10)
         {
             h = Scene.BuildHero();
+            h.stats.MainDamage = damage;
             m = Scene.BuildMagic(h, n, level);
-            knight = Scene.BuildEnemy<KnightCont>(h, 37, new Vector2(6, 0), 100000).GetComponent<EnemyStats>();
+            knight = Scene.BuildEnemy<KnightCont>(h, 37, new Vector2(6, 0), 1000000).GetComponent<EnemyStats>();
             Engine.Run(level + 2);
-            Assert.Equal(level, m.Book(n).level);
         }
+
+        /// A fireball hits the knight, and its cooldown passes.
+        void Fireball()
+        {
+            Scene.Tap(KeyCode.Keypad7);
+            Engine.Run(12);
+            Hit(Spawned("FireBall").Last());
+            Engine.Run(60);
+        }
+
+        int NoManaTexts() { return Engine.Objects.Count(g => g.name == "textNoMana(Clone)" && g.transform.parent == h.ctl.textSpawn.parent); }
 
         /// The spells the game spawned under the room's holder, by prefab name.
         List<GameObject> Spawned(string prefab)
@@ -295,6 +306,75 @@ namespace Game.Tests
             Assert.Equal(mana - 30, h.stats.mana, 3);
             Assert.Equal(3f, Hit(wrath[12]), 3);
             CoolsDown(h.magic.DarkSkill_3_CooldownImage, 50);
+        }
+
+        [Fact]
+        public void WithoutManaTheNoManaTextComesInsteadOfTheSpell()
+        {
+            Start(1, 4);
+            h.stats.mana = 5;
+            Scene.Tap(KeyCode.Keypad7);
+            Engine.Run(12);
+            Assert.Equal(1, NoManaTexts());
+            Assert.False(h.magic.FireSkill_1_Use);
+            Assert.Empty(Spawned("FireBall"));
+            Assert.Equal(5f, h.stats.mana);
+
+            // a fire rain held until the mana runs out stops with the same text
+            h.stats.mana = 31;
+            Input.Press(KeyCode.Keypad9);
+            Engine.Run(80);
+            Assert.False(h.magic.FireSkill_3_Use);
+            Assert.False(h.ctl.UseUnMoveMagic);
+            Assert.Equal(2, NoManaTexts());
+            int rain = Spawned("FireRain").Count;
+            Engine.Run(10);
+            Assert.Equal(rain, Spawned("FireRain").Count);
+        }
+
+        [Fact]
+        public void BookGainsExperienceFromItsSpellsLevelsUpToFiveAndKeepsItsLevel()
+        {
+            Start(1, 2, 10000);
+            book b = m.Book(1);
+            Assert.Equal(2, b.level);
+            Assert.True(b.Skill_1_Description.activeSelf);
+            Assert.False(b.Skill_2_Description.activeSelf);
+
+            Fireball();                                      // 10000 x 100 %: 3500 to level 3
+            Assert.Equal(3, b.level);
+            Assert.Equal(6500f, b.Exp, 3);
+            Assert.True(b.Skill_2_Description.activeSelf);
+            Assert.True(b.Skill_2_Button.activeSelf);
+            Assert.False(b.Skill_2_Closed.activeSelf);
+            Fireball();                                      // 12000 more: 10000 to level 4
+            Assert.Equal(4, b.level);
+            Assert.Equal("8500/25000", b.ExpText.text);
+            Assert.True(b.Skill_3_Description.activeSelf);
+            Assert.False(b.Skill_3_Closed.activeSelf);
+
+            // what the save point writes for an open book (SavePoint.save)
+            PlayerPrefs.SetInt("book_1level", b.level);
+            PlayerPrefs.SetFloat("book_1Exp", b.Exp);
+            PlayerPrefs.Save();
+            Restart();
+            Start(1, 1, 10000);
+            b = m.Book(1);
+            Assert.Equal(4, b.level);
+            Assert.Equal(8500f, b.Exp, 3);
+            Assert.Equal("4", b.levelText.text);
+            Assert.True(b.Skill_3_Button.activeSelf);
+            Assert.Equal(0, h.statistics.StudiedBooks);
+
+            Fireball();
+            Fireball();                                      // 2 x 14000: 25000 to level 5
+            Assert.Equal(5, b.level);
+            Assert.Equal("5", b.levelText.text);
+            Assert.Equal("1.6", b.Skill_1_Damage_Text.text);
+            Assert.Equal(1, h.statistics.StudiedBooks);
+            Fireball();
+            Assert.Equal(5, b.level);
+            Assert.Equal(1, h.statistics.StudiedBooks);
         }
     }
 }
