@@ -29,7 +29,7 @@ namespace Example
         {
             var m = new Magic();
             PelrinixMagic pm = h.magic;
-            h.ctl.OnGround = true;
+            PutOnGround(h);
             h.stats.maxMana = h.stats.mana = 300;
 
             m.staff = new GameObject("Staff");
