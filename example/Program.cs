@@ -23,6 +23,8 @@ namespace Example
             Scene.New();
             Hero h = Scene.BuildHero();
             BoxCollider2D ground = Scene.PutOnGround(h);
+            KnightCont knight = Scene.BuildEnemy<KnightCont>(h, 37, new Vector2(6, 0), 8);
+            knight.expForKill = 150;
             Engine.Run(2);
             Print("Scene " + scene + " built", h);
 
@@ -44,8 +46,9 @@ namespace Example
             Scene.Tap(KeyCode.Keypad4);
             Engine.Run(5);
             Print("Attacking", h);
+            Engine.Touch(h.weaponCollider.GetComponent<BoxCollider2D>(), knight.GetComponent<BoxCollider2D>());
             Engine.Run(30);
-            Print("Attack over", h);
+            Print("Knight hit (health " + knight.GetComponent<EnemyStats>().Health + ", knight kills " + h.kills.knight + ")", h);
             Console.WriteLine("Script errors: " + Engine.errors.Count);
         }
 
