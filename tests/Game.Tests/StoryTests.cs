@@ -173,5 +173,131 @@ namespace Game.Tests
             Assert.Equal(2, SceneManager.requestedScene);
             NoErrors();
         }
+
+        [Fact]
+        public void DylanGivesQuestsOneToThreeAndEndsThemWithTheirRewards()
+        {
+            Hero h = Hero();
+            Quests q = Scene.StoryQuests();
+            Scene.StoryDylanScene d = Scene.StoryDylan(h, q);
+            DylanTalk t = d.talk;
+            Engine.Run(2);
+            Assert.False(t.talkButton.interactable);
+
+            Meet(h, d.meeting.gameObject);
+            Engine.Run(30);
+            Assert.True(d.meeting.dialog_1.activeSelf);
+            Assert.False(h.ctl.ControlOn);
+            d.meeting.givQuest();
+            Assert.True(q.dyl_quest_1_Button.interactable);
+            Assert.Equal(1, d.emptyFlask.number);
+            Assert.False(d.meeting.gameObject.activeSelf);
+
+            Meet(h, d.capsule.gameObject);
+            Assert.Equal(0, d.emptyFlask.number);
+            Assert.True(d.capsule.shooter.activeSelf);
+            Assert.True(d.capsule.gate.activeSelf);
+            Assert.True(h.stats.bossBattle);
+            Engine.Run(1);
+            Assert.True(t.talkButton.interactable);
+            t.talk();
+            Engine.Run(30);
+            Assert.True(t.dialog_1.activeSelf);
+            t.q_1_end();
+            Assert.True(q.dyl_quest_1);
+            Assert.True(q.dyl_quest_2_Button.interactable);
+            Assert.Equal(0, t.flaskLiquid.GetComponent<itemScript>().number);
+            Assert.Equal(1000, h.stats.Exp);
+
+            Engine.Run(1);
+            Assert.False(t.talkButton.interactable);
+            foreach (GameObject i in new[] { t.ingr_1, t.ingr_2, t.ingr_3, t.ingr_4, t.ingr_5, t.ingr_6 })
+                i.GetComponent<itemScript>().number = 12;
+            Engine.Run(1);
+            Assert.True(t.talkButton.interactable);
+            t.talk();
+            Engine.Run(30);
+            Assert.True(t.dialog_1_2.activeSelf);
+            t.q_2_end();
+            Assert.True(q.dyl_quest_2);
+            Assert.Equal(1, t.antidemon.GetComponent<itemScript>().number);
+            Assert.Equal(2, t.ingr_6.GetComponent<itemScript>().number);
+            Assert.Equal(3500, h.stats.Exp);
+
+            archdemonActive lair = Scene.StoryArchdemonLair(q, t.archPlot);
+            Engine.Run(1);
+            Assert.True(lair.archDemon.activeSelf);
+            Assert.False(t.talkButton.interactable);
+            t.archPlot.GetComponent<plotsObjects>().isTrue = true;   // the archdemon's death
+            Engine.Run(1);
+            Assert.True(t.talkButton.interactable);
+            t.talk();
+            Engine.Run(30);
+            Assert.True(t.dialog_1_3.activeSelf);
+            t.q_3_end();
+            Engine.Run(1);
+            Assert.True(q.dyl_quest_3);
+            Assert.Equal(1, t.superPotion.GetComponent<itemScript>().number);
+            Assert.Equal(5500, h.stats.Exp);
+            Assert.Equal(3, h.statistics.QuestsCompleted);
+            Assert.False(t.talkButton.gameObject.activeSelf);
+            NoErrors();
+        }
+
+        [Fact]
+        public void MayberTakesTheOreAndHerbsAndGivesGoldAndExperience()
+        {
+            Hero h = Hero();
+            Quests q = Scene.StoryQuests();
+            MayberTalk m = Scene.StoryMayber(h, q, out MayberStart meeting);
+            Engine.Run(2);
+
+            Meet(h, meeting.gameObject);
+            Engine.Run(30);
+            Assert.True(meeting.dialog_1.activeSelf);
+            meeting.givQuest();
+            Assert.True(q.may_quest_1_Button.interactable);
+            Assert.True(meeting.quest_2_1_message.activeSelf);
+            Engine.Run(1);
+            Assert.False(m.talkButton.interactable);
+
+            m.convalistScript.GetComponent<itemScript>().number = 5;
+            m.IronOreScript.GetComponent<itemScript>().number = 4;
+            Engine.Run(1);
+            Assert.True(m.talkButton.interactable);
+            m.talk();
+            Engine.Run(30);
+            Assert.True(m.dialog_1.activeSelf);
+            m.q_1_end();
+            Assert.Equal(1, m.convalistScript.GetComponent<itemScript>().number);
+            Assert.Equal(0, m.IronOreScript.GetComponent<itemScript>().number);
+            Assert.Equal(4, m.potion_1.GetComponent<itemScript>().number);
+            Assert.True(q.may_quest_1);
+            Assert.Equal(100, h.stats.Exp);
+
+            h.kills.livingRoseKills = 60;
+            Engine.Run(1);
+            Assert.True(m.talkButton.interactable);
+            m.talk();
+            Engine.Run(30);
+            Assert.True(m.dialog_1_2.activeSelf);
+            m.q_2_end();
+            Assert.Equal(2000, h.stats.gold);
+            Assert.True(q.may_quest_3_Button.interactable);
+
+            h.kills.mDragon = 1;
+            Engine.Run(1);
+            m.talk();
+            Engine.Run(30);
+            Assert.True(m.dialog_1_3.activeSelf);
+            m.q_3_end();
+            Engine.Run(1);
+            Assert.Equal(6000, h.stats.gold);
+            Assert.Equal(675, h.stats.Exp);
+            Assert.Equal(4, m.ManaPotion_3.GetComponent<itemScript>().number);
+            Assert.Equal(3, h.statistics.QuestsCompleted);
+            Assert.False(m.talkButton.gameObject.activeSelf);
+            NoErrors();
+        }
     }
 }
