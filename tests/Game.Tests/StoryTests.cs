@@ -299,5 +299,257 @@ namespace Game.Tests
             Assert.False(m.talkButton.gameObject.activeSelf);
             NoErrors();
         }
+
+        [Fact]
+        public void TntBlowsUpTheStoneWallAndCompletesItsQuest()
+        {
+            Hero h = Hero();
+            Quests q = Scene.StoryQuests();
+            itemScript tntItem = Scene.StoryItem(h, "tnt");
+            GameObject wall = Scene.StoryTrigger("StoneWall", 10, "stoneWallDown");
+            var bomb = new GameObject("TNT").AddComponent<tnt>();
+            bomb.gameObject.SetActive(false);
+            bomb.destroyObject = Scene.StoryDialog("wallRubble");
+            bomb.stoneWall = wall;
+            bomb.questsScript = q.gameObject;
+            bomb.questMessage = Scene.StoryDialog("quest_4_3_message");
+            bomb.Pelrinix = h.go;
+            tnt place = Scene.StoryTrigger("TntPlace", 9).AddComponent<tnt>();
+            place.tntObject = bomb.gameObject;
+            place.tntItemScript = tntItem.gameObject;
+            place.stonesWall = wall;
+            Engine.Run(2);
+
+            Meet(h, place.gameObject);
+            Assert.False(bomb.gameObject.activeSelf);
+            Engine.Touch(h.body, place.GetComponent<Collider2D>());
+            tntItem.number = 1;
+            Engine.Part(h.body, place.GetComponent<Collider2D>());
+            Meet(h, place.gameObject);
+            Assert.True(bomb.gameObject.activeSelf);
+            Assert.Equal(0, tntItem.number);
+            Engine.Run(30);
+            Assert.True(q.oth_quest_3);
+            Assert.Equal(800, h.stats.Exp);
+            Assert.Equal(1, h.statistics.QuestsCompleted);
+            Assert.True(bomb.questMessage.activeSelf);
+            Assert.Equal(0f, Time.timeScale);
+
+            h.ctl.time(1);   // the quest message's button
+            Engine.Run(90);
+            Assert.False(wall.activeSelf);
+            Assert.True(wall.GetComponent<plotsObjects>().isTrue);
+            Assert.True(bomb.destroyObject.activeSelf);
+            Assert.False(bomb.gameObject.activeSelf);
+            Assert.Equal(1, h.statistics.QuestsCompleted);
+            NoErrors();
+        }
+
+        static GameObject Arrow(Hero h, bool explosive)
+        {
+            var g = new GameObject("arrow");
+            g.tag = "Missle";
+            g.AddComponent<BoxCollider2D>();
+            Arrow a = g.AddComponent<Arrow>();
+            a.Pelrinix = h.go;
+            a.explosiveArrow = explosive;
+            a.type = explosive ? global::Arrow.Type.Explosive : global::Arrow.Type.normal;
+            return g;
+        }
+
+        [Fact]
+        public void OnlyAnExplosiveArrowBreaksTheWoodenWallAndCompletesItsQuest()
+        {
+            Hero h = Hero();
+            Quests q = Scene.StoryQuests();
+            GameObject wall = Scene.StoryTrigger("WoodWall", 8, "woodWallBroken");
+            wall.AddComponent<Animator>().enabled = false;
+            woodWall w = wall.AddComponent<woodWall>();
+            w.Pelrinix = h.go;
+            w.QuestScript = q.gameObject;
+            w.quest_4_2_Completed = Scene.StoryDialog("quest_4_2_Completed");
+            w.quest_4_2_trigger = Scene.StoryTrigger("quest_4_2_trigger", 5, "quest_4_2");
+            Engine.Run(2);
+
+            Engine.Touch(Arrow(h, false).GetComponent<Collider2D>(), wall.GetComponent<Collider2D>());
+            Engine.Run(1);
+            Assert.False(q.oth_quest_2);
+            Assert.False(wall.GetComponent<Animator>().enabled);
+
+            Engine.Touch(Arrow(h, true).GetComponent<Collider2D>(), wall.GetComponent<Collider2D>());
+            Assert.True(q.oth_quest_2);
+            Assert.Equal(500, h.stats.Exp);
+            Assert.Equal(1, h.statistics.SecretsFound);
+            Assert.Equal(0f, Time.timeScale);
+            Assert.True(w.quest_4_2_Completed.activeSelf);
+            Assert.False(w.quest_4_2_trigger.activeSelf);
+            Assert.True(wall.GetComponent<Animator>().enabled);
+            Assert.True(wall.GetComponent<plotsObjects>().isTrue);
+            NoErrors();
+        }
+
+        [Fact]
+        public void PrayerAtTheDemonStatueNeedsDemonGearAndCompletesItsQuest()
+        {
+            Hero h = Hero();
+            Quests q = Scene.StoryQuests();
+            var statue = new GameObject("DemonStatue");
+            statue.AddComponent<Animator>().enabled = false;
+            Scene.StoryPlot(statue, "demonStatueOpen", false);
+            demonStatue d = Scene.StoryTrigger("Prayer", 0, "demonPrayer", false).AddComponent<demonStatue>();
+            d.Pelrinix = h.go;
+            d.QuestScript = q.gameObject;
+            d.statue = statue;
+            Enquipment voulge = Scene.StoryGear(h, "demonicVoulge", "MainWeapon", Enquipment.WeaponType.Chopping, 5);
+            d.demonicVoulge = voulge.gameObject;
+            Scene.Fill(d);
+            d.quest_4_4_Completed.SetActive(false);
+            Engine.Run(2);
+
+            Scene.Tap(KeyCode.RightArrow);
+            Meet(h, d.gameObject);
+            Input.Press(KeyCode.DownArrow);
+            Engine.Run(200);
+            Assert.True(h.ctl.sneak);
+            Assert.False(q.oth_quest_4);
+
+            voulge.number = 1;
+            voulge.enquip();
+            Engine.Run(160);
+            Assert.True(q.oth_quest_4);
+            Assert.Equal(2000, h.stats.Exp);
+            Assert.Equal(1, h.statistics.SecretsFound);
+            Assert.True(d.quest_4_4_Completed.activeSelf);
+            Assert.True(statue.GetComponent<Animator>().enabled);
+            Assert.True(d.GetComponent<plotsObjects>().isTrue);
+            Assert.Equal(0f, Time.timeScale);
+            NoErrors();
+        }
+
+        [Fact]
+        public void Location6FightEndsInItsDialogueAndHandsControlBack()
+        {
+            Hero h = Hero();
+            var plot = new GameObject("Loc6Prologue");
+            Scene.StoryPlot(plot, "loc6Fight", false);
+            loc_6_prologue l = plot.AddComponent<loc_6_prologue>();
+            var knights = new KnightCont[6];
+            for (int i = 0; i < 6; i++)
+            {
+                knights[i] = Scene.BuildEnemy<KnightCont>(h, 37, new Vector2(3, 0), 5);
+                typeof(loc_6_prologue).GetField("enemy_" + (i + 1)).SetValue(l, knights[i].gameObject);
+            }
+            l.Pelrinix = h.go;
+            l.control = h.ctl.control;
+            l.dialog = Scene.StoryDialog("loc6Dialog");
+            l.Pelrinix_1 = Scene.StoryDialog("loc6Pelrinix_1");
+            Scene.Fill(l);
+            Engine.Run(2);
+
+            for (int i = 0; i < 5; i++) { Scene.Hit(h, knights[i].gameObject); Engine.Run(25); }
+            Assert.True(h.ctl.ControlOn);
+            Scene.Hit(h, knights[5].gameObject);
+            Engine.Run(60);
+            Assert.False(h.ctl.ControlOn);
+            Assert.False(h.ctl.control.activeSelf);
+            Assert.True(l.gate.GetComponent<Animator>().GetBool("Up"));
+            Assert.True(l.dialog.activeSelf);
+            Assert.True(l.Pelrinix_1.activeSelf);
+
+            l.EndDialogue();
+            Engine.Run(60);
+            Assert.True(h.ctl.ControlOn);
+            Assert.True(h.ctl.control.activeSelf);
+            Assert.False(l.dialog.activeSelf);
+            Assert.True(l.GetComponent<plotsObjects>().isTrue);
+            NoErrors();
+        }
+
+        [Fact]
+        public void DariusStandsInHisPlaceOnlyAfterHisBossFight()
+        {
+            Hero h = Hero();
+            darPlot d = new GameObject("darPlot").AddComponent<darPlot>();
+            d.darius = Scene.StoryDialog("Darius");
+            Engine.Run(1);
+            Assert.False(d.darius.activeSelf);
+
+            PlayerPrefs.SetInt("boss_8", 1);
+            Scene.New();
+            d = new GameObject("darPlot").AddComponent<darPlot>();
+            d.darius = Scene.StoryDialog("Darius");
+            Engine.Run(1);
+            Assert.True(d.darius.activeSelf);
+            NoErrors();
+        }
+
+        [Fact]
+        public void DariusDemonCapsuleSceneWalksTalksAndGivesBackControlWithQuest()
+        {
+            Hero h = Hero();
+            Quests q = Scene.StoryQuests();
+            var go = new GameObject("DariusDemonPlot");
+            go.AddComponent<Animator>();
+            dariusDemonPlot p = go.AddComponent<dariusDemonPlot>();
+            p.Pelrinix = h.go;
+            p.questsScript = q.gameObject;
+            p.control = h.ctl.control;
+            p.camPos = Scene.StoryPlace("camPos", 20, 3);
+            p.endPelrinixPosition = Scene.StoryPlace("endPelrinixPosition", 25);
+            foreach (string n in new[] { "giveQ_1_1_Message", "dialog", "Pelrinix_1", "Pelrinix_3" })
+                typeof(dariusDemonPlot).GetField(n).SetValue(p, Scene.StoryDialog(n));
+            Scene.Fill(p, "thisDialog");
+            go.SetActive(false);
+            GameObject stop = Scene.StoryTrigger("trigMoveOff", 10);
+            stop.AddComponent<trigMoveOff>();
+            Engine.Run(2);
+
+            p.startPlot();
+            Assert.True(go.activeSelf);
+            Assert.False(h.ctl.ControlOn);
+            Assert.True(h.ctl.dialogueRightMove);
+            Assert.False(p.trans_1.activeSelf);
+            Engine.Run(20);
+            Assert.True(h.go.transform.position.x > 0);
+            Meet(h, stop);
+            Assert.False(h.ctl.dialogueRightMove);
+            Engine.Run(260);
+            Assert.True(p.dialog.activeSelf);
+            Assert.True(p.Pelrinix_1.activeSelf);
+            Assert.Equal(20, h.ctl.cam.transform.position.x);
+
+            p.STAGE_2();
+            Engine.Run(260);
+            Assert.True(p.Pelrinix_3.activeSelf);
+            Assert.True(h.go.GetComponent<Animator>().GetBool("DarStage_2"));
+
+            p.EndDialogue();
+            Engine.Run(210);
+            Assert.False(p.Pelrinix_3.activeSelf);
+            Assert.True(q.tof_quest_1);
+            Assert.Equal(25, h.go.transform.position.x);
+            Assert.True(h.ctl.ControlOn);
+            Assert.True(h.ctl.camFollowX);
+            Assert.False(p.capsule.activeSelf);
+            Assert.True(p.trans_1.activeSelf);
+            Assert.True(p.giveQ_1_1_Message.activeSelf);
+            Assert.False(go.activeSelf);
+            Assert.Equal(0f, Time.timeScale);
+            NoErrors();
+        }
+
+        [Fact]
+        public void EnemyAppearsWhenTheHeroComesNear()
+        {
+            Hero h = Hero();
+            enemyActive zone = Scene.StoryTrigger("enemyActive", 5).AddComponent<enemyActive>();
+            zone.Enemy = Scene.StoryDialog("Ambusher");
+            Engine.Run(1);
+            Meet(h, zone.gameObject);
+            Engine.Run(1);
+            Assert.True(zone.Enemy.activeSelf);
+            Assert.True(zone == null);
+            NoErrors();
+        }
     }
 }
