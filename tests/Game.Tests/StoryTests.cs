@@ -466,20 +466,104 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void DariusStandsInHisPlaceOnlyAfterHisBossFight()
+        public void DariusStandsInHisPlaceOnceHisBossFightIsSaved()
         {
             Hero h = Hero();
+            SavePoint save = Scene.StorySavePoint(h, Scene.StoryQuests(), "SavePoint");
+            save.plot_1 = Scene.StoryTrigger("DariusBossPlot", 30, "boss_8");
             darPlot d = new GameObject("darPlot").AddComponent<darPlot>();
             d.darius = Scene.StoryDialog("Darius");
             Engine.Run(1);
             Assert.False(d.darius.activeSelf);
 
-            PlayerPrefs.SetInt("boss_8", 1);
-            Scene.New();
+            save.plot_1.GetComponent<plotsObjects>().isTrue = true;   // Darius beaten
+            save.save();
+            Restart();
             d = new GameObject("darPlot").AddComponent<darPlot>();
             d.darius = Scene.StoryDialog("Darius");
             Engine.Run(1);
             Assert.True(d.darius.activeSelf);
+            NoErrors();
+        }
+
+        [Fact]
+        public void PrologueIsNotPlayedAgain()
+        {
+            PlayerPrefs.SetInt("Prolog", 1);
+            Hero h = Hero();
+            prologue p = Scene.StoryPrologue(h);
+            Engine.Run(450);
+            Assert.True(p == null);
+            Assert.True(h.ctl.ControlOn);
+            Assert.True(h.ctl.control.activeSelf);
+            Assert.False(p.startDialogue.activeSelf);
+            NoErrors();
+        }
+
+        [Fact]
+        public void QuestPartsWaitForTheirConditions()
+        {
+            Hero h = Hero();
+            Quests q = Scene.StoryQuests();
+            Scene.StoryDylanScene d = Scene.StoryDylan(h, q);
+            TofurTalk t = Scene.StoryTofur(h, q, out TofurStart meeting);
+            Engine.Run(2);
+
+            // The flask is taken only with an empty flask and Dylan's quest.
+            d.emptyFlask.number = 1;
+            Meet(h, d.capsule.gameObject);
+            Assert.True(d.capsule.gameObject.activeSelf);
+            Assert.False(d.capsule.shooter.activeSelf);
+            q.giveQuest(3, 1, 0);
+            d.emptyFlask.number = 0;
+            Engine.Part(h.body, d.capsule.GetComponent<Collider2D>());
+            Meet(h, d.capsule.gameObject);
+            Assert.False(d.capsule.shooter.activeSelf);
+
+            // Tofur ends quest 1.1 only once the potion was brought and saved.
+            t.GetComponent<plotsObjects>().isTrue = true;
+            t.talk();
+            Engine.Run(30);
+            Assert.False(t.dialog_1_afterQuest_1_1.activeSelf);
+            Assert.False(q.tof_quest_1_comp);
+
+            // The archdemon waits in his lair only while quest 3 is open and he lives.
+            q.giveQuest(3, 3, 0);
+            d.talk.archPlot.GetComponent<plotsObjects>().isTrue = true;
+            archdemonActive lair = Scene.StoryArchdemonLair(q, d.talk.archPlot);
+            Engine.Run(1);
+            Assert.False(lair.archDemon.activeSelf);
+            NoErrors();
+        }
+
+        [Fact]
+        public void QuestBookComesBackAfterSaveAndRestart()
+        {
+            Quests q = Scene.StoryQuests();
+            Engine.Run(1);
+            q.giveQuest(2, 1, 1);
+            q.giveQuest(2, 2, 0);
+            q.giveQuest(3, 3, 1);
+            q.giveQuest(4, 2, 1);
+            q.giveQuest(4, 4, 0);
+            q.saveQuests();
+            PlayerPrefs.Save();
+            Restart();
+            q = Scene.StoryQuests();
+            Engine.Run(1);
+            Assert.True(q.may_quest_1);
+            Assert.True(q.may_quest_2_Button.interactable);
+            Assert.False(q.may_quest_2);
+            Assert.False(q.may_quest_3_Button.interactable);
+            Assert.True(q.dyl_quest_3);
+            Assert.Equal("Completed", q.dyl_quest_3_StatusText.text);
+            Assert.False(q.dyl_quest_1_Button.interactable);
+            Assert.True(q.oth_quest_2);
+            Assert.True(q.oth_quest_4_Button.interactable);
+            Assert.False(q.oth_quest_4);
+            Assert.Equal("In progress", q.oth_quest_4_StatusText.text);
+            Assert.False(q.TofurQuests_Button.interactable);
+            Assert.Equal("Other", q.otherQuests_nameText.text);
             NoErrors();
         }
 
