@@ -172,6 +172,13 @@ namespace Game.Tests
             Engine.Run(100);
             Assert.Equal(2, SceneManager.requestedScene);
             NoErrors();
+
+            Restart();
+            GameObject plot = Scene.StoryTrigger("SatyrPlot", 0, "satyrPlot");
+            Engine.Run(1);
+            Assert.False(plot.activeSelf);
+            Assert.Equal(30, PlayerPrefs.GetFloat("Exp"));
+            NoErrors();
         }
 
         [Fact]
@@ -322,7 +329,6 @@ namespace Game.Tests
 
             Meet(h, place.gameObject);
             Assert.False(bomb.gameObject.activeSelf);
-            Engine.Touch(h.body, place.GetComponent<Collider2D>());
             tntItem.number = 1;
             Engine.Part(h.body, place.GetComponent<Collider2D>());
             Meet(h, place.gameObject);
