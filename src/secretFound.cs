@@ -9,6 +9,7 @@ public class secretFound : MonoBehaviour
         if (col.tag == "Pelrinix" && PlayerPrefs.HasKey("secret" + secretID) == false)
         {
             col.GetComponent<PelrinixStats>().StatisticsScript.GetComponent<Statistics>().SecretsFound += 1;
+            gameObject.SetActive(false);
         }
     }
 }

@@ -382,15 +382,18 @@ namespace Game.Tests
         public void FamiliarLoadsSavedStateUnderItsNameAndMaxedOneCountsNoNewUpgrade()
         {
             Engine.throwErrors = true;
-            PlayerPrefs.SetInt("OwlLevel", 10);
-            PlayerPrefs.SetFloat("OwlMaxExp", 300);
-            PlayerPrefs.SetFloat("OwlExp", 300);
-            PlayerPrefs.SetFloat("OwlDamage", 70);
-            PlayerPrefs.SetInt("AdditionalWeaponEnquip", 30);
-            PlayerPrefs.Save();
-            Restart();
             Hero h = Scene.BuildHero();
             Familiar owl = Scene.Combat.FamiliarGear(h, "Owl", 30, 50, 10, 0);
+            owl.level = 10; owl.MaxExp = 300; owl.Exp = 300; owl.damage = 70;
+            SaveSpot s = Scene.BuildSavePoint(h, 1, 1, Vector2.zero);
+            s.point.familiars[0] = owl.gameObject;
+            Engine.Run(1);
+            owl.GetComponent<Enquipment>().enquip();
+            s.point.save();
+            PlayerPrefs.Save();
+            Restart();
+            h = Scene.BuildHero();
+            owl = Scene.Combat.FamiliarGear(h, "Owl", 30, 50, 10, 0);
             KnightCont knight = Scene.BuildEnemy<KnightCont>(h, 37, new Vector2(3, 0), 1000);
             Engine.Run(2);
 

@@ -353,9 +353,10 @@ namespace Game.Tests
             Assert.True(b.Skill_3_Description.activeSelf);
             Assert.False(b.Skill_3_Closed.activeSelf);
 
-            // what the save point writes for an open book (SavePoint.save)
-            PlayerPrefs.SetInt("book_1level", b.level);
-            PlayerPrefs.SetFloat("book_1Exp", b.Exp);
+            // the save point's books: the seven books on places 0 to 6, book_1 first
+            SaveSpot s = Scene.BuildSavePoint(h, 1, 1, Vector2.zero);
+            s.point.books[0] = m.books[1];
+            s.point.save();
             PlayerPrefs.Save();
             Restart();
             Start(1, 1, 10000);

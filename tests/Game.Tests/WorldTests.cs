@@ -70,7 +70,9 @@ namespace Game.Tests
             Assert.True(one.door.GetComponent<SoundCycle>().enabled);
             Assert.True(one.GetComponent<plotsObjects>().isTrue);
 
-            PlayerPrefs.SetInt(one.GetComponent<plotsObjects>().plotName, 1);
+            SaveSpot s = Scene.BuildSavePoint(h, 1, 1, Vector2.zero);
+            s.point.lever_1 = one.gameObject;
+            s.point.save();
             PlayerPrefs.Save();
             Restart();
             Scene.BuildHero();
@@ -144,8 +146,10 @@ namespace Game.Tests
             Engine.Touch(Col(secret), Body(h));
             Assert.Equal(2, h.statistics.SecretsFound);
 
-            PlayerPrefs.SetInt("wall_ID7", 1);
-            PlayerPrefs.SetInt("secret3", 1);
+            SavePoint point = Scene.BuildSavePoint(h, 1, 1, Vector2.zero).point;
+            point.wall_1 = wall.gameObject;
+            point.secret_1 = secret.gameObject;
+            point.save();
             PlayerPrefs.Save();
             Restart();
             Hero again = Scene.BuildHero();
@@ -156,8 +160,9 @@ namespace Game.Tests
             found.secretID = 3;
             Engine.Frame();
             Assert.False(same.gameObject.activeSelf);
+            Assert.Equal(2, again.statistics.SecretsFound);
             Engine.Touch(Col(found), Body(again));
-            Assert.Equal(0, again.statistics.SecretsFound);
+            Assert.Equal(2, again.statistics.SecretsFound);
         }
 
         [Fact]
