@@ -1,0 +1,53 @@
+using Example;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class BossesTests : TestScene
+    {
+        static void Paid(Hero h, EnemyStats s, float exp, int bossesKilled = 1)
+        {
+            Assert.Equal(exp, h.stats.Exp);
+            Assert.Equal(bossesKilled, h.statistics.BossesKilled);
+            Assert.True(s.bestiaryButton.interactable);
+            Assert.True(s.trophyText.GetComponent<EnemyBestiary>().IsOpen);
+            Assert.False(h.stats.bossBattle);
+            Assert.Equal(h.stats.maxHealth, h.stats.health);
+        }
+
+        /// The hero as the start builds him, with room for a boss's experience without a level-up.
+        static Hero NewHero()
+        {
+            Hero h = Scene.BuildHero();
+            h.stats.MaxExp = 100000;
+            return h;
+        }
+
+        [Fact]
+        public void TreantaurFightsFasterAsItWeakensAndPaysOutOnce()
+        {
+            Engine.throwErrors = true;
+            Hero h = NewHero();
+            TreantaurController b = Scene.BuildTreantaur(h, new Vector2(10, 0));
+            var trigger = Scene.Trigger<treantaurAgr>(b.gameObject);
+            Engine.Run(2);
+            Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
+            Assert.True(b.agr && h.stats.bossBattle && b.barObject.activeSelf);
+            Assert.Equal(b.bossMusic, b.musicObj.GetComponent<AudioSource>().clip);
+            Random.InitState(3);
+            Engine.Run(400);
+            h.stats.health = 50;
+            var s = b.GetComponent<EnemyStats>();
+            s.Health = 100;
+            Scene.HitUntilDead(h, b.gameObject);
+            Assert.Equal(b.cd_Min_Stage_4, b.cooldownMinDuration);
+            Engine.Run(5);
+            Paid(h, s, 500);
+            Assert.Equal(1, h.kills.TreantaurKills);
+            Assert.Equal("1", s.killsText.text);
+            Assert.True(b.plot.GetComponent<plotsObjects>().isTrue && b.trohpy.activeSelf);
+            Assert.Equal(b.locMusic, b.musicObj.GetComponent<AudioSource>().clip);
+        }
+    }
+}
