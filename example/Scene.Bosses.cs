@@ -56,6 +56,55 @@ namespace Example
             return b;
         }
 
+        /// A prefab whose linkToScripts points to a child holding the given components (the
+        /// missile of a spinning or linked throw).
+        public static GameObject Linked(string name, Type[] own, params Type[] child)
+        {
+            var g = new GameObject(name);
+            foreach (Type t in own) Add(g, t);
+            var c = new GameObject(name + "Child");
+            foreach (Type t in child) Add(c, t);
+            c.transform.SetParent(g.transform, false);
+            g.AddComponent<linkToScripts>().enemyScript = c;
+            return Engine.Prefab(g);
+        }
+
+        /// Colliders of the given kind on the boss's parts, named in its fields.
+        static void Colliders<C>(Component boss, params string[] fields) where C : Component, new()
+        {
+            foreach (string f in fields) ((GameObject)boss.GetType().GetField(f).GetValue(boss)).AddComponent<C>();
+        }
+
+        /// The cooldown ranges of the four stages, each shorter than the last.
+        static void Stages(Component boss)
+        {
+            Type t = boss.GetType();
+            float[] min = { 1, 0.8f, 0.6f, 0.4f }, max = { 2, 1.5f, 1.2f, 0.8f };
+            t.GetField("cooldownMinDuration").SetValue(boss, min[0]);
+            t.GetField("cooldownMaxDuration").SetValue(boss, max[0]);
+            for (int i = 2; i <= 4; i++)
+            {
+                t.GetField("cd_Min_Stage_" + i)?.SetValue(boss, min[i - 1]);
+                t.GetField("cd_Max_Stage_" + i)?.SetValue(boss, max[i - 1]);
+            }
+        }
+
+        public static KatsuroCont BuildKatsuro(Hero h, Vector2 position, float health = 300)
+        {
+            var b = BuildEnemy<KatsuroCont>(h, 24, position, health);
+            b.plot = Part<plotsObjects>("plot");
+            Colliders<BoxCollider2D>(b, "coll_1", "coll_2", "coll_3", "coll_4", "coll_5");
+            b.knifeObj = Missile("knife", typeof(KatsuroKnife));
+            b.FumaSuriken = Linked("fumaSuriken", new[] { typeof(SoundCycle) }, typeof(Arrow));
+            b.suriken = Missile("suriken");
+            b.smokeBombObj = Missile("smokeBomb");
+            b.runSpeed = 15; b.DamageTakenTime = 0.3f; b.expForKill = 700;
+            Stages(b);
+            b.Trophy.SetActive(false);
+            b.barObject.SetActive(false);
+            return b;
+        }
+
         /// The hero swings at the boss until its health is gone (or tries run out), letting each
         /// swing end before the next.
         public static int HitUntilDead(Hero h, GameObject boss, int tries = 60)

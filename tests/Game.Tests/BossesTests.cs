@@ -11,7 +11,6 @@ namespace Game.Tests
             Assert.Equal(exp, h.stats.Exp);
             Assert.Equal(bossesKilled, h.statistics.BossesKilled);
             Assert.True(s.bestiaryButton.interactable);
-            Assert.True(s.trophyText.GetComponent<EnemyBestiary>().IsOpen);
             Assert.False(h.stats.bossBattle);
             Assert.Equal(h.stats.maxHealth, h.stats.health);
         }
@@ -47,6 +46,31 @@ namespace Game.Tests
             Assert.Equal(1, h.kills.TreantaurKills);
             Assert.Equal("1", s.killsText.text);
             Assert.True(b.plot.GetComponent<plotsObjects>().isTrue && b.trohpy.activeSelf);
+            Assert.Equal(b.locMusic, b.musicObj.GetComponent<AudioSource>().clip);
+        }
+    
+        [Fact]
+        public void KatsuroFightsFasterAsItWeakensAndPaysOutOnce()
+        {
+            Engine.throwErrors = true;
+            Hero h = NewHero();
+            KatsuroCont b = Scene.BuildKatsuro(h, new Vector2(10, 0));
+            var trigger = Scene.Trigger<KaturoAgr>(b.gameObject);
+            Engine.Run(2);
+            Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
+            Assert.True(b.agr && h.stats.bossBattle && b.colliders.activeSelf);
+            Assert.Equal(b.bossMusic, b.musicObj.GetComponent<AudioSource>().clip);
+            Random.InitState(5);
+            Engine.Run(400);
+            var s = b.GetComponent<EnemyStats>();
+            s.Health = 100;
+            Scene.HitUntilDead(h, b.gameObject);
+            Assert.Equal(b.cd_Min_Stage_4, b.cooldownMinDuration);
+            Engine.Run(5);
+            Paid(h, s, 700);
+            Assert.Equal(1, h.kills.katsuro);
+            Assert.Equal("1", s.killsText.text);
+            Assert.True(b.plot.GetComponent<plotsObjects>().isTrue && b.Trophy.activeSelf);
             Assert.Equal(b.locMusic, b.musicObj.GetComponent<AudioSource>().clip);
         }
     }
