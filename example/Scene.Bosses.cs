@@ -105,6 +105,52 @@ namespace Example
             return b;
         }
 
+        public static GrokorCont BuildGrokor(Hero h, Vector2 position, float health = 300)
+        {
+            var b = BuildEnemy<GrokorCont>(h, 25, position, health);
+            b.plot = Part<plotsObjects>("plot");
+            Colliders<BoxCollider2D>(b, "coll_1", "coll_2", "coll_3");
+            for (int i = 1; i <= 7; i++) typeof(GrokorCont).GetField("collapse_" + i).SetValue(b, Missile("collapse_" + i));
+            b.ball = Missile("ball");
+            b.expForKill = 900;
+            Stages(b);
+            b.barObject.SetActive(false);
+            return b;
+        }
+
+        /// Darius with his dialogue windows: the hero's reply button picks the dialogue and starts
+        /// the fight, the reply after the fight ends it. His ice gun is a hidden enemy of the
+        /// arena that each cast copies.
+        public static DariusCont BuildDarius(Hero h, Vector2 position, float health = 300)
+        {
+            var b = BuildEnemy<DariusCont>(h, 43, position, health);
+            b.gameObject.AddComponent<CapsuleCollider2D>().enabled = false;
+            b.plot = Part<plotsObjects>("plot");
+            for (int i = 1; i <= 5; i++) typeof(DariusCont).GetField("destrBoulder_" + i).SetValue(b, Missile("destrBoulder_" + i));
+            b.iceRainMissile = Missile("iceRain");
+            b.thorn = Prefab("iceThorns", typeof(iceThornsDarius));
+            b.thorn.GetComponent<iceThornsDarius>().thorn = Missile("iceThorn");
+            b.thorn.GetComponent<iceThornsDarius>().speed = 20;
+            b.thorn.GetComponent<iceThornsDarius>().thornSpawnCycle = 0.2f;
+            var gun = BuildEnemy<iceGun>(h, 30, position, 20);
+            gun.Pelrinix = h.go; gun.Darius = b.gameObject;
+            gun.missile = Missile("iceGunMissile");
+            gun.MissileSpawnCycle = 1; gun.expForKill = 50;
+            gun.gameObject.SetActive(false);
+            b.iceGunObject = gun.gameObject;
+            b.diveStartPoint.position = position + new Vector2(-20, 0);
+            b.rightLimit.position = position + new Vector2(20, 0);
+            b.minSpeed = 10; b.maxSpeed = 20; b.iceRainSpawnCycle = 0.2f; b.expForKill = 1200;
+            Stages(b);
+            Button reply = b.Pelrinix_1.GetComponent<Button>();
+            reply.onClick.AddListener(() => b.di(b.Pelrinix_1));
+            reply.onClick.AddListener(b.startBattle);
+            b._2_Pelrinix_1.GetComponent<Button>().onClick.AddListener(b.endDialogue_2);
+            foreach (GameObject g in new[] { b.Dialogue, b.Pelrinix_1, b.Dialogue_2, b._2_Pelrinix_1, b.Trophy, b.barObject, b.boulderCollider })
+                g.SetActive(false);
+            return b;
+        }
+
         /// The hero swings at the boss until its health is gone (or tries run out), letting each
         /// swing end before the next.
         public static int HitUntilDead(Hero h, GameObject boss, int tries = 60)

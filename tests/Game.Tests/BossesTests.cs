@@ -1,5 +1,7 @@
+using System.Linq;
 using Example;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Game.Tests
@@ -72,6 +74,74 @@ namespace Game.Tests
             Assert.Equal("1", s.killsText.text);
             Assert.True(b.plot.GetComponent<plotsObjects>().isTrue && b.Trophy.activeSelf);
             Assert.Equal(b.locMusic, b.musicObj.GetComponent<AudioSource>().clip);
+        }
+    
+        [Fact]
+        public void GrokorFightsFasterAsItWeakensAndPaysOutOnce()
+        {
+            Engine.throwErrors = true;
+            Hero h = NewHero();
+            GrokorCont b = Scene.BuildGrokor(h, new Vector2(10, 0));
+            var trigger = Scene.Trigger<GrokorAgr>(b.gameObject);
+            Engine.Run(2);
+            Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
+            Assert.True(b.agr && b.start && h.stats.bossBattle && b.colliders.activeSelf);
+            Assert.Equal(b.bossMusic, b.musicObj.GetComponent<AudioSource>().clip);
+            Random.InitState(7);
+            Engine.Run(500);
+            Assert.False(b.start);
+            var s = b.GetComponent<EnemyStats>();
+            s.Health = 100;
+            Scene.HitUntilDead(h, b.gameObject);
+            Assert.Equal(b.cd_Min_Stage_4, b.cooldownMinDuration);
+            Engine.Run(5);
+            Paid(h, s, 900);
+            Assert.Equal(1, h.kills.grokor);
+            Assert.Equal("1", s.killsText.text);
+            Assert.True(b.plot.GetComponent<plotsObjects>().isTrue && !b.wall.activeSelf);
+            Assert.Equal(b.locMusic, b.musicObj.GetComponent<AudioSource>().clip);
+        }
+
+        [Fact]
+        public void DariusTalksFightsWithIceGunsCountedAndTalksAgainAfter()
+        {
+            Engine.throwErrors = true;
+            Hero h = NewHero();
+            DariusCont b = Scene.BuildDarius(h, new Vector2(10, 0));
+            var trigger = Scene.Trigger<dariusAgr>(b.gameObject);
+            Engine.Run(2);
+            Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
+            Assert.True(b.Dialogue.activeSelf && !h.ctl.ControlOn);
+            Engine.Run(60);
+            Assert.True(b.Pelrinix_1.activeSelf);
+            Scene.Click(b.Pelrinix_1.GetComponent<Button>());
+            Assert.True(b.agr && h.stats.bossBattle && !b.Pelrinix_1.activeSelf);
+            Assert.Equal(b.bossMusic, b.musicObj.GetComponent<AudioSource>().clip);
+            Engine.Run(60);
+            Assert.True(h.ctl.ControlOn && !b.Dialogue.activeSelf);
+
+            Random.InitState(11);
+            for (int i = 0; i < 3000 && b.gunsNumber < 2; i++) Engine.Frame();
+            Assert.Equal(2, b.gunsNumber);
+            Assert.Equal(2, Engine.Objects.Count(g => g.activeSelf && g.GetComponent<iceGun>() != null));
+            Engine.Run(600);
+            Assert.False(b.iceGun);
+            var s = b.GetComponent<EnemyStats>();
+            s.Health = 100;
+            Scene.HitUntilDead(h, b.gameObject);
+            Assert.Equal(b.cd_Min_Stage_4, b.cooldownMinDuration);
+            Engine.Run(5);
+            Assert.Equal(0, b.gunsNumber);
+            Assert.Equal(2, h.kills.iceGun);
+            Assert.Equal(1, h.kills.darius);
+            Assert.Equal("1", s.killsText.text);
+            Assert.True(!h.ctl.ControlOn && !h.stats.bossBattle && b.plot.GetComponent<plotsObjects>().isTrue);
+            Engine.Run(160);
+            Assert.True(b.Dialogue_2.activeSelf && b._2_Pelrinix_1.activeSelf);
+            Scene.Click(b._2_Pelrinix_1.GetComponent<Button>());
+            Engine.Run(60);
+            Assert.True(h.ctl.ControlOn && b.Trophy.activeSelf && !b.Dialogue_2.activeSelf);
+            Paid(h, s, 1200 + 2 * 50);
         }
     }
 }
