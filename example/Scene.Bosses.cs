@@ -151,6 +151,36 @@ namespace Example
             return b;
         }
 
+        /// Darius's golem with its dialogue and the finale's parts: the anti-demon potion in the
+        /// hero's items, the potion in his hand, its flight to Darius and the room after.
+        public static DariusGolemCont BuildDariusGolem(Hero h, Vector2 position, float health = 300, int potions = 1)
+        {
+            var b = BuildEnemy<DariusGolemCont>(h, 44, position, health);
+            b.gameObject.AddComponent<CapsuleCollider2D>().enabled = false;
+            b.plot = Part<plotsObjects>("plot");
+            b.axeMissile = Missile("axe", typeof(DariusAxe), typeof(SoundCycle));
+            b.spikeObject = Missile("spike", typeof(SoundCycle));
+            b.head = Part<SpriteRenderer>("head");
+            b.kist.gameObject.AddComponent<SpriteRenderer>();
+            b.kist.position = position + new Vector2(-2, 2);
+            b.potionPoint.position = position + new Vector2(-8, 2);
+            b.potionMissile.AddComponent<linkToScripts>().enemyScript = Blank("potionSprite", b.potionMissile.transform);
+            var item = Fill(Blank("antiDemonism").AddComponent<itemScript>());
+            item.Pelrinix = h.go; item.itemName = "antiDemonism"; item.number = potions;
+            b.antiDemonism = item.gameObject;
+            b.noRoom = new GameObject("noRoom");
+            b.noRoom.AddComponent<ObjectDestroyed>().destrEffect = h.rooms.GetComponent<ObjectDestroyed>().destrEffect;
+            b.noRoom.SetActive(false);
+            b.runSpeed = 8; b.DamageTakenTime = 0.3f; b.expForKill = 1500;
+            Stages(b);
+            b.Darius_1.GetComponent<Button>().onClick.AddListener(() => b.di(b.Darius_1));
+            b.Darius_1.GetComponent<Button>().onClick.AddListener(b.startBattle);
+            b.Pelrinix_1.GetComponent<Button>().onClick.AddListener(b.Dialogue_2_End);
+            foreach (GameObject g in new[] { b.Dialogue, b.Darius_1, b.newDialogue, b.Pelrinix_1, b.Trophy, b.barObject, b.potion, b.potionMissile, b.antiD, b.dariusNotDead.gameObject })
+                g.SetActive(false);
+            return b;
+        }
+
         /// The hero swings at the boss until its health is gone (or tries run out), letting each
         /// swing end before the next.
         public static int HitUntilDead(Hero h, GameObject boss, int tries = 60)

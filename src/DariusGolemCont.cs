@@ -294,7 +294,7 @@ public class DariusGolemCont : MonoBehaviour
                     kist.GetComponent<SpriteRenderer>().sprite = newKist;
                 }
 
-                if (dialogTimer >= 3.5f && dialogueTimer < 3.8f)
+                if (dialogTimer >= 3.5f && dialogTimer < 3.8f)
                 {
                     blackBackground.GetComponent<Animator>().SetBool("UnHide", false);
                     blackBackground.GetComponent<Animator>().SetBool("Hide", true);
@@ -310,7 +310,7 @@ public class DariusGolemCont : MonoBehaviour
                     saveCam = true;
                 }
 
-                if (dialogTimer >= 5.8f && dialogueTimer < 6f)
+                if (dialogTimer >= 5.8f && dialogTimer < 6f)
                 {
                     blackBackground.GetComponent<Animator>().SetBool("UnHide", true);
                     blackBackground.GetComponent<Animator>().SetBool("Hide", false);
@@ -802,7 +802,7 @@ public class DariusGolemCont : MonoBehaviour
             GetComponent<EnemyStats>().hero.GetComponent<PelrinixStats>().StatisticsScript.GetComponent<Statistics>().EnemiesFound++;
         }
         GetComponent<EnemyStats>().hero.GetComponent<EnemyKills>().plusKills(GetComponent<EnemyStats>().enemyID);
-        GetComponent<EnemyStats>().killsText.text = "" + GetComponent<EnemyStats>().hero.GetComponent<EnemyKills>().Jetpack;
+        GetComponent<EnemyStats>().killsText.text = "" + GetComponent<EnemyStats>().hero.GetComponent<EnemyKills>().dariusGolem;
         GetComponent<EnemyStats>().killsText.GetComponent<EnemyBestiary>().IsOpen = true;
         GetComponent<EnemyStats>().bestiaryButton.GetComponent<Button>().interactable = true;
         if (Application.systemLanguage == SystemLanguage.Russian)

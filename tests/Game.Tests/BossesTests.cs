@@ -143,5 +143,66 @@ namespace Game.Tests
             Assert.True(h.ctl.ControlOn && b.Trophy.activeSelf && !b.Dialogue_2.activeSelf);
             Paid(h, s, 1200 + 2 * 50);
         }
+    
+        /// The golem's dialogue and fight up to his death; the hero stands beside him.
+        static DariusGolemCont GolemFoughtDown(Hero h, int potions)
+        {
+            DariusGolemCont b = Scene.BuildDariusGolem(h, new Vector2(8, 0), 300, potions);
+            var trigger = Scene.Trigger<DariusGolemAgr>(b.gameObject);
+            Engine.Run(2);
+            Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
+            Assert.True(b.Dialogue.activeSelf && !h.ctl.ControlOn);
+            Engine.Run(60);
+            Scene.Click(b.Darius_1.GetComponent<Button>());
+            Assert.True(b.agr && h.stats.bossBattle && !b.Darius_1.activeSelf);
+            Assert.Equal(b.bossMusic, b.musicObj.GetComponent<AudioSource>().clip);
+            Engine.Run(80);
+            Assert.True(h.ctl.ControlOn && !b.Dialogue.activeSelf);
+            Random.InitState(13);
+            Engine.Run(400);
+            b.GetComponent<EnemyStats>().Health = 100;
+            h.go.transform.position = b.transform.position + new Vector3(-4, 0, 0);
+            Scene.HitUntilDead(h, b.gameObject);
+            Assert.Equal(b.cd_Min_Stage_4, b.cooldownMinDuration);
+            return b;
+        }
+
+        [Fact]
+        public void DariusGolemFallsToThePotionAndPaysOut()
+        {
+            Engine.throwErrors = true;
+            Hero h = NewHero();
+            DariusGolemCont b = GolemFoughtDown(h, 1);
+            for (int i = 0; i < 200 && !b.potionMissile.activeSelf; i++) Engine.Frame();
+            Assert.Equal(0, b.antiDemonism.GetComponent<itemScript>().number);
+            b.potionMissile.transform.position = b.potionPoint.position;   // its flight, the art's part
+            Engine.Run(2);
+            Assert.True(b.antiD.activeSelf && !b.potionMissile.activeSelf);
+            Engine.Run(420);
+            Assert.True(b.newDialogue.activeSelf && b.Pelrinix_1.activeSelf);
+            Scene.Click(b.Pelrinix_1.GetComponent<Button>());
+            Engine.Run(80);
+            Assert.True(b.Trophy.activeSelf && h.ctl.ControlOn && !b.Pelrinix_1.activeSelf);
+            Assert.Equal("noRoom(Clone)", h.stats.nextRoomObjects.name);
+            var s = b.GetComponent<EnemyStats>();
+            Paid(h, s, 1500);
+            Assert.Equal(1, h.kills.dariusGolem);
+            Assert.Equal("1", s.killsText.text);
+            Assert.Equal(b.locMusic, b.musicObj.GetComponent<AudioSource>().clip);
+        }
+
+        [Fact]
+        public void DariusGolemWithoutThePotionEndsInGameOver()
+        {
+            Engine.throwErrors = true;
+            Hero h = NewHero();
+            DariusGolemCont b = GolemFoughtDown(h, 0);
+            Engine.Run(200);
+            Assert.True(b.dariusNotDead.gameObject.activeSelf);
+            Engine.Run(120);
+            Assert.True(h.ctl.GameOverMessage.activeSelf && !b.dariusNotDead.gameObject.activeSelf);
+            Assert.Equal(0, h.kills.dariusGolem);
+            Assert.Equal(0, h.statistics.BossesKilled);
+        }
     }
 }
