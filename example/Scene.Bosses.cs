@@ -181,6 +181,21 @@ namespace Example
             return b;
         }
 
+        public static DakhagCont BuildDakhag(Hero h, Vector2 position, float health = 300)
+        {
+            var b = BuildEnemy<DakhagCont>(h, 34, position, health);
+            b.plot = Part<plotsObjects>("plot");
+            b.LShakePoint.transform.position = position + new Vector2(-25, 0);
+            b.RShakePoint.transform.position = position + new Vector2(25, 0);
+            b.snowball = Missile("snowball");
+            b.spikesMissile = Prefab("spikesMissile", typeof(spikesMissile));
+            b.missile = Missile("dakhagMissile");
+            b.minSpikeSpawn = 0.2f; b.maxSpikeSpawn = 0.4f; b.expForKill = 1300;
+            Stages(b);
+            b.barObject.SetActive(false);
+            return b;
+        }
+
         /// The hero swings at the boss until its health is gone (or tries run out), letting each
         /// swing end before the next.
         public static int HitUntilDead(Hero h, GameObject boss, int tries = 60)

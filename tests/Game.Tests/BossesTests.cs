@@ -17,9 +17,10 @@ namespace Game.Tests
             Assert.Equal(h.stats.maxHealth, h.stats.health);
         }
 
-        /// The hero as the start builds him, with room for a boss's experience without a level-up.
+        /// The hero as the start builds him (the draws from here on repeatable), with room for a boss's experience without a level-up.
         static Hero NewHero()
         {
+            Random.InitState(1);
             Hero h = Scene.BuildHero();
             h.stats.MaxExp = 100000;
             return h;
@@ -36,7 +37,7 @@ namespace Game.Tests
             Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
             Assert.True(b.agr && h.stats.bossBattle && b.barObject.activeSelf);
             Assert.Equal(b.bossMusic, b.musicObj.GetComponent<AudioSource>().clip);
-            Random.InitState(3);
+            Random.InitState(4);
             Engine.Run(400);
             h.stats.health = 50;
             var s = b.GetComponent<EnemyStats>();
@@ -203,6 +204,45 @@ namespace Game.Tests
             Assert.True(h.ctl.GameOverMessage.activeSelf && !b.dariusNotDead.gameObject.activeSelf);
             Assert.Equal(0, h.kills.dariusGolem);
             Assert.Equal(0, h.statistics.BossesKilled);
+        }
+    
+        [Fact]
+        public void DakhagShowersSnowballsOnBothSidesAndPaysOutOnce()
+        {
+            Engine.throwErrors = true;
+            Hero h = NewHero();
+            DakhagCont b = Scene.BuildDakhag(h, new Vector2(10, 0));
+            var trigger = Scene.Trigger<dakhagAgr>(b.gameObject);
+            Engine.Run(2);
+            Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
+            Assert.True(b.agr && b.start && h.stats.bossBattle && b.colliders.activeSelf);
+            Assert.Equal(b.bossMusic, b.musicObj.GetComponent<AudioSource>().clip);
+            Random.InitState(4);
+            // Each shower drops ten snowballs over the camera, on the side it comes from.
+            int showers = 0;
+            for (int i = 0; i < 9000 && showers < 6; i++)
+            {
+                Engine.Frame();
+                var fresh = Engine.Objects.Where(g => g.name == "snowball(Clone)" && g.transform.position.y >= h.cam.transform.position.y + 17.9f).ToList();
+                if (fresh.Count < 10) continue;
+                float cam = h.cam.transform.position.x;
+                Assert.Equal(10, fresh.Count);
+                float side = fresh[0].GetComponent<Rigidbody2D>().velocity.x > 0 ? -10 : 0;
+                Assert.All(fresh, g => Assert.InRange(g.transform.position.x - cam, -25f + side, 35f + side));
+                fresh.ForEach(g => g.transform.position -= new Vector3(0, 100, 0));
+                showers++;
+            }
+            Assert.Equal(6, showers);
+            var s = b.GetComponent<EnemyStats>();
+            s.Health = 100;
+            Scene.HitUntilDead(h, b.gameObject);
+            Assert.Equal(b.cd_Min_Stage_4, b.cooldownMinDuration);
+            Engine.Run(5);
+            Paid(h, s, 1300);
+            Assert.Equal(1, h.kills.dakhag);
+            Assert.Equal("1", s.killsText.text);
+            Assert.True(b.plot.GetComponent<plotsObjects>().isTrue);
+            Assert.Equal(b.locMusic, b.musicObj.GetComponent<AudioSource>().clip);
         }
     }
 }
