@@ -196,6 +196,19 @@ namespace Example
             return b;
         }
 
+        public static varmacCont BuildVarmac(Hero h, Vector2 position, float health = 300)
+        {
+            var b = BuildEnemy<varmacCont>(h, 16, position, health);
+            b.plot = Part<plotsObjects>("plot");
+            Colliders<PolygonCollider2D>(b, "coll_1");
+            Colliders<BoxCollider2D>(b, "coll_2", "coll_3", "coll_4");
+            b.bubbleMissile = Missile("bubble");
+            b.runSpeed = 10; b.expForKill = 600;
+            Stages(b);
+            b.barObject.SetActive(false);
+            return b;
+        }
+
         /// The hero swings at the boss until its health is gone (or tries run out), letting each
         /// swing end before the next.
         public static int HitUntilDead(Hero h, GameObject boss, int tries = 60)

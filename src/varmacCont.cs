@@ -430,7 +430,7 @@ public class varmacCont : MonoBehaviour {
 			GetComponent<EnemyStats>().hero.GetComponent<PelrinixStats>().StatisticsScript.GetComponent<Statistics>().EnemiesFound++;
         }
 		GetComponent<EnemyStats>().hero.GetComponent<EnemyKills>().plusKills(GetComponent<EnemyStats>().enemyID);
-		GetComponent<EnemyStats>().killsText.text = string.Empty + GetComponent<EnemyStats>().hero.GetComponent<EnemyKills>().katsuro; //Количество убийств
+		GetComponent<EnemyStats>().killsText.text = string.Empty + GetComponent<EnemyStats>().hero.GetComponent<EnemyKills>().varmac; //Количество убийств
 		GetComponent<EnemyStats>().killsText.GetComponent<EnemyBestiary>().IsOpen = true; //Открывается заметка
 		GetComponent<EnemyStats>().bestiaryButton.GetComponent<Button>().interactable = true; //Интерактив кнопки
 		if (Application.systemLanguage == SystemLanguage.Russian){ //Убираем ?

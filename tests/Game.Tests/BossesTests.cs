@@ -244,5 +244,30 @@ namespace Game.Tests
             Assert.True(b.plot.GetComponent<plotsObjects>().isTrue);
             Assert.Equal(b.locMusic, b.musicObj.GetComponent<AudioSource>().clip);
         }
+    
+        [Fact]
+        public void VarmacFightsFasterAsItWeakensAndPaysOutWithItsOwnKills()
+        {
+            Engine.throwErrors = true;
+            Hero h = NewHero();
+            h.kills.katsuro = 4;
+            varmacCont b = Scene.BuildVarmac(h, new Vector2(10, 0));
+            var trigger = Scene.Trigger<VarmacAgr>(b.gameObject);
+            Engine.Run(2);
+            Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
+            Assert.True(b.agr && b.cooldown && h.stats.bossBattle && b.colliders.activeSelf);
+            Assert.Equal(b.bossMusic, b.musicObj.GetComponent<AudioSource>().clip);
+            Engine.Run(300);
+            var s = b.GetComponent<EnemyStats>();
+            s.Health = 100;
+            Scene.HitUntilDead(h, b.gameObject);
+            Assert.Equal(b.cd_Min_Stage_4, b.cooldownMinDuration);
+            Engine.Run(5);
+            Paid(h, s, 600);
+            Assert.Equal(1, h.kills.varmac);
+            Assert.Equal("1", s.killsText.text);
+            Assert.True(b.plot.GetComponent<plotsObjects>().isTrue && b.colliders_1.GetComponent<Animator>().enabled);
+            Assert.Equal(b.locMusic, b.musicObj.GetComponent<AudioSource>().clip);
+        }
     }
 }
