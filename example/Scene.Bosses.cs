@@ -209,6 +209,41 @@ namespace Example
             return b;
         }
 
+        /// The mecho trio: the robot holds MechoTrioCont; the jetpack and the aircraft are enemies
+        /// of their own (their stats and bestiary), moved by the robot. The aircraft turns at the
+        /// arena's two sides, each an aircraftTriggerRotate.
+        public static MechoTrioCont BuildMechoTrio(Hero h, Vector2 position, float health = 300)
+        {
+            var b = BuildEnemy<MechoTrioCont>(h, 38, position, health);
+            b.gameObject.AddComponent<CapsuleCollider2D>().enabled = false;
+            b.jetpack = BuildEnemy<linkToScripts>(h, 39, position + new Vector2(-5, 8), health).gameObject;
+            b.Aircraft = BuildEnemy<linkToScripts>(h, 40, position + new Vector2(0, 15), health).gameObject;
+            b.jetpack.AddComponent<PolygonCollider2D>().enabled = false;
+            b.Aircraft.AddComponent<PolygonCollider2D>().enabled = false;
+            b.plot = Part<plotsObjects>("plot");
+            b.jetpackParentObject = Blank("jetpackParent").transform;
+            b.jetpackParentObject.position = position + new Vector2(-5, 8);
+            b.jetpackMoveObject.SetParent(b.jetpackParentObject, false);
+            b.jetpackMoveObject.gameObject.AddComponent<linkToScripts>().enemyScript = Blank("jetpackSprite");
+            b.rocketSpawn.gameObject.AddComponent<linkToScripts>().enemyScript = Blank("rocketAim");
+            b.poisonBomb = Prefab("poisonBomb", typeof(poiSmoke));
+            b.bomb = Missile("bomb");
+            b.rocket = Missile("rocket");
+            b.dron = Linked("dron", new Type[0], typeof(Arrow), typeof(dronMove));
+            b.dron.GetComponent<linkToScripts>().enemyScript.GetComponent<dronMove>().moveObject = b.dron.transform;
+            b.dron.GetComponent<linkToScripts>().enemyScript.GetComponent<dronMove>().moveObjSpeed = 10;
+            b.jetpackSpeed = 10; b.AircraftSpeed = 20; b.bombMin = 1; b.bombMax = 2;
+            b.runSpeed = 12; b.cooldownDuration = 1.5f; b.DamageTakenDuration = 0.3f; b.expForKill = 800;
+            foreach (bool left in new[] { true, false })
+            {
+                var t = Trigger<aircraftTriggerRotate>(b.gameObject);
+                t.aircraft = b.Aircraft; t.robot = b.gameObject; t.leftTrigger = left;
+            }
+            foreach (GameObject g in new[] { b.barObjectRobot, b.barObjectJetpack, b.barObjectAircraft, b.TrophyRobot, b.TrophyJetpack, b.TrophyAircraft })
+                g.SetActive(false);
+            return b;
+        }
+
         /// The hero swings at the boss until its health is gone (or tries run out), letting each
         /// swing end before the next.
         public static int HitUntilDead(Hero h, GameObject boss, int tries = 60)

@@ -269,5 +269,45 @@ namespace Game.Tests
             Assert.True(b.plot.GetComponent<plotsObjects>().isTrue && b.colliders_1.GetComponent<Animator>().enabled);
             Assert.Equal(b.locMusic, b.musicObj.GetComponent<AudioSource>().clip);
         }
+    
+        [Fact]
+        public void MechoTrioTurnsTheAircraftHardensAsEachFallsAndPaysOutThrice()
+        {
+            Engine.throwErrors = true;
+            Hero h = NewHero();
+            MechoTrioCont b = Scene.BuildMechoTrio(h, new Vector2(10, 0));
+            var trigger = Scene.Trigger<mechoAgr>(b.gameObject);
+            Engine.Run(2);
+            Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
+            Assert.True(b.agr && h.stats.bossBattle && b.barObjectJetpack.activeSelf && b.Aircraft.GetComponent<PolygonCollider2D>().enabled);
+            Assert.Equal(b.bossMusic, b.musicObj.GetComponent<AudioSource>().clip);
+            Engine.Run(100);
+            // The aircraft reaches the side it flies to and turns there, slowing down and back up.
+            var right = Engine.Objects.Select(g => g.GetComponent<aircraftTriggerRotate>()).First(t => t != null && !t.leftTrigger);
+            Engine.Touch(b.Aircraft.GetComponent<Collider2D>(), right.GetComponent<Collider2D>());
+            Assert.True(b.AircraftRotating);
+            Engine.Run(100);
+            Assert.True(b.AircraftLeftRotate && !b.AircraftRotating && b.Aircraft.transform.right.x < 0);
+
+            GameObject[] trio = { b.gameObject, b.jetpack, b.Aircraft };
+            foreach (GameObject g in trio) g.GetComponent<EnemyStats>().Health = 30;
+            Scene.HitUntilDead(h, b.gameObject);
+            Engine.Run(2);
+            Assert.Equal(2, b.numberOfLivingBosses);
+            Assert.Equal(300, b.jetpack.GetComponent<EnemyStats>().Health);
+            b.jetpack.GetComponent<EnemyStats>().Health = b.Aircraft.GetComponent<EnemyStats>().Health = 30;
+            Scene.HitUntilDead(h, b.jetpack);
+            Engine.Run(200);
+            Assert.Contains(Engine.Objects, g => g.name == "dron(Clone)");
+            Scene.HitUntilDead(h, b.Aircraft);
+            Engine.Run(5);
+            Assert.True(b.dead && !h.stats.bossBattle && b.plot.GetComponent<plotsObjects>().isTrue);
+            Assert.True(b.TrophyRobot.activeSelf && b.TrophyJetpack.activeSelf && b.TrophyAircraft.activeSelf);
+            Assert.Equal(3 * 800, h.stats.Exp);
+            Assert.Equal(3, h.statistics.BossesKilled);
+            Assert.Equal(new[] { 1, 1, 1 }, new[] { h.kills.Robot, h.kills.Jetpack, h.kills.Aircraft });
+            Assert.Equal(new[] { "1", "1", "1" }, trio.Select(g => g.GetComponent<EnemyStats>().killsText.text).ToArray());
+            Assert.Equal(b.locMusic, b.musicObj.GetComponent<AudioSource>().clip);
+        }
     }
 }
