@@ -244,6 +244,35 @@ namespace Example
             return b;
         }
 
+        /// Garamon with his dialogue, the ending cutscene's cast and screens, and the staff that the
+        /// first clear gives. The staff message's button leaves for the menu.
+        public static GaramonCont BuildGaramon(Hero h, Vector2 position, float health = 300)
+        {
+            var b = BuildEnemy<GaramonCont>(h, 45, position, health);
+            b.gameObject.AddComponent<CapsuleCollider2D>().enabled = false;
+            b.eightCenter.transform.position = position;
+            b.sphere_1 = Linked("blueSphere", new Type[0], typeof(Arrow), typeof(CircleCollider2D));
+            b.sphere_2 = Missile("sphere_2");
+            b.sphere_2_Spawner = Fill(Blank("sphere_2_Spawner").AddComponent<linkToSpheres>()).transform;
+            b.shield.AddComponent<CircleCollider2D>();
+            b.firePilliar = Missile("firePilliar");
+            b.fireball = Missile("fireball", typeof(GaramonFireball));
+            b.fireball.GetComponent<GaramonFireball>().flame = Prefab("flame", typeof(iceThornsDarius));
+            b.fireball.GetComponent<GaramonFireball>().flame.GetComponent<iceThornsDarius>().thorn = Missile("flameThorn");
+            var staff = Fill(Blank("staff_8").AddComponent<Enquipment>());
+            staff.Pelrinix = h.go; staff.enquipName = "staff_8"; staff.slotName = "MainWeapon"; staff.enquipNubmer = 8;
+            b.staff_8 = staff.gameObject;
+            b.Speed = 20; b.pilliarSoundCycle = 0.3f; b.expForKill = 3000;
+            Stages(b);
+            b.Pelrinix_1.GetComponent<Button>().onClick.AddListener(() => b.di(b.Pelrinix_1));
+            b.Pelrinix_1.GetComponent<Button>().onClick.AddListener(b.startBattle);
+            b.dialogue_1.GetComponent<Button>().onClick.AddListener(() => b.endDialogue(true));
+            b.staffMessage.GetComponent<Button>().onClick.AddListener(b.ld);
+            foreach (GameObject g in new[] { b.Dialogue, b.Pelrinix_1, b.barObject, b.whiteObj, b.dialogueObject, b.dialogue_1, b.staffMessage, b.contEnd, b.bb, b.Trophy })
+                g.SetActive(false);
+            return b;
+        }
+
         /// The hero swings at the boss until its health is gone (or tries run out), letting each
         /// swing end before the next.
         public static int HitUntilDead(Hero h, GameObject boss, int tries = 60)

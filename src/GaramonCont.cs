@@ -1214,7 +1214,7 @@ public class GaramonCont : MonoBehaviour
             GetComponent<EnemyStats>().hero.GetComponent<PelrinixStats>().StatisticsScript.GetComponent<Statistics>().BossesKilled++;
         }
         GetComponent<EnemyStats>().hero.GetComponent<EnemyKills>().plusKills(GetComponent<EnemyStats>().enemyID);
-        GetComponent<EnemyStats>().killsText.text = "" + GetComponent<EnemyStats>().hero.GetComponent<EnemyKills>().darius;
+        GetComponent<EnemyStats>().killsText.text = "" + GetComponent<EnemyStats>().hero.GetComponent<EnemyKills>().garamon;
         GetComponent<EnemyStats>().killsText.GetComponent<EnemyBestiary>().IsOpen = true;
         GetComponent<EnemyStats>().hero.GetComponent<PelrinixController>().Dead = false;
 

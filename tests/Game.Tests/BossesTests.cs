@@ -309,5 +309,49 @@ namespace Game.Tests
             Assert.Equal(new[] { "1", "1", "1" }, trio.Select(g => g.GetComponent<EnemyStats>().killsText.text).ToArray());
             Assert.Equal(b.locMusic, b.musicObj.GetComponent<AudioSource>().clip);
         }
+    
+        [Fact]
+        public void GaramonTalksFightsAndHisEndingGivesTheStaffOpensBossRushAndReturnsToTheMenu()
+        {
+            Engine.throwErrors = true;
+            Hero h = NewHero();
+            GaramonCont b = Scene.BuildGaramon(h, new Vector2(10, 0));
+            var trigger = Scene.Trigger<GaramonAgr>(b.gameObject);
+            Engine.Run(2);
+            Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
+            Assert.True(b.Dialogue.activeSelf && !h.ctl.ControlOn);
+            Engine.Run(60);
+            Scene.Click(b.Pelrinix_1.GetComponent<Button>());
+            Assert.True(b.agr && h.stats.bossBattle && !b.Pelrinix_1.activeSelf);
+            Assert.Equal(b.bossMusic, b.musicObj.GetComponent<AudioSource>().clip);
+            Engine.Run(60);
+            Assert.True(h.ctl.ControlOn && b.cooldown && !b.Dialogue.activeSelf);
+            Random.InitState(17);
+            Engine.Run(600);
+            var s = b.GetComponent<EnemyStats>();
+            s.Health = 100;
+            Scene.HitUntilDead(h, b.gameObject);
+            Assert.Equal(b.cd_Min_Stage_4, b.cooldownMinDuration);
+            Engine.Run(2);
+            Assert.True(b.whiteObj.activeSelf && !h.ctl.ControlOn && Time.timeScale < 1);
+            Paid(h, s, 3000);
+            Assert.Equal(1, h.kills.garamon);
+            Assert.Equal("1", s.killsText.text);
+
+            // The ending: time comes back, the camera moves, the last dialogue opens.
+            Engine.Run(700);
+            Assert.Equal(1f, Time.timeScale);
+            Assert.True(b.dialogueObject.activeSelf && b.dialogue_1.activeSelf);
+            Scene.Click(b.dialogue_1.GetComponent<Button>());
+            Assert.True(b.staff_8.GetComponent<Enquipment>().isOpen);
+            Assert.Equal(1, b.staff_8.GetComponent<Enquipment>().number);
+            Engine.Run(210);
+            Assert.True(b.staffMessage.activeSelf);
+            Assert.Equal(1, PlayerPrefs.GetInt("BossRush"));
+            Assert.Equal(b.titlesMusic, b.musicObj.GetComponent<AudioSource>().clip);
+            Scene.Click(b.staffMessage.GetComponent<Button>());
+            Engine.Run(380);
+            Assert.Equal(0, UnityEngine.SceneManagement.SceneManager.requestedScene);
+        }
     }
 }
