@@ -273,6 +273,61 @@ namespace Example
             return b;
         }
 
+        /// The boss-rush scene: the BossRush room holder with the potions it hands out, the nine
+        /// bosses in their arenas (hidden until their turn, each in boss-rush mode), the start
+        /// trigger and the end trigger with its message.
+        public class BossRushScene
+        {
+            public BossRush br;
+            public MonoBehaviour[] bosses;
+            public startBR start;
+            public endBossRUsh end;
+        }
+
+        public static BossRushScene BuildBossRush(Hero h)
+        {
+            var r = new BossRushScene();
+            var holder = Blank("BossRush");
+            r.br = holder.AddComponent<BossRush>();
+            r.br.butt = false;
+            r.br.Pelrinix = h.go;
+            foreach (string n in new[] { "healPotion_", "manaPotion_" })
+                for (int i = 1; i <= 4; i++)
+                {
+                    var item = Fill(Blank(n + i).AddComponent<itemScript>());
+                    item.Pelrinix = h.go;
+                    typeof(BossRush).GetField(n + i).SetValue(r.br, item.gameObject);
+                }
+            r.br.newRoom = new GameObject("newRoom");
+            var effect = new GameObject("destrEffect");
+            effect.transform.SetParent(new GameObject("spawned").transform);
+            effect.transform.parent.SetParent(r.br.newRoom.transform);
+            r.br.newRoom.AddComponent<ObjectDestroyed>().destrEffect = effect;
+            r.br.newRoom.SetActive(false);
+            Fill(r.br);
+            Vector2 at = new Vector2(10, 0);
+            r.bosses = new MonoBehaviour[] { BuildTreantaur(h, at), BuildVarmac(h, at), BuildKatsuro(h, at), BuildGrokor(h, at),
+                BuildDarius(h, at), BuildDakhag(h, at), BuildMechoTrio(h, at), BuildDariusGolem(h, at, 300, 0), BuildGaramon(h, at) };
+            for (int i = 0; i < 9; i++)
+            {
+                MonoBehaviour b = r.bosses[i];
+                b.GetType().GetField("bossRush").SetValue(b, true);
+                b.GetType().GetField("brObj").SetValue(b, holder);
+                var arena = new GameObject("boss_" + (i + 1));
+                b.transform.SetParent(arena.transform);
+                if (b is MechoTrioCont m) { m.jetpack.transform.SetParent(arena.transform); m.Aircraft.transform.SetParent(arena.transform); }
+                arena.SetActive(false);
+                typeof(BossRush).GetField("boss_" + (i + 1)).SetValue(r.br, arena);
+                typeof(BossRush).GetField("boss_" + (i + 1) + "_En").SetValue(r.br, b.gameObject);
+            }
+            r.start = Trigger<startBR>(holder);
+            r.start.brObj = holder;
+            r.end = Trigger<endBossRUsh>(holder);
+            r.end.endMess = Blank("endMessage");
+            r.end.endMess.SetActive(false);
+            return r;
+        }
+
         /// The hero swings at the boss until its health is gone (or tries run out), letting each
         /// swing end before the next.
         public static int HitUntilDead(Hero h, GameObject boss, int tries = 60)

@@ -353,5 +353,51 @@ namespace Game.Tests
             Engine.Run(380);
             Assert.Equal(0, UnityEngine.SceneManagement.SceneManager.requestedScene);
         }
+    
+        [Fact]
+        public void BossRushRunsTheNineBossesInTurnAndKeepsTheTimeAsRecord()
+        {
+            Engine.throwErrors = true;
+            PlayerPrefs.SetInt("BossRush", 1);
+            Menu menu = Scene.BuildMenu();
+            Engine.Frame();
+            Assert.True(menu.bossRushButton.interactable);
+            Scene.Click(menu.bossRushButton);
+            Assert.Equal(10, UnityEngine.SceneManagement.SceneManager.requestedScene);
+
+            Scene.New();
+            Hero h = NewHero();
+            var r = Scene.BuildBossRush(h);
+            Engine.Run(2);
+            Assert.True(h.stats.bossRush && r.br.healPotion_4.GetComponent<itemScript>().isOpen);
+            Engine.Touch(h.body, r.start.GetComponent<Collider2D>());
+            Assert.True(r.br.bossRushTime);
+            for (int i = 0; i < 9; i++)
+            {
+                MonoBehaviour b = r.bosses[i];
+                for (int f = 0; f < 60 && !(bool)b.GetType().GetField("agr").GetValue(b); f++) Engine.Frame();
+                Assert.True(b.gameObject.activeInHierarchy && (bool)b.GetType().GetField("agr").GetValue(b), b.GetType().Name);
+                Engine.Run(50);
+                var trio = b is MechoTrioCont m ? new[] { b.gameObject, m.jetpack, m.Aircraft } : new[] { b.gameObject };
+                foreach (GameObject g in trio) { g.GetComponent<EnemyStats>().Health = 20; Scene.HitUntilDead(h, g); }
+                Engine.Run(2);
+                if (i > 0) Assert.False(r.bosses[i - 1].gameObject.activeInHierarchy);
+            }
+            Assert.Equal(0, h.statistics.BossesKilled);
+            Assert.Equal(0, h.kills.garamon);
+            Engine.Run(30);
+            Assert.False(r.br.bossRushTime);
+            Assert.Equal(r.br.endMusic, r.br.MusicObj.GetComponent<AudioSource>().clip);
+            string time = r.br.timeText.text;
+            Assert.Matches(@"^0\d : \d\d$", time);
+            Assert.Equal(time, r.br.recordText.text);
+            Engine.Touch(h.body, r.end.GetComponent<Collider2D>());
+            Assert.True(r.end.endMess.activeSelf);
+            Assert.Equal(0f, Time.timeScale);
+
+            Restart();
+            Assert.Equal(r.br.brMin, PlayerPrefs.GetFloat("BRmin"));
+            Assert.Equal(r.br.brSec, PlayerPrefs.GetFloat("BRsec"));
+        }
     }
 }
