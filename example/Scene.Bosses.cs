@@ -1,0 +1,341 @@
+// The bosses' arenas as the locations hold them: each boss built with BuildEnemy, then given the
+// parts its jobs use (arena colliders, the aggro trigger, missiles as prefabs, the music object,
+// the plot object), and the boss-rush room that hands the hero from one boss to the next.
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Example
+{
+    public static partial class Scene
+    {
+        /// A part of the arena with the component the boss's code asks of it.
+        public static GameObject Part<C>(string name) where C : Component, new()
+        {
+            GameObject g = Blank(name);
+            g.AddComponent<C>();
+            return g;
+        }
+
+        /// A missile prefab: an Arrow with its body and collider, as the bosses throw them.
+        public static GameObject Missile(string name, params Type[] more)
+        {
+            GameObject g = Prefab(name, typeof(Arrow), typeof(Rigidbody2D), typeof(BoxCollider2D));
+            foreach (Type t in more) Add(g, t);
+            return g;
+        }
+
+        /// The aggro trigger of an arena, a collider the hero walks into.
+        public static C Trigger<C>(GameObject boss) where C : MonoBehaviour, new()
+        {
+            var g = new GameObject(typeof(C).Name);
+            g.AddComponent<BoxCollider2D>();
+            C c = g.AddComponent<C>();
+            typeof(C).GetField("enemy")?.SetValue(c, boss);
+            return c;
+        }
+
+        public static TreantaurController BuildTreantaur(Hero h, Vector2 position, float health = 300)
+        {
+            var b = BuildEnemy<TreantaurController>(h, 9, position, health);
+            b.plot = Part<plotsObjects>("plot");
+            b.coll_1 = Part<PolygonCollider2D>("coll_1");
+            b.coll_2 = Part<PolygonCollider2D>("coll_2");
+            b.lanceObj = Missile("lance");
+            b.Thorn = Missile("thorn");
+            b.walkSpeed = 5; b.walkDuration = 2; b.runSpeed = 20;
+            b.cooldownMinDuration = 1; b.cooldownMaxDuration = 2;
+            b.cd_Min_Stage_2 = 0.8f; b.cd_Max_Stage_2 = 1.5f;
+            b.cd_Min_Stage_3 = 0.6f; b.cd_Max_Stage_3 = 1.2f;
+            b.cd_Min_Stage_4 = 0.4f; b.cd_Max_Stage_4 = 0.8f;
+            b.DamageTakenTime = 0.3f; b.expForKill = 500;
+            b.pointLeft.position = position + new Vector2(-30, 0);
+            b.pointRight.position = position + new Vector2(30, 0);
+            b.trohpy.SetActive(false);
+            b.barObject.SetActive(false);
+            return b;
+        }
+
+        /// A prefab whose linkToScripts points to a child holding the given components (the
+        /// missile of a spinning or linked throw).
+        public static GameObject Linked(string name, Type[] own, params Type[] child)
+        {
+            var g = new GameObject(name);
+            foreach (Type t in own) Add(g, t);
+            var c = new GameObject(name + "Child");
+            foreach (Type t in child) Add(c, t);
+            c.transform.SetParent(g.transform, false);
+            g.AddComponent<linkToScripts>().enemyScript = c;
+            return Engine.Prefab(g);
+        }
+
+        /// Colliders of the given kind on the boss's parts, named in its fields.
+        static void Colliders<C>(Component boss, params string[] fields) where C : Component, new()
+        {
+            foreach (string f in fields) ((GameObject)boss.GetType().GetField(f).GetValue(boss)).AddComponent<C>();
+        }
+
+        /// The cooldown ranges of the four stages, each shorter than the last.
+        static void Stages(Component boss)
+        {
+            Type t = boss.GetType();
+            float[] min = { 1, 0.8f, 0.6f, 0.4f }, max = { 2, 1.5f, 1.2f, 0.8f };
+            t.GetField("cooldownMinDuration").SetValue(boss, min[0]);
+            t.GetField("cooldownMaxDuration").SetValue(boss, max[0]);
+            for (int i = 2; i <= 4; i++)
+            {
+                t.GetField("cd_Min_Stage_" + i)?.SetValue(boss, min[i - 1]);
+                t.GetField("cd_Max_Stage_" + i)?.SetValue(boss, max[i - 1]);
+            }
+        }
+
+        public static KatsuroCont BuildKatsuro(Hero h, Vector2 position, float health = 300)
+        {
+            var b = BuildEnemy<KatsuroCont>(h, 24, position, health);
+            b.plot = Part<plotsObjects>("plot");
+            Colliders<BoxCollider2D>(b, "coll_1", "coll_2", "coll_3", "coll_4", "coll_5");
+            b.knifeObj = Missile("knife", typeof(KatsuroKnife));
+            b.FumaSuriken = Linked("fumaSuriken", new[] { typeof(SoundCycle) }, typeof(Arrow));
+            b.suriken = Missile("suriken");
+            b.smokeBombObj = Missile("smokeBomb");
+            b.runSpeed = 15; b.DamageTakenTime = 0.3f; b.expForKill = 700;
+            Stages(b);
+            b.Trophy.SetActive(false);
+            b.barObject.SetActive(false);
+            return b;
+        }
+
+        public static GrokorCont BuildGrokor(Hero h, Vector2 position, float health = 300)
+        {
+            var b = BuildEnemy<GrokorCont>(h, 25, position, health);
+            b.plot = Part<plotsObjects>("plot");
+            Colliders<BoxCollider2D>(b, "coll_1", "coll_2", "coll_3");
+            for (int i = 1; i <= 7; i++) typeof(GrokorCont).GetField("collapse_" + i).SetValue(b, Missile("collapse_" + i));
+            b.ball = Missile("ball");
+            b.expForKill = 900;
+            Stages(b);
+            b.barObject.SetActive(false);
+            return b;
+        }
+
+        /// Darius with his dialogue windows: the hero's reply button picks the dialogue and starts
+        /// the fight, the reply after the fight ends it. His ice gun is a hidden enemy of the
+        /// arena that each cast copies.
+        public static DariusCont BuildDarius(Hero h, Vector2 position, float health = 300)
+        {
+            var b = BuildEnemy<DariusCont>(h, 43, position, health);
+            b.gameObject.AddComponent<CapsuleCollider2D>().enabled = false;
+            b.plot = Part<plotsObjects>("plot");
+            for (int i = 1; i <= 5; i++) typeof(DariusCont).GetField("destrBoulder_" + i).SetValue(b, Missile("destrBoulder_" + i));
+            b.iceRainMissile = Missile("iceRain");
+            b.thorn = Prefab("iceThorns", typeof(iceThornsDarius));
+            b.thorn.GetComponent<iceThornsDarius>().thorn = Missile("iceThorn");
+            b.thorn.GetComponent<iceThornsDarius>().speed = 20;
+            b.thorn.GetComponent<iceThornsDarius>().thornSpawnCycle = 0.2f;
+            var gun = BuildEnemy<iceGun>(h, 30, position, 20);
+            gun.Pelrinix = h.go; gun.Darius = b.gameObject;
+            gun.missile = Missile("iceGunMissile");
+            gun.MissileSpawnCycle = 1; gun.expForKill = 50;
+            gun.gameObject.SetActive(false);
+            b.iceGunObject = gun.gameObject;
+            b.diveStartPoint.position = position + new Vector2(-20, 0);
+            b.rightLimit.position = position + new Vector2(20, 0);
+            b.minSpeed = 10; b.maxSpeed = 20; b.iceRainSpawnCycle = 0.2f; b.expForKill = 1200;
+            Stages(b);
+            Button reply = b.Pelrinix_1.GetComponent<Button>();
+            reply.onClick.AddListener(() => b.di(b.Pelrinix_1));
+            reply.onClick.AddListener(b.startBattle);
+            b._2_Pelrinix_1.GetComponent<Button>().onClick.AddListener(b.endDialogue_2);
+            foreach (GameObject g in new[] { b.Dialogue, b.Pelrinix_1, b.Dialogue_2, b._2_Pelrinix_1, b.Trophy, b.barObject, b.boulderCollider })
+                g.SetActive(false);
+            return b;
+        }
+
+        /// Darius's golem with its dialogue and the finale's parts: the anti-demon potion in the
+        /// hero's items, the potion in his hand, its flight to Darius and the room after.
+        public static DariusGolemCont BuildDariusGolem(Hero h, Vector2 position, float health = 300, int potions = 1)
+        {
+            var b = BuildEnemy<DariusGolemCont>(h, 44, position, health);
+            b.gameObject.AddComponent<CapsuleCollider2D>().enabled = false;
+            b.plot = Part<plotsObjects>("plot");
+            b.axeMissile = Missile("axe", typeof(DariusAxe), typeof(SoundCycle));
+            b.spikeObject = Missile("spike", typeof(SoundCycle));
+            b.head = Part<SpriteRenderer>("head");
+            b.kist.gameObject.AddComponent<SpriteRenderer>();
+            b.kist.position = position + new Vector2(-2, 2);
+            b.potionPoint.position = position + new Vector2(-8, 2);
+            b.potionMissile.AddComponent<linkToScripts>().enemyScript = Blank("potionSprite", b.potionMissile.transform);
+            var item = Fill(Blank("antiDemonism").AddComponent<itemScript>());
+            item.Pelrinix = h.go; item.itemName = "antiDemonism"; item.number = potions;
+            b.antiDemonism = item.gameObject;
+            b.noRoom = new GameObject("noRoom");
+            b.noRoom.AddComponent<ObjectDestroyed>().destrEffect = h.rooms.GetComponent<ObjectDestroyed>().destrEffect;
+            b.noRoom.SetActive(false);
+            b.runSpeed = 8; b.DamageTakenTime = 0.3f; b.expForKill = 1500;
+            Stages(b);
+            b.Darius_1.GetComponent<Button>().onClick.AddListener(() => b.di(b.Darius_1));
+            b.Darius_1.GetComponent<Button>().onClick.AddListener(b.startBattle);
+            b.Pelrinix_1.GetComponent<Button>().onClick.AddListener(b.Dialogue_2_End);
+            foreach (GameObject g in new[] { b.Dialogue, b.Darius_1, b.newDialogue, b.Pelrinix_1, b.Trophy, b.barObject, b.potion, b.potionMissile, b.antiD, b.dariusNotDead.gameObject })
+                g.SetActive(false);
+            return b;
+        }
+
+        public static DakhagCont BuildDakhag(Hero h, Vector2 position, float health = 300)
+        {
+            var b = BuildEnemy<DakhagCont>(h, 34, position, health);
+            b.plot = Part<plotsObjects>("plot");
+            b.LShakePoint.transform.position = position + new Vector2(-25, 0);
+            b.RShakePoint.transform.position = position + new Vector2(25, 0);
+            b.snowball = Missile("snowball");
+            b.spikesMissile = Prefab("spikesMissile", typeof(spikesMissile));
+            b.missile = Missile("dakhagMissile");
+            b.minSpikeSpawn = 0.2f; b.maxSpikeSpawn = 0.4f; b.expForKill = 1300;
+            Stages(b);
+            b.barObject.SetActive(false);
+            return b;
+        }
+
+        public static varmacCont BuildVarmac(Hero h, Vector2 position, float health = 300)
+        {
+            var b = BuildEnemy<varmacCont>(h, 16, position, health);
+            b.plot = Part<plotsObjects>("plot");
+            Colliders<PolygonCollider2D>(b, "coll_1");
+            Colliders<BoxCollider2D>(b, "coll_2", "coll_3", "coll_4");
+            b.bubbleMissile = Missile("bubble");
+            b.runSpeed = 10; b.expForKill = 600;
+            Stages(b);
+            b.barObject.SetActive(false);
+            return b;
+        }
+
+        /// The mecho trio: the robot holds MechoTrioCont; the jetpack and the aircraft are enemies
+        /// of their own (their stats and bestiary), moved by the robot. The aircraft turns at the
+        /// arena's two sides, each an aircraftTriggerRotate.
+        public static MechoTrioCont BuildMechoTrio(Hero h, Vector2 position, float health = 300)
+        {
+            var b = BuildEnemy<MechoTrioCont>(h, 38, position, health);
+            b.gameObject.AddComponent<CapsuleCollider2D>().enabled = false;
+            b.jetpack = BuildEnemy<linkToScripts>(h, 39, position + new Vector2(-5, 8), health).gameObject;
+            b.Aircraft = BuildEnemy<linkToScripts>(h, 40, position + new Vector2(0, 15), health).gameObject;
+            b.jetpack.AddComponent<PolygonCollider2D>().enabled = false;
+            b.Aircraft.AddComponent<PolygonCollider2D>().enabled = false;
+            b.plot = Part<plotsObjects>("plot");
+            b.jetpackParentObject = Blank("jetpackParent").transform;
+            b.jetpackParentObject.position = position + new Vector2(-5, 8);
+            b.jetpackMoveObject.SetParent(b.jetpackParentObject, false);
+            b.jetpackMoveObject.gameObject.AddComponent<linkToScripts>().enemyScript = Blank("jetpackSprite");
+            b.rocketSpawn.gameObject.AddComponent<linkToScripts>().enemyScript = Blank("rocketAim");
+            b.poisonBomb = Prefab("poisonBomb", typeof(poiSmoke));
+            b.bomb = Missile("bomb");
+            b.rocket = Missile("rocket");
+            b.dron = Linked("dron", new Type[0], typeof(Arrow), typeof(dronMove));
+            b.dron.GetComponent<linkToScripts>().enemyScript.GetComponent<dronMove>().moveObject = b.dron.transform;
+            b.dron.GetComponent<linkToScripts>().enemyScript.GetComponent<dronMove>().moveObjSpeed = 10;
+            b.jetpackSpeed = 10; b.AircraftSpeed = 20; b.bombMin = 1; b.bombMax = 2;
+            b.runSpeed = 12; b.cooldownDuration = 1.5f; b.DamageTakenDuration = 0.3f; b.expForKill = 800;
+            foreach (bool left in new[] { true, false })
+            {
+                var t = Trigger<aircraftTriggerRotate>(b.gameObject);
+                t.aircraft = b.Aircraft; t.robot = b.gameObject; t.leftTrigger = left;
+            }
+            foreach (GameObject g in new[] { b.barObjectRobot, b.barObjectJetpack, b.barObjectAircraft, b.TrophyRobot, b.TrophyJetpack, b.TrophyAircraft })
+                g.SetActive(false);
+            return b;
+        }
+
+        /// Garamon with his dialogue, the ending cutscene's cast and screens, and the staff that the
+        /// first clear gives. The staff message's button leaves for the menu.
+        public static GaramonCont BuildGaramon(Hero h, Vector2 position, float health = 300)
+        {
+            var b = BuildEnemy<GaramonCont>(h, 45, position, health);
+            b.gameObject.AddComponent<CapsuleCollider2D>().enabled = false;
+            b.eightCenter.transform.position = position;
+            b.sphere_1 = Linked("blueSphere", new Type[0], typeof(Arrow), typeof(CircleCollider2D));
+            b.sphere_2 = Missile("sphere_2");
+            b.sphere_2_Spawner = Fill(Blank("sphere_2_Spawner").AddComponent<linkToSpheres>()).transform;
+            b.shield.AddComponent<CircleCollider2D>();
+            b.firePilliar = Missile("firePilliar");
+            b.fireball = Missile("fireball", typeof(GaramonFireball));
+            b.fireball.GetComponent<GaramonFireball>().flame = Prefab("flame", typeof(iceThornsDarius));
+            b.fireball.GetComponent<GaramonFireball>().flame.GetComponent<iceThornsDarius>().thorn = Missile("flameThorn");
+            var staff = Fill(Blank("staff_8").AddComponent<Enquipment>());
+            staff.Pelrinix = h.go; staff.enquipName = "staff_8"; staff.slotName = "MainWeapon"; staff.enquipNubmer = 8;
+            b.staff_8 = staff.gameObject;
+            b.Speed = 20; b.pilliarSoundCycle = 0.3f; b.expForKill = 3000;
+            Stages(b);
+            b.Pelrinix_1.GetComponent<Button>().onClick.AddListener(() => b.di(b.Pelrinix_1));
+            b.Pelrinix_1.GetComponent<Button>().onClick.AddListener(b.startBattle);
+            b.dialogue_1.GetComponent<Button>().onClick.AddListener(() => b.endDialogue(true));
+            b.staffMessage.GetComponent<Button>().onClick.AddListener(b.ld);
+            foreach (GameObject g in new[] { b.Dialogue, b.Pelrinix_1, b.barObject, b.whiteObj, b.dialogueObject, b.dialogue_1, b.staffMessage, b.contEnd, b.bb, b.Trophy })
+                g.SetActive(false);
+            return b;
+        }
+
+        /// The boss-rush scene: the BossRush room holder with the potions it hands out, the nine
+        /// bosses in their arenas (hidden until their turn, each in boss-rush mode), the start
+        /// trigger and the end trigger with its message.
+        public class BossRushScene
+        {
+            public BossRush br;
+            public MonoBehaviour[] bosses;
+            public startBR start;
+            public endBossRUsh end;
+        }
+
+        public static BossRushScene BuildBossRush(Hero h)
+        {
+            var r = new BossRushScene();
+            var holder = Blank("BossRush");
+            r.br = holder.AddComponent<BossRush>();
+            r.br.butt = false;
+            r.br.Pelrinix = h.go;
+            foreach (string n in new[] { "healPotion_", "manaPotion_" })
+                for (int i = 1; i <= 4; i++)
+                {
+                    var item = Fill(Blank(n + i).AddComponent<itemScript>());
+                    item.Pelrinix = h.go;
+                    typeof(BossRush).GetField(n + i).SetValue(r.br, item.gameObject);
+                }
+            r.br.newRoom = new GameObject("newRoom");
+            var effect = new GameObject("destrEffect");
+            effect.transform.SetParent(new GameObject("spawned").transform);
+            effect.transform.parent.SetParent(r.br.newRoom.transform);
+            r.br.newRoom.AddComponent<ObjectDestroyed>().destrEffect = effect;
+            r.br.newRoom.SetActive(false);
+            Fill(r.br);
+            Vector2 at = new Vector2(10, 0);
+            r.bosses = new MonoBehaviour[] { BuildTreantaur(h, at), BuildVarmac(h, at), BuildKatsuro(h, at), BuildGrokor(h, at),
+                BuildDarius(h, at), BuildDakhag(h, at), BuildMechoTrio(h, at), BuildDariusGolem(h, at, 300, 0), BuildGaramon(h, at) };
+            for (int i = 0; i < 9; i++)
+            {
+                MonoBehaviour b = r.bosses[i];
+                b.GetType().GetField("bossRush").SetValue(b, true);
+                b.GetType().GetField("brObj").SetValue(b, holder);
+                var arena = new GameObject("boss_" + (i + 1));
+                b.transform.SetParent(arena.transform);
+                if (b is MechoTrioCont m) { m.jetpack.transform.SetParent(arena.transform); m.Aircraft.transform.SetParent(arena.transform); }
+                arena.SetActive(false);
+                typeof(BossRush).GetField("boss_" + (i + 1)).SetValue(r.br, arena);
+                typeof(BossRush).GetField("boss_" + (i + 1) + "_En").SetValue(r.br, b.gameObject);
+            }
+            r.start = Trigger<startBR>(holder);
+            r.start.brObj = holder;
+            r.end = Trigger<endBossRUsh>(holder);
+            r.end.endMess = Blank("endMessage");
+            r.end.endMess.SetActive(false);
+            return r;
+        }
+
+        /// The hero swings at the boss until its health is gone (or tries run out), letting each
+        /// swing end before the next.
+        public static int HitUntilDead(Hero h, GameObject boss, int tries = 60)
+        {
+            var s = boss.GetComponent<EnemyStats>();
+            int n = 0;
+            while (s.Health > 0 && n < tries) { Hit(h, boss); Engine.Run(25); n++; }
+            return n;
+        }
+    }
+}

@@ -1,0 +1,403 @@
+using System.Linq;
+using Example;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class BossesTests : TestScene
+    {
+        static void Paid(Hero h, EnemyStats s, float exp, int bossesKilled = 1)
+        {
+            Assert.Equal(exp, h.stats.Exp);
+            Assert.Equal(bossesKilled, h.statistics.BossesKilled);
+            Assert.True(s.bestiaryButton.interactable);
+            Assert.False(h.stats.bossBattle);
+            Assert.Equal(h.stats.maxHealth, h.stats.health);
+        }
+
+        /// The hero as the start builds him (the draws from here on repeatable), with room for a boss's experience without a level-up.
+        static Hero NewHero()
+        {
+            Random.InitState(1);
+            Hero h = Scene.BuildHero();
+            h.stats.MaxExp = 100000;
+            return h;
+        }
+
+        [Fact]
+        public void TreantaurFightsFasterAsItWeakensAndPaysOutOnce()
+        {
+            Engine.throwErrors = true;
+            Hero h = NewHero();
+            TreantaurController b = Scene.BuildTreantaur(h, new Vector2(10, 0));
+            var trigger = Scene.Trigger<treantaurAgr>(b.gameObject);
+            Engine.Run(2);
+            Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
+            Assert.True(b.agr && h.stats.bossBattle && b.barObject.activeSelf);
+            Assert.Equal(b.bossMusic, b.musicObj.GetComponent<AudioSource>().clip);
+            Random.InitState(4);
+            Engine.Run(400);
+            h.stats.health = 50;
+            var s = b.GetComponent<EnemyStats>();
+            s.Health = 100;
+            Scene.HitUntilDead(h, b.gameObject);
+            Assert.Equal(b.cd_Min_Stage_4, b.cooldownMinDuration);
+            Engine.Run(5);
+            Paid(h, s, 500);
+            Assert.Equal(1, h.kills.TreantaurKills);
+            Assert.Equal("1", s.killsText.text);
+            Assert.True(b.plot.GetComponent<plotsObjects>().isTrue && b.trohpy.activeSelf);
+            Assert.Equal(b.locMusic, b.musicObj.GetComponent<AudioSource>().clip);
+        }
+    
+        [Fact]
+        public void KatsuroFightsFasterAsItWeakensAndPaysOutOnce()
+        {
+            Engine.throwErrors = true;
+            Hero h = NewHero();
+            KatsuroCont b = Scene.BuildKatsuro(h, new Vector2(10, 0));
+            var trigger = Scene.Trigger<KaturoAgr>(b.gameObject);
+            Engine.Run(2);
+            Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
+            Assert.True(b.agr && h.stats.bossBattle && b.colliders.activeSelf);
+            Assert.Equal(b.bossMusic, b.musicObj.GetComponent<AudioSource>().clip);
+            Random.InitState(5);
+            Engine.Run(400);
+            var s = b.GetComponent<EnemyStats>();
+            s.Health = 100;
+            Scene.HitUntilDead(h, b.gameObject);
+            Assert.Equal(b.cd_Min_Stage_4, b.cooldownMinDuration);
+            Engine.Run(5);
+            Paid(h, s, 700);
+            Assert.Equal(1, h.kills.katsuro);
+            Assert.Equal("1", s.killsText.text);
+            Assert.True(b.plot.GetComponent<plotsObjects>().isTrue && b.Trophy.activeSelf);
+            Assert.Equal(b.locMusic, b.musicObj.GetComponent<AudioSource>().clip);
+        }
+    
+        [Fact]
+        public void GrokorFightsFasterAsItWeakensAndPaysOutOnce()
+        {
+            Engine.throwErrors = true;
+            Hero h = NewHero();
+            GrokorCont b = Scene.BuildGrokor(h, new Vector2(10, 0));
+            var trigger = Scene.Trigger<GrokorAgr>(b.gameObject);
+            Engine.Run(2);
+            Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
+            Assert.True(b.agr && b.start && h.stats.bossBattle && b.colliders.activeSelf);
+            Assert.Equal(b.bossMusic, b.musicObj.GetComponent<AudioSource>().clip);
+            Random.InitState(7);
+            Engine.Run(500);
+            Assert.False(b.start);
+            var s = b.GetComponent<EnemyStats>();
+            s.Health = 100;
+            Scene.HitUntilDead(h, b.gameObject);
+            Assert.Equal(b.cd_Min_Stage_4, b.cooldownMinDuration);
+            Engine.Run(5);
+            Paid(h, s, 900);
+            Assert.Equal(1, h.kills.grokor);
+            Assert.Equal("1", s.killsText.text);
+            Assert.True(b.plot.GetComponent<plotsObjects>().isTrue && !b.wall.activeSelf);
+            Assert.Equal(b.locMusic, b.musicObj.GetComponent<AudioSource>().clip);
+        }
+
+        [Fact]
+        public void DariusTalksFightsWithIceGunsCountedAndTalksAgainAfter()
+        {
+            Engine.throwErrors = true;
+            Hero h = NewHero();
+            DariusCont b = Scene.BuildDarius(h, new Vector2(10, 0));
+            var trigger = Scene.Trigger<dariusAgr>(b.gameObject);
+            Engine.Run(2);
+            Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
+            Assert.True(b.Dialogue.activeSelf && !h.ctl.ControlOn);
+            Engine.Run(60);
+            Assert.True(b.Pelrinix_1.activeSelf);
+            Scene.Click(b.Pelrinix_1.GetComponent<Button>());
+            Assert.True(b.agr && h.stats.bossBattle && !b.Pelrinix_1.activeSelf);
+            Assert.Equal(b.bossMusic, b.musicObj.GetComponent<AudioSource>().clip);
+            Engine.Run(60);
+            Assert.True(h.ctl.ControlOn && !b.Dialogue.activeSelf);
+
+            Random.InitState(11);
+            for (int i = 0; i < 3000 && b.gunsNumber < 2; i++) Engine.Frame();
+            Assert.Equal(2, b.gunsNumber);
+            Assert.Equal(2, Engine.Objects.Count(g => g.activeSelf && g.GetComponent<iceGun>() != null));
+            Engine.Run(600);
+            Assert.False(b.iceGun);
+            var s = b.GetComponent<EnemyStats>();
+            s.Health = 100;
+            Scene.HitUntilDead(h, b.gameObject);
+            Assert.Equal(b.cd_Min_Stage_4, b.cooldownMinDuration);
+            Engine.Run(5);
+            Assert.Equal(0, b.gunsNumber);
+            Assert.Equal(2, h.kills.iceGun);
+            Assert.Equal(1, h.kills.darius);
+            Assert.Equal("1", s.killsText.text);
+            Assert.True(!h.ctl.ControlOn && !h.stats.bossBattle && b.plot.GetComponent<plotsObjects>().isTrue);
+            Engine.Run(160);
+            Assert.True(b.Dialogue_2.activeSelf && b._2_Pelrinix_1.activeSelf);
+            Scene.Click(b._2_Pelrinix_1.GetComponent<Button>());
+            Engine.Run(60);
+            Assert.True(h.ctl.ControlOn && b.Trophy.activeSelf && !b.Dialogue_2.activeSelf);
+            Paid(h, s, 1200 + 2 * 50);
+        }
+    
+        /// The golem's dialogue and fight up to his death; the hero stands beside him.
+        static DariusGolemCont GolemFoughtDown(Hero h, int potions)
+        {
+            DariusGolemCont b = Scene.BuildDariusGolem(h, new Vector2(8, 0), 300, potions);
+            var trigger = Scene.Trigger<DariusGolemAgr>(b.gameObject);
+            Engine.Run(2);
+            Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
+            Assert.True(b.Dialogue.activeSelf && !h.ctl.ControlOn);
+            Engine.Run(60);
+            Scene.Click(b.Darius_1.GetComponent<Button>());
+            Assert.True(b.agr && h.stats.bossBattle && !b.Darius_1.activeSelf);
+            Assert.Equal(b.bossMusic, b.musicObj.GetComponent<AudioSource>().clip);
+            Engine.Run(80);
+            Assert.True(h.ctl.ControlOn && !b.Dialogue.activeSelf);
+            Random.InitState(13);
+            Engine.Run(400);
+            b.GetComponent<EnemyStats>().Health = 100;
+            h.go.transform.position = b.transform.position + new Vector3(-4, 0, 0);
+            Scene.HitUntilDead(h, b.gameObject);
+            Assert.Equal(b.cd_Min_Stage_4, b.cooldownMinDuration);
+            return b;
+        }
+
+        [Fact]
+        public void DariusGolemFallsToThePotionAndPaysOut()
+        {
+            Engine.throwErrors = true;
+            Hero h = NewHero();
+            DariusGolemCont b = GolemFoughtDown(h, 1);
+            for (int i = 0; i < 200 && !b.potionMissile.activeSelf; i++) Engine.Frame();
+            Assert.Equal(0, b.antiDemonism.GetComponent<itemScript>().number);
+            b.potionMissile.transform.position = b.potionPoint.position;   // its flight, the art's part
+            Engine.Run(2);
+            Assert.True(b.antiD.activeSelf && !b.potionMissile.activeSelf);
+            Engine.Run(420);
+            Assert.True(b.newDialogue.activeSelf && b.Pelrinix_1.activeSelf);
+            Scene.Click(b.Pelrinix_1.GetComponent<Button>());
+            Engine.Run(80);
+            Assert.True(b.Trophy.activeSelf && h.ctl.ControlOn && !b.Pelrinix_1.activeSelf);
+            Assert.Equal("noRoom(Clone)", h.stats.nextRoomObjects.name);
+            var s = b.GetComponent<EnemyStats>();
+            Paid(h, s, 1500);
+            Assert.Equal(1, h.kills.dariusGolem);
+            Assert.Equal("1", s.killsText.text);
+            Assert.Equal(b.locMusic, b.musicObj.GetComponent<AudioSource>().clip);
+        }
+
+        [Fact]
+        public void DariusGolemWithoutThePotionEndsInGameOver()
+        {
+            Engine.throwErrors = true;
+            Hero h = NewHero();
+            DariusGolemCont b = GolemFoughtDown(h, 0);
+            Engine.Run(200);
+            Assert.True(b.dariusNotDead.gameObject.activeSelf);
+            Engine.Run(120);
+            Assert.True(h.ctl.GameOverMessage.activeSelf && !b.dariusNotDead.gameObject.activeSelf);
+            Assert.Equal(0, h.kills.dariusGolem);
+            Assert.Equal(0, h.statistics.BossesKilled);
+        }
+    
+        [Fact]
+        public void DakhagShowersSnowballsOnBothSidesAndPaysOutOnce()
+        {
+            Engine.throwErrors = true;
+            Hero h = NewHero();
+            DakhagCont b = Scene.BuildDakhag(h, new Vector2(10, 0));
+            var trigger = Scene.Trigger<dakhagAgr>(b.gameObject);
+            Engine.Run(2);
+            Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
+            Assert.True(b.agr && b.start && h.stats.bossBattle && b.colliders.activeSelf);
+            Assert.Equal(b.bossMusic, b.musicObj.GetComponent<AudioSource>().clip);
+            Random.InitState(4);
+            // Each shower drops ten snowballs over the camera, on the side it comes from.
+            int showers = 0;
+            for (int i = 0; i < 9000 && showers < 6; i++)
+            {
+                Engine.Frame();
+                var fresh = Engine.Objects.Where(g => g.name == "snowball(Clone)" && g.transform.position.y >= h.cam.transform.position.y + 17.9f).ToList();
+                if (fresh.Count < 10) continue;
+                float cam = h.cam.transform.position.x;
+                Assert.Equal(10, fresh.Count);
+                float side = fresh[0].GetComponent<Rigidbody2D>().velocity.x > 0 ? -10 : 0;
+                Assert.All(fresh, g => Assert.InRange(g.transform.position.x - cam, -25f + side, 35f + side));
+                fresh.ForEach(g => g.transform.position -= new Vector3(0, 100, 0));
+                showers++;
+            }
+            Assert.Equal(6, showers);
+            var s = b.GetComponent<EnemyStats>();
+            s.Health = 100;
+            Scene.HitUntilDead(h, b.gameObject);
+            Assert.Equal(b.cd_Min_Stage_4, b.cooldownMinDuration);
+            Engine.Run(5);
+            Paid(h, s, 1300);
+            Assert.Equal(1, h.kills.dakhag);
+            Assert.Equal("1", s.killsText.text);
+            Assert.True(b.plot.GetComponent<plotsObjects>().isTrue);
+            Assert.Equal(b.locMusic, b.musicObj.GetComponent<AudioSource>().clip);
+        }
+    
+        [Fact]
+        public void VarmacFightsFasterAsItWeakensAndPaysOutWithItsOwnKills()
+        {
+            Engine.throwErrors = true;
+            Hero h = NewHero();
+            h.kills.katsuro = 4;
+            varmacCont b = Scene.BuildVarmac(h, new Vector2(10, 0));
+            var trigger = Scene.Trigger<VarmacAgr>(b.gameObject);
+            Engine.Run(2);
+            Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
+            Assert.True(b.agr && b.cooldown && h.stats.bossBattle && b.colliders.activeSelf);
+            Assert.Equal(b.bossMusic, b.musicObj.GetComponent<AudioSource>().clip);
+            Engine.Run(300);
+            var s = b.GetComponent<EnemyStats>();
+            s.Health = 100;
+            Scene.HitUntilDead(h, b.gameObject);
+            Assert.Equal(b.cd_Min_Stage_4, b.cooldownMinDuration);
+            Engine.Run(5);
+            Paid(h, s, 600);
+            Assert.Equal(1, h.kills.varmac);
+            Assert.Equal("1", s.killsText.text);
+            Assert.True(b.plot.GetComponent<plotsObjects>().isTrue && b.colliders_1.GetComponent<Animator>().enabled);
+            Assert.Equal(b.locMusic, b.musicObj.GetComponent<AudioSource>().clip);
+        }
+    
+        [Fact]
+        public void MechoTrioTurnsTheAircraftHardensAsEachFallsAndPaysOutThrice()
+        {
+            Engine.throwErrors = true;
+            Hero h = NewHero();
+            MechoTrioCont b = Scene.BuildMechoTrio(h, new Vector2(10, 0));
+            var trigger = Scene.Trigger<mechoAgr>(b.gameObject);
+            Engine.Run(2);
+            Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
+            Assert.True(b.agr && h.stats.bossBattle && b.barObjectJetpack.activeSelf && b.Aircraft.GetComponent<PolygonCollider2D>().enabled);
+            Assert.Equal(b.bossMusic, b.musicObj.GetComponent<AudioSource>().clip);
+            Engine.Run(100);
+            // The aircraft reaches the side it flies to and turns there, slowing down and back up.
+            var right = Engine.Objects.Select(g => g.GetComponent<aircraftTriggerRotate>()).First(t => t != null && !t.leftTrigger);
+            Engine.Touch(b.Aircraft.GetComponent<Collider2D>(), right.GetComponent<Collider2D>());
+            Assert.True(b.AircraftRotating);
+            Engine.Run(100);
+            Assert.True(b.AircraftLeftRotate && !b.AircraftRotating && b.Aircraft.transform.right.x < 0);
+
+            GameObject[] trio = { b.gameObject, b.jetpack, b.Aircraft };
+            foreach (GameObject g in trio) g.GetComponent<EnemyStats>().Health = 30;
+            Scene.HitUntilDead(h, b.gameObject);
+            Engine.Run(2);
+            Assert.Equal(2, b.numberOfLivingBosses);
+            Assert.Equal(300, b.jetpack.GetComponent<EnemyStats>().Health);
+            b.jetpack.GetComponent<EnemyStats>().Health = b.Aircraft.GetComponent<EnemyStats>().Health = 30;
+            Scene.HitUntilDead(h, b.jetpack);
+            Engine.Run(200);
+            Assert.Contains(Engine.Objects, g => g.name == "dron(Clone)");
+            Scene.HitUntilDead(h, b.Aircraft);
+            Engine.Run(5);
+            Assert.True(b.dead && !h.stats.bossBattle && b.plot.GetComponent<plotsObjects>().isTrue);
+            Assert.True(b.TrophyRobot.activeSelf && b.TrophyJetpack.activeSelf && b.TrophyAircraft.activeSelf);
+            Assert.Equal(3 * 800, h.stats.Exp);
+            Assert.Equal(3, h.statistics.BossesKilled);
+            Assert.Equal(new[] { 1, 1, 1 }, new[] { h.kills.Robot, h.kills.Jetpack, h.kills.Aircraft });
+            Assert.Equal(new[] { "1", "1", "1" }, trio.Select(g => g.GetComponent<EnemyStats>().killsText.text).ToArray());
+            Assert.Equal(b.locMusic, b.musicObj.GetComponent<AudioSource>().clip);
+        }
+    
+        [Fact]
+        public void GaramonTalksFightsAndHisEndingGivesTheStaffOpensBossRushAndReturnsToTheMenu()
+        {
+            Engine.throwErrors = true;
+            Hero h = NewHero();
+            GaramonCont b = Scene.BuildGaramon(h, new Vector2(10, 0));
+            var trigger = Scene.Trigger<GaramonAgr>(b.gameObject);
+            Engine.Run(2);
+            Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
+            Assert.True(b.Dialogue.activeSelf && !h.ctl.ControlOn);
+            Engine.Run(60);
+            Scene.Click(b.Pelrinix_1.GetComponent<Button>());
+            Assert.True(b.agr && h.stats.bossBattle && !b.Pelrinix_1.activeSelf);
+            Assert.Equal(b.bossMusic, b.musicObj.GetComponent<AudioSource>().clip);
+            Engine.Run(60);
+            Assert.True(h.ctl.ControlOn && b.cooldown && !b.Dialogue.activeSelf);
+            Random.InitState(17);
+            Engine.Run(600);
+            var s = b.GetComponent<EnemyStats>();
+            s.Health = 100;
+            Scene.HitUntilDead(h, b.gameObject);
+            Assert.Equal(b.cd_Min_Stage_4, b.cooldownMinDuration);
+            Engine.Run(2);
+            Assert.True(b.whiteObj.activeSelf && !h.ctl.ControlOn && Time.timeScale < 1);
+            Paid(h, s, 3000);
+            Assert.Equal(1, h.kills.garamon);
+            Assert.Equal("1", s.killsText.text);
+
+            // The ending: time comes back, the camera moves, the last dialogue opens.
+            Engine.Run(700);
+            Assert.Equal(1f, Time.timeScale);
+            Assert.True(b.dialogueObject.activeSelf && b.dialogue_1.activeSelf);
+            Scene.Click(b.dialogue_1.GetComponent<Button>());
+            Assert.True(b.staff_8.GetComponent<Enquipment>().isOpen);
+            Assert.Equal(1, b.staff_8.GetComponent<Enquipment>().number);
+            Engine.Run(210);
+            Assert.True(b.staffMessage.activeSelf);
+            Assert.Equal(1, PlayerPrefs.GetInt("BossRush"));
+            Assert.Equal(b.titlesMusic, b.musicObj.GetComponent<AudioSource>().clip);
+            Scene.Click(b.staffMessage.GetComponent<Button>());
+            Engine.Run(380);
+            Assert.Equal(0, UnityEngine.SceneManagement.SceneManager.requestedScene);
+        }
+    
+        [Fact]
+        public void BossRushRunsTheNineBossesInTurnAndKeepsTheTimeAsRecord()
+        {
+            Engine.throwErrors = true;
+            PlayerPrefs.SetInt("BossRush", 1);
+            Menu menu = Scene.BuildMenu();
+            Engine.Frame();
+            Assert.True(menu.bossRushButton.interactable);
+            Scene.Click(menu.bossRushButton);
+            Assert.Equal(10, UnityEngine.SceneManagement.SceneManager.requestedScene);
+
+            Scene.New();
+            Hero h = NewHero();
+            var r = Scene.BuildBossRush(h);
+            Engine.Run(2);
+            Assert.True(h.stats.bossRush && r.br.healPotion_4.GetComponent<itemScript>().isOpen);
+            Engine.Touch(h.body, r.start.GetComponent<Collider2D>());
+            Assert.True(r.br.bossRushTime);
+            for (int i = 0; i < 9; i++)
+            {
+                MonoBehaviour b = r.bosses[i];
+                for (int f = 0; f < 60 && !(bool)b.GetType().GetField("agr").GetValue(b); f++) Engine.Frame();
+                Assert.True(b.gameObject.activeInHierarchy && (bool)b.GetType().GetField("agr").GetValue(b), b.GetType().Name);
+                Engine.Run(50);
+                var trio = b is MechoTrioCont m ? new[] { b.gameObject, m.jetpack, m.Aircraft } : new[] { b.gameObject };
+                foreach (GameObject g in trio) { g.GetComponent<EnemyStats>().Health = 20; Scene.HitUntilDead(h, g); }
+                Engine.Run(2);
+                if (i > 0) Assert.False(r.bosses[i - 1].gameObject.activeInHierarchy);
+            }
+            Assert.Equal(0, h.statistics.BossesKilled);
+            Assert.Equal(0, h.kills.garamon);
+            Engine.Run(30);
+            Assert.False(r.br.bossRushTime);
+            Assert.Equal(r.br.endMusic, r.br.MusicObj.GetComponent<AudioSource>().clip);
+            string time = r.br.timeText.text;
+            Assert.Matches(@"^0\d : \d\d$", time);
+            Assert.Equal(time, r.br.recordText.text);
+            Engine.Touch(h.body, r.end.GetComponent<Collider2D>());
+            Assert.True(r.end.endMess.activeSelf);
+            Assert.Equal(0f, Time.timeScale);
+
+            Restart();
+            Assert.Equal(r.br.brMin, PlayerPrefs.GetFloat("BRmin"));
+            Assert.Equal(r.br.brSec, PlayerPrefs.GetFloat("BRsec"));
+        }
+    }
+}
