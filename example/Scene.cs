@@ -72,7 +72,7 @@ namespace Example
         }
 
         /// Gives each engine-typed public field that is still empty a blank placeholder, as the
-        /// scene's objects would fill it: UI parts, transforms, clips and sprites.
+        /// scene's objects would fill it: UI parts, transforms, clips and sprites; a string is empty.
         public static T Fill<T>(T c, params string[] leaveEmpty) where T : Component
         {
             foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
@@ -81,7 +81,8 @@ namespace Example
                 if (f.GetValue(c) != null && !(f.GetValue(c) is UnityEngine.Object o && o == null)) continue;
                 Type t = f.FieldType;
                 object v = null;
-                if (t == typeof(GameObject)) v = Blank(f.Name);
+                if (t == typeof(string)) v = "";
+                else if (t == typeof(GameObject)) v = Blank(f.Name);
                 else if (t == typeof(Transform)) v = new GameObject(f.Name).transform;
                 else if (t == typeof(AudioClip)) v = new AudioClip { name = f.Name };
                 else if (t == typeof(Sprite)) v = new Sprite { name = f.Name };

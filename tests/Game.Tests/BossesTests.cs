@@ -29,7 +29,6 @@ namespace Game.Tests
         [Fact]
         public void TreantaurFightsFasterAsItWeakensAndPaysOutOnce()
         {
-            Engine.throwErrors = true;
             Hero h = NewHero();
             TreantaurController b = Scene.BuildTreantaur(h, new Vector2(10, 0));
             var trigger = Scene.Trigger<treantaurAgr>(b.gameObject);
@@ -55,7 +54,6 @@ namespace Game.Tests
         [Fact]
         public void KatsuroFightsFasterAsItWeakensAndPaysOutOnce()
         {
-            Engine.throwErrors = true;
             Hero h = NewHero();
             KatsuroCont b = Scene.BuildKatsuro(h, new Vector2(10, 0));
             var trigger = Scene.Trigger<KaturoAgr>(b.gameObject);
@@ -80,7 +78,6 @@ namespace Game.Tests
         [Fact]
         public void GrokorFightsFasterAsItWeakensAndPaysOutOnce()
         {
-            Engine.throwErrors = true;
             Hero h = NewHero();
             GrokorCont b = Scene.BuildGrokor(h, new Vector2(10, 0));
             var trigger = Scene.Trigger<GrokorAgr>(b.gameObject);
@@ -106,7 +103,6 @@ namespace Game.Tests
         [Fact]
         public void DariusTalksFightsWithIceGunsCountedAndTalksAgainAfter()
         {
-            Engine.throwErrors = true;
             Hero h = NewHero();
             DariusCont b = Scene.BuildDarius(h, new Vector2(10, 0));
             var trigger = Scene.Trigger<dariusAgr>(b.gameObject);
@@ -171,7 +167,6 @@ namespace Game.Tests
         [Fact]
         public void DariusGolemFallsToThePotionAndPaysOut()
         {
-            Engine.throwErrors = true;
             Hero h = NewHero();
             DariusGolemCont b = GolemFoughtDown(h, 1);
             for (int i = 0; i < 200 && !b.potionMissile.activeSelf; i++) Engine.Frame();
@@ -195,7 +190,6 @@ namespace Game.Tests
         [Fact]
         public void DariusGolemWithoutThePotionEndsInGameOver()
         {
-            Engine.throwErrors = true;
             Hero h = NewHero();
             DariusGolemCont b = GolemFoughtDown(h, 0);
             Engine.Run(200);
@@ -209,7 +203,6 @@ namespace Game.Tests
         [Fact]
         public void DakhagShowersSnowballsOnBothSidesAndPaysOutOnce()
         {
-            Engine.throwErrors = true;
             Hero h = NewHero();
             DakhagCont b = Scene.BuildDakhag(h, new Vector2(10, 0));
             var trigger = Scene.Trigger<dakhagAgr>(b.gameObject);
@@ -248,7 +241,6 @@ namespace Game.Tests
         [Fact]
         public void VarmacFightsFasterAsItWeakensAndPaysOutWithItsOwnKills()
         {
-            Engine.throwErrors = true;
             Hero h = NewHero();
             h.kills.katsuro = 4;
             varmacCont b = Scene.BuildVarmac(h, new Vector2(10, 0));
@@ -273,7 +265,6 @@ namespace Game.Tests
         [Fact]
         public void MechoTrioTurnsTheAircraftHardensAsEachFallsAndPaysOutThrice()
         {
-            Engine.throwErrors = true;
             Hero h = NewHero();
             MechoTrioCont b = Scene.BuildMechoTrio(h, new Vector2(10, 0));
             var trigger = Scene.Trigger<mechoAgr>(b.gameObject);
@@ -313,7 +304,6 @@ namespace Game.Tests
         [Fact]
         public void GaramonTalksFightsAndHisEndingGivesTheStaffOpensBossRushAndReturnsToTheMenu()
         {
-            Engine.throwErrors = true;
             Hero h = NewHero();
             GaramonCont b = Scene.BuildGaramon(h, new Vector2(10, 0));
             var trigger = Scene.Trigger<GaramonAgr>(b.gameObject);
@@ -357,7 +347,6 @@ namespace Game.Tests
         [Fact]
         public void BossRushRunsTheNineBossesInTurnAndKeepsTheTimeAsRecord()
         {
-            Engine.throwErrors = true;
             PlayerPrefs.SetInt("BossRush", 1);
             Menu menu = Scene.BuildMenu();
             Engine.Frame();

@@ -16,7 +16,6 @@ namespace Game.Tests
         [Fact]
         public void SwordSwingHurtsKnightOncePerSwingByResistanceWakesAndKnocksItBack()
         {
-            Engine.throwErrors = true;
             Random.InitState(1);
             Hero h = Scene.BuildHero();
             Scene.Combat.Gear(h, "Sword", "MainWeapon", Enquipment.WeaponType.Stitching, 3, 5).enquip();
@@ -49,7 +48,6 @@ namespace Game.Tests
         [Fact]
         public void BowShootsFlyingArrowThatHurtsByDamageTypeAndPoisonsWithoutArrowsSaysSo()
         {
-            Engine.throwErrors = true;
             Hero h = Scene.BuildHero();
             arrows quiver = Scene.Combat.Bow(h);
             Scene.Combat.Gear(h, "Bow", "MainWeapon", Enquipment.WeaponType.Bow, 4, 5).enquip();
@@ -92,7 +90,6 @@ namespace Game.Tests
         [Fact]
         public void StaffSpendsManaOnBallThatHurtsAndWithoutManaSaysSo()
         {
-            Engine.throwErrors = true;
             Hero h = Scene.BuildHero();
             Scene.Combat.Staff(h);
             Scene.Combat.Gear(h, "Staff", "MainWeapon", Enquipment.WeaponType.Staff, 5, 5).enquip();
@@ -126,7 +123,6 @@ namespace Game.Tests
         [Fact]
         public void RaisedShieldStopsWeakMissileAndCutsStrongOneByDamageType()
         {
-            Engine.throwErrors = true;
             Hero h = Scene.BuildHero();
             ShieldBlock shield = Scene.Combat.ShieldPart(h, 30, 4);
             Scene.Combat.Gear(h, "Shield", "AdditionalWeapon", Enquipment.WeaponType.Shield, 6).enquip();
@@ -160,7 +156,6 @@ namespace Game.Tests
         [Fact]
         public void KnightContactHurtsHeroAfterEachCooldownAndRaisedShieldSoftensIt()
         {
-            Engine.throwErrors = true;
             Hero h = Scene.BuildHero();
             ShieldBlock shield = Scene.Combat.ShieldPart(h, 30, 4);
             Scene.Combat.Gear(h, "Shield", "AdditionalWeapon", Enquipment.WeaponType.Shield, 6).enquip();
@@ -193,7 +188,6 @@ namespace Game.Tests
         [Fact]
         public void FamiliarMirrorsAttackHurtsKnightGainsExpAndStopsAtLevelTen()
         {
-            Engine.throwErrors = true;
             Hero h = Scene.BuildHero();
             Familiar owl = Scene.Combat.FamiliarGear(h, "Owl", 30, 50, 10, 0);
             owl.level = 8; owl.MaxExp = 100;
@@ -227,7 +221,6 @@ namespace Game.Tests
         [Fact]
         public void KillRaisesLevelWithStatsBarsAndTextsAndBuffsAndPoisonWearOff()
         {
-            Engine.throwErrors = true;
             PlayerPrefs.SetInt("sound", 1);
             Hero h = Scene.BuildHero();
             h.stats.mana = 20; h.stats.buffTextENG = "None";
@@ -286,7 +279,6 @@ namespace Game.Tests
         [Fact]
         public void AdReadyAfterThreeMinutesPaysGoldAndExpAndRaisesNextReward()
         {
-            Engine.throwErrors = true;
             PlayerPrefs.SetInt("Prolog", 1);
             PlayerPrefs.SetFloat("adtimer", 0);
             Hero h = Scene.BuildHero();
@@ -321,7 +313,6 @@ namespace Game.Tests
         [Fact]
         public void AxeHitsByChoppingResistanceAndBareHandsPunchIgnoresResistance()
         {
-            Engine.throwErrors = true;
             Hero h = Scene.BuildHero();
             Enquipment axe = Scene.Combat.Gear(h, "Axe", "MainWeapon", Enquipment.WeaponType.Chopping, 7, 10);
             axe.enquip();
@@ -344,7 +335,6 @@ namespace Game.Tests
         [Fact]
         public void ExplosiveArrowBlastsOnEnemyAndWeaponCutsDownBreakableMissile()
         {
-            Engine.throwErrors = true;
             Hero h = Scene.BuildHero();
             arrows quiver = Scene.Combat.Bow(h);
             Arrow blast = Scene.Combat.Missile("blast", "Missle", Arrow.DamageType.fire, 0, 0);
@@ -381,7 +371,6 @@ namespace Game.Tests
         [Fact]
         public void FamiliarLoadsSavedStateUnderItsNameAndMaxedOneCountsNoNewUpgrade()
         {
-            Engine.throwErrors = true;
             Hero h = Scene.BuildHero();
             Familiar owl = Scene.Combat.FamiliarGear(h, "Owl", 30, 50, 10, 0);
             owl.level = 10; owl.MaxExp = 300; owl.Exp = 300; owl.damage = 70;

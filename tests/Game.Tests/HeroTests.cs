@@ -6,10 +6,8 @@ using Xunit;
 
 namespace Game.Tests
 {
-    public class HeroTests : TestScene, System.IDisposable
+    public class HeroTests : TestScene
     {
-        public HeroTests() { Engine.throwErrors = true; }
-        public void Dispose() { Engine.throwErrors = false; }
 
         static Animator Anim(Hero h) { return h.go.GetComponent<Animator>(); }
         static Rigidbody2D Body(Hero h) { return h.go.GetComponent<Rigidbody2D>(); }

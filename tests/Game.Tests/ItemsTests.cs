@@ -7,10 +7,8 @@ using Xunit;
 
 namespace Game.Tests
 {
-    public class ItemsTests : TestScene, System.IDisposable
+    public class ItemsTests : TestScene
     {
-        public ItemsTests() { Engine.throwErrors = true; }
-        public void Dispose() { Engine.throwErrors = false; }
 
         static string Indicator(Hero h) { return h.stats.itemIndicator.GetComponent<linkToScripts>().enemyScript.GetComponent<Text>().text; }
 

@@ -6,10 +6,8 @@ using Xunit;
 
 namespace Game.Tests
 {
-    public class ProgressTests : TestScene, System.IDisposable
+    public class ProgressTests : TestScene
     {
-        public ProgressTests() { Engine.throwErrors = true; }
-        public void Dispose() { Engine.throwErrors = false; }
         static void Near(Vector3 want, Vector3 got)
         {
             Assert.True(Vector2.Distance(want, got) < 0.1f, "want " + want + ", got " + got);

@@ -9,10 +9,12 @@ using Xunit;
 
 namespace Game.Tests
 {
-    public abstract class TestScene
+    public abstract class TestScene : IDisposable
     {
+        /// A script's exception fails the test instead of being only logged.
         protected TestScene()
         {
+            Engine.throwErrors = true;
             Environment.SetEnvironmentVariable("PELRINIX_PREFS", Path.Combine(Path.GetTempPath(), "pelrinix-tests-" + Environment.ProcessId + ".txt"));
             PlayerPrefs.Reload();
             PlayerPrefs.DeleteAll();
@@ -20,6 +22,8 @@ namespace Game.Tests
             Application.systemLanguage = SystemLanguage.English;
             Example.Scene.New();
         }
+
+        public void Dispose() { Engine.throwErrors = false; }
 
         /// A restart of the program: what was not saved is gone, and the scene is empty.
         protected static void Restart()
