@@ -210,7 +210,7 @@ public class ShooterCont : MonoBehaviour
                                 
                     }
                 }
-                if (rangeToPelrinix < -15 || rangeToPelrinix > 15 && OnGround == true)
+                if ((rangeToPelrinix < -15 || rangeToPelrinix > 15) && OnGround == true)
                 {
                     if (cooldowntimer >= cooldownDuration && heightToPelrinix > -4 && heightToPelrinix < 12 && rangeToPelrinix >= -50 && rangeToPelrinix <= 50)
                     {

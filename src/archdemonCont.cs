@@ -261,7 +261,7 @@ public class archdemonCont : MonoBehaviour
                     gameObject.GetComponent<Animator>().SetBool("Idle", false);
                     gameObject.GetComponent<Animator>().SetBool("Jump", false);
                 }
-                if (rangeToPelrinix < -14 || rangeToPelrinix > 14 && OnGround == true)
+                if ((rangeToPelrinix < -14 || rangeToPelrinix > 14) && OnGround == true)
                 {
                     if (cooldownTimer >= cooldownDuration && heightToPelrinix > -4 && heightToPelrinix < 12 && rangeToPelrinix >= -50 && rangeToPelrinix <= 50)
                     {

@@ -239,6 +239,24 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ShooterAndArchdemonStrikeAtAFarHeroOnTheirLeftOnlyFromTheGround()
+        {
+            var s = Scene.Enemy2<ShooterCont>(h, 42, new Vector2(20, 0));
+            s.bomb = Scene.Enemy2Bomb(); s.cooldownDuration = 0.2f;
+            var a = Scene.Enemy2<archdemonCont>(h, 41, new Vector2(20, 0), "shockwave", "darkball");
+            a.archPlot = null; a.cooldownDuration = 0.2f;
+            Collider2D ground = Scene.Enemy2Ground();
+            Collider2D[] sensors = { Scene.Enemy2Zone<ShooterGroundCheck>(s.gameObject), Scene.Enemy2Zone<archdemonGroundCheck>(a.gameObject) };
+            foreach (Collider2D sensor in sensors) { Engine.Touch(sensor, ground); Engine.Part(sensor, ground); }
+            Engine.Touch(h.body, Scene.Enemy2Zone<archdemonAgr>(a.gameObject));
+            Wake(s, Scene.Enemy2Zone<ShooterAgr>(s.gameObject));
+            Engine.Run(60);
+            Assert.Equal(0, Scene.Enemy2Count("bomb") + Scene.Enemy2Count("shockwave") + Scene.Enemy2Count("darkball"));
+            foreach (Collider2D sensor in sensors) Engine.Touch(sensor, ground);
+            Assert.True(Until(() => Scene.Enemy2Count("bomb") > 0 && Scene.Enemy2Count("shockwave") + Scene.Enemy2Count("darkball") > 0));
+        }
+
+        [Fact]
         public void TurretGunFiresOnItsCycleOnlyWhileTheHeroIsInItsZone()
         {
             gunCont gun = Scene.Enemy2Gun(h, new Vector2(10, 0), 0.3f);
