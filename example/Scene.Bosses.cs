@@ -273,6 +273,14 @@ namespace Example
             return b;
         }
 
+        /// Garamon's save point (save_4, point 4 of scene 9) at `at`, its menu listing the staff he gives.
+        public static SaveSpot BuildGaramonSave(Hero h, GaramonCont b, Vector2 at)
+        {
+            SaveSpot s = BuildSavePoint(h, 4, 9, at, b.save_4);
+            s.point.enquipmnets[1] = b.staff_8;
+            return s;
+        }
+
         /// The boss-rush scene: the BossRush room holder with the potions it hands out, the nine
         /// bosses in their arenas (hidden until their turn, each in boss-rush mode), the start
         /// trigger and the end trigger with its message.

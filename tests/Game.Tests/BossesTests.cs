@@ -310,12 +310,11 @@ namespace Game.Tests
             Assert.Equal(b.locMusic, b.musicObj.GetComponent<AudioSource>().clip);
         }
     
-        [Fact]
-        public void GaramonTalksFightsAndHisEndingGivesTheStaffOpensBossRushAndReturnsToTheMenu()
+        /// Garamon with his save point, talked to and fought down; the ending runs up to its last line.
+        static GaramonCont GaramonFoughtDown(Hero h, out SaveSpot save)
         {
-            Engine.throwErrors = true;
-            Hero h = NewHero();
             GaramonCont b = Scene.BuildGaramon(h, new Vector2(10, 0));
+            save = Scene.BuildGaramonSave(h, b, new Vector2(-20, 0));
             var trigger = Scene.Trigger<GaramonAgr>(b.gameObject);
             Engine.Run(2);
             Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
@@ -337,34 +336,57 @@ namespace Game.Tests
             Paid(h, s, 3000);
             Assert.Equal(1, h.kills.garamon);
             Assert.Equal("1", s.killsText.text);
-
             // The ending: time comes back, the camera moves, the last dialogue opens.
             Engine.Run(700);
             Assert.Equal(1f, Time.timeScale);
             Assert.True(b.dialogueObject.activeSelf && b.dialogue_1.activeSelf);
             Scene.Click(b.dialogue_1.GetComponent<Button>());
+            return b;
+        }
+
+        [Fact]
+        public void GaramonsFirstClearGivesTheStaffAndOpensBossRushALaterOneSavesThroughHisSavePoint()
+        {
+            Engine.throwErrors = true;
+            Hero h = NewHero();
+            GaramonCont b = GaramonFoughtDown(h, out _);
             Assert.True(b.staff_8.GetComponent<Enquipment>().isOpen);
             Assert.Equal(1, b.staff_8.GetComponent<Enquipment>().number);
             Engine.Run(210);
-            Assert.True(b.staffMessage.activeSelf);
+            Assert.True(b.staffMessage.activeSelf && !b.contEnd.activeSelf);
+            Assert.False(PlayerPrefs.HasKey("LoadPosition"));
             Assert.Equal(1, PlayerPrefs.GetInt("BossRush"));
             Assert.Equal(b.titlesMusic, b.musicObj.GetComponent<AudioSource>().clip);
             Scene.Click(b.staffMessage.GetComponent<Button>());
             Engine.Run(380);
             Assert.Equal(0, UnityEngine.SceneManagement.SceneManager.requestedScene);
+            PlayerPrefs.Save();
+            Restart();
+
+            // A later clear gives no staff; the ending saves through save_4 and shows the end screen.
+            h = NewHero();
+            b = GaramonFoughtDown(h, out SaveSpot save);
+            Assert.False(b.staff_8.GetComponent<Enquipment>().isOpen);
+            Engine.Run(210);
+            Assert.True(b.contEnd.activeSelf && b.bb.activeSelf && !b.cont.activeSelf && !b.BlackBack.activeSelf && !b.staffMessage.activeSelf);
+            Assert.True(save.point.SaveMessage.activeSelf);
+            Assert.Equal(b.titlesMusic, b.musicObj.GetComponent<AudioSource>().clip);
+            PlayerPrefs.Save();
+            Restart();
+
+            Hero again = NewHero();
+            Scene.BuildGaramonSave(again, Scene.BuildGaramon(again, new Vector2(10, 0)), new Vector2(-20, 0));
+            Engine.Run(1);
+            Assert.True(Vector2.Distance(new Vector2(-20, 0), again.go.transform.position) < 0.1f);
+            Assert.Equal(9, PlayerPrefs.GetInt("LoadScene"));
+            Assert.Equal(3000, again.stats.Exp);
+            Assert.Equal(1, again.statistics.BossesKilled);
+            Assert.Equal(1, PlayerPrefs.GetInt("BossRush"));
         }
     
-        [Fact]
-        public void BossRushRunsTheNineBossesInTurnAndKeepsTheTimeAsRecord()
+        /// A boss rush from its start trigger through the nine bosses, `wait` frames into each fight.
+        static Scene.BossRushScene RunBossRush(int wait)
         {
-            Engine.throwErrors = true;
-            PlayerPrefs.SetInt("BossRush", 1);
-            Menu menu = Scene.BuildMenu();
-            Engine.Frame();
-            Assert.True(menu.bossRushButton.interactable);
-            Scene.Click(menu.bossRushButton);
-            Assert.Equal(10, UnityEngine.SceneManagement.SceneManager.requestedScene);
-
             Scene.New();
             Hero h = NewHero();
             var r = Scene.BuildBossRush(h);
@@ -377,7 +399,7 @@ namespace Game.Tests
                 MonoBehaviour b = r.bosses[i];
                 for (int f = 0; f < 60 && !(bool)b.GetType().GetField("agr").GetValue(b); f++) Engine.Frame();
                 Assert.True(b.gameObject.activeInHierarchy && (bool)b.GetType().GetField("agr").GetValue(b), b.GetType().Name);
-                Engine.Run(50);
+                Engine.Run(wait);
                 var trio = b is MechoTrioCont m ? new[] { b.gameObject, m.jetpack, m.Aircraft } : new[] { b.gameObject };
                 foreach (GameObject g in trio) { g.GetComponent<EnemyStats>().Health = 20; Scene.HitUntilDead(h, g); }
                 Engine.Run(2);
@@ -388,16 +410,41 @@ namespace Game.Tests
             Engine.Run(30);
             Assert.False(r.br.bossRushTime);
             Assert.Equal(r.br.endMusic, r.br.MusicObj.GetComponent<AudioSource>().clip);
+            return r;
+        }
+
+        [Fact]
+        public void BossRushRunsTheNineBossesInTurnAndKeepsTheBestTimeAsRecord()
+        {
+            Engine.throwErrors = true;
+            PlayerPrefs.SetInt("BossRush", 1);
+            Menu menu = Scene.BuildMenu();
+            Engine.Frame();
+            Assert.True(menu.bossRushButton.interactable);
+            Scene.Click(menu.bossRushButton);
+            Assert.Equal(10, UnityEngine.SceneManagement.SceneManager.requestedScene);
+
+            var r = RunBossRush(50);
             string time = r.br.timeText.text;
             Assert.Matches(@"^0\d : \d\d$", time);
             Assert.Equal(time, r.br.recordText.text);
-            Engine.Touch(h.body, r.end.GetComponent<Collider2D>());
+            Engine.Touch(r.br.Pelrinix.GetComponent<BoxCollider2D>(), r.end.GetComponent<Collider2D>());
             Assert.True(r.end.endMess.activeSelf);
             Assert.Equal(0f, Time.timeScale);
-
             Restart();
             Assert.Equal(r.br.brMin, PlayerPrefs.GetFloat("BRmin"));
             Assert.Equal(r.br.brSec, PlayerPrefs.GetFloat("BRsec"));
+
+            // A slower run keeps the record; a faster one replaces it.
+            var slow = RunBossRush(150);
+            Assert.NotEqual(time, slow.br.timeText.text);
+            Assert.Equal(time, slow.br.recordText.text);
+            var fast = RunBossRush(20);
+            Assert.NotEqual(time, fast.br.timeText.text);
+            Assert.Equal(fast.br.timeText.text, fast.br.recordText.text);
+            Restart();
+            Assert.Equal(fast.br.brMin, PlayerPrefs.GetFloat("BRmin"));
+            Assert.Equal(fast.br.brSec, PlayerPrefs.GetFloat("BRsec"));
         }
     }
 }
