@@ -47,7 +47,6 @@ namespace UnityEngine
         public static IEnumerable<GameObject> Objects { get { return objects.Where(g => !g.destroyed); } }
 
         internal static void Register(GameObject g) { if (!g.isAsset) objects.Add(g); }
-        internal static void Added(Component c) { }
 
         /// Runs one frame: Awake and Start where due, FixedUpdate with the bodies' motion and the
         /// trigger contacts, Update, LateUpdate, then the destroys that fall due.

@@ -98,7 +98,6 @@ namespace UnityEngine
                 return c;
             }
             Attach(c);
-            Engine.Added(c);
             return c;
         }
 

@@ -283,31 +283,27 @@ namespace Game.Tests
             PlayerPrefs.SetFloat("adtimer", 0);
             Hero h = Scene.BuildHero();
             Time.frameSeconds = 0.5f;
-            try
-            {
-                Engine.Run(359);
-                Assert.False(h.ctl.adIsReady);
-                Engine.Run(2);
-                Assert.True(h.ctl.adIsReady);
-                Assert.Equal(1, PlayerPrefs.GetInt("adrdy"));
+            Engine.Run(359);
+            Assert.False(h.ctl.adIsReady);
+            Engine.Run(2);
+            Assert.True(h.ctl.adIsReady);
+            Assert.Equal(1, PlayerPrefs.GetInt("adrdy"));
 
-                Restart();
-                h = Scene.BuildHero();
-                Time.frameSeconds = 0.5f;
-                Engine.Run(1);
-                Assert.Equal(100, h.stats.gold);
-                Assert.Equal(25, h.stats.Exp);
-                Assert.False(h.ctl.adIsReady);
-                Assert.Equal(0, PlayerPrefs.GetInt("adrdy"));
+            Restart();
+            h = Scene.BuildHero();
+            Time.frameSeconds = 0.5f;
+            Engine.Run(1);
+            Assert.Equal(100, h.stats.gold);
+            Assert.Equal(25, h.stats.Exp);
+            Assert.False(h.ctl.adIsReady);
+            Assert.Equal(0, PlayerPrefs.GetInt("adrdy"));
 
-                Engine.Run(361);
-                h.ctl.adv();
-                Assert.Equal(225, h.stats.gold);
-                Assert.Equal(65, h.stats.Exp);
-                Assert.Equal(150, PlayerPrefs.GetInt("adGold"));
-                Assert.Equal(55, PlayerPrefs.GetInt("adExp"));
-            }
-            finally { Time.frameSeconds = 0.02f; }
+            Engine.Run(361);
+            h.ctl.adv();
+            Assert.Equal(225, h.stats.gold);
+            Assert.Equal(65, h.stats.Exp);
+            Assert.Equal(150, PlayerPrefs.GetInt("adGold"));
+            Assert.Equal(55, PlayerPrefs.GetInt("adExp"));
         }
     
         [Fact]
