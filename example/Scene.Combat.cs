@@ -81,17 +81,6 @@ namespace Example
                 return s;
             }
 
-            /// The hero's body part that enemy missiles hit (DamageTaken).
-            public static DamageTaken HeroBody(Hero h)
-            {
-                var g = new GameObject("DamageTaken");
-                g.transform.SetParent(h.go.transform, false);
-                g.AddComponent<BoxCollider2D>();
-                var d = g.AddComponent<DamageTaken>();
-                d.Pelrinix = h.go;
-                return d;
-            }
-
             /// A familiar as the inventory holds it: its gear (Enquipment, Familiar) in the additional
             /// slot, the creature (Object_1, shown when equipped) and its weapon collider.
             public static Familiar FamiliarGear(Hero h, string name, int number, float damage, float plusDamage, float addExp)

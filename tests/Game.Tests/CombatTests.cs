@@ -224,7 +224,7 @@ namespace Game.Tests
             PlayerPrefs.SetInt("sound", 1);
             Hero h = Scene.BuildHero();
             h.stats.mana = 20; h.stats.buffTextENG = "None";
-            DamageTaken body = Scene.Combat.HeroBody(h);
+            BoxCollider2D body = Scene.HurtBox(h);
             itemScript potion = Scene.Combat.BuffPotion(h, 5, 10, 1);
             Arrow venom = Scene.Combat.Missile("venom", "EnemyMissile", Arrow.DamageType.col, 9, 0);
             venom.poison = true; venom.poisonDamagePercent = 10; venom.debuffDuration = 2;
