@@ -17,14 +17,6 @@ namespace Example
             return g;
         }
 
-        /// A missile prefab: an Arrow with its body and collider, as the bosses throw them.
-        public static GameObject Missile(string name, params Type[] more)
-        {
-            GameObject g = Prefab(name, typeof(Arrow), typeof(Rigidbody2D), typeof(BoxCollider2D));
-            foreach (Type t in more) Add(g, t);
-            return g;
-        }
-
         /// The aggro trigger of an arena, a collider the hero walks into.
         public static C Trigger<C>(GameObject boss) where C : MonoBehaviour, new()
         {

@@ -27,18 +27,18 @@ namespace Example
         /// The floor under a ground sensor: a solid collider tagged Ground, touching it.
         public static Collider2D Ground(Component sensor)
         {
-            var g = new GameObject("Ground");
-            g.tag = "Ground";
-            var c = g.AddComponent<BoxCollider2D>();
+            BoxCollider2D c = Solid("Ground");
             c.isTrigger = false;
             Engine.Touch(sensor.GetComponent<Collider2D>(), c);
             return c;
         }
 
-        /// A missile prefab as the enemies shoot: a flying Arrow with its body and trigger.
-        public static GameObject Missile(string name)
+        /// A missile prefab as the enemies and bosses shoot: a flying Arrow with its body and
+        /// trigger (tag EnemyMissile), and the extra components given.
+        public static GameObject Missile(string name, params System.Type[] more)
         {
             GameObject m = Prefab(name, typeof(Rigidbody2D), typeof(BoxCollider2D), typeof(Arrow));
+            foreach (System.Type t in more) Add(m, t);
             m.tag = "EnemyMissile";
             return m;
         }

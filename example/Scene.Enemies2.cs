@@ -19,16 +19,8 @@ namespace Example
             t.GetField("expForKill").SetValue(c, 25f);
             t.GetField("percentToDropTrophy").SetValue(c, 100f);
             t.GetField("trophy").SetValue(c, Prefab("trophy", typeof(GetEnquip)));
-            foreach (string m in missiles) t.GetField(m).SetValue(c, Enemy2Missile(m));
+            foreach (string m in missiles) t.GetField(m).SetValue(c, Missile(m));
             return c;
-        }
-
-        /// An enemy missile prefab: an Arrow with a body and a trigger collider.
-        public static GameObject Enemy2Missile(string name)
-        {
-            GameObject g = Prefab(name, typeof(Rigidbody2D), typeof(BoxCollider2D), typeof(Arrow));
-            g.tag = "EnemyMissile";
-            return g;
         }
 
         /// A trigger zone (aggro trigger or ground sensor) whose script holds the enemy in its
@@ -45,19 +37,11 @@ namespace Example
             return col;
         }
 
-        /// The ground the sensors feel.
-        public static Collider2D Enemy2Ground()
-        {
-            var g = new GameObject("Ground");
-            g.tag = "Ground";
-            return g.AddComponent<BoxCollider2D>();
-        }
-
         /// A ground sensor standing on the ground.
         public static Collider2D Enemy2OnGround<TSensor>(GameObject enemy) where TSensor : MonoBehaviour, new()
         {
             Collider2D sensor = Enemy2Zone<TSensor>(enemy);
-            Engine.Touch(sensor, Enemy2Ground());
+            Ground(sensor);
             return sensor;
         }
 
@@ -76,7 +60,7 @@ namespace Example
             }
             s.spheres = Engine.Prefab(ring);
             s.sphere_2 = Prefab("sphere_2", typeof(sphere_2));
-            s.sphere_2.GetComponent<sphere_2>().Explosion = Enemy2Missile("Explosion");
+            s.sphere_2.GetComponent<sphere_2>().Explosion = Missile("Explosion");
             s.sphere_2.GetComponent<sphere_2>().expSound = new AudioClip { name = "expSound" };
             s.emptyObject = Prefab("emptyObject");
         }
@@ -84,9 +68,9 @@ namespace Example
         /// The shooter's bomb: it bursts into its explosion two seconds after it is thrown.
         public static GameObject Enemy2Bomb()
         {
-            GameObject bomb = Enemy2Missile("bomb");
+            GameObject bomb = Missile("bomb");
             bomb.AddComponent<shooterBomb>();
-            bomb.GetComponent<Arrow>().ExplosiveEffect = Enemy2Missile("bombExplosion");
+            bomb.GetComponent<Arrow>().ExplosiveEffect = Missile("bombExplosion");
             return bomb;
         }
 
@@ -97,7 +81,7 @@ namespace Example
             g.transform.position = position;
             gunCont gun = g.AddComponent<gunCont>();
             gun.Pelrinix = h.go;
-            gun.missile = Enemy2Missile("gunMissile");
+            gun.missile = Missile("gunMissile");
             gun.missileSpawn = g.transform;
             gun.shotCycle = shotCycle;
             gun.enabled = false;

@@ -245,7 +245,7 @@ namespace Game.Tests
             s.bomb = Scene.Enemy2Bomb(); s.cooldownDuration = 0.2f;
             var a = Scene.Enemy2<archdemonCont>(h, 41, new Vector2(20, 0), "shockwave", "darkball");
             a.archPlot = null; a.cooldownDuration = 0.2f;
-            Collider2D ground = Scene.Enemy2Ground();
+            Collider2D ground = Scene.Solid("Ground");
             Collider2D[] sensors = { Scene.Enemy2Zone<ShooterGroundCheck>(s.gameObject), Scene.Enemy2Zone<archdemonGroundCheck>(a.gameObject) };
             foreach (Collider2D sensor in sensors) { Engine.Touch(sensor, ground); Engine.Part(sensor, ground); }
             Engine.Touch(h.body, Scene.Enemy2Zone<archdemonAgr>(a.gameObject));
