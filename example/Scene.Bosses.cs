@@ -17,16 +17,6 @@ namespace Example
             return g;
         }
 
-        /// The aggro trigger of an arena, a collider the hero walks into.
-        public static C Trigger<C>(GameObject boss) where C : MonoBehaviour, new()
-        {
-            var g = new GameObject(typeof(C).Name);
-            g.AddComponent<BoxCollider2D>();
-            C c = g.AddComponent<C>();
-            typeof(C).GetField("enemy")?.SetValue(c, boss);
-            return c;
-        }
-
         public static TreantaurController BuildTreantaur(Hero h, Vector2 position, float health = 300)
         {
             var b = BuildEnemy<TreantaurController>(h, 9, position, health);
@@ -228,7 +218,7 @@ namespace Example
             b.runSpeed = 12; b.cooldownDuration = 1.5f; b.DamageTakenDuration = 0.3f; b.expForKill = 800;
             foreach (bool left in new[] { true, false })
             {
-                var t = Trigger<aircraftTriggerRotate>(b.gameObject);
+                var t = Sensor<aircraftTriggerRotate>(b.gameObject);
                 t.aircraft = b.Aircraft; t.robot = b.gameObject; t.leftTrigger = left;
             }
             foreach (GameObject g in new[] { b.barObjectRobot, b.barObjectJetpack, b.barObjectAircraft, b.TrophyRobot, b.TrophyJetpack, b.TrophyAircraft })
@@ -320,9 +310,9 @@ namespace Example
                 typeof(BossRush).GetField("boss_" + (i + 1)).SetValue(r.br, arena);
                 typeof(BossRush).GetField("boss_" + (i + 1) + "_En").SetValue(r.br, b.gameObject);
             }
-            r.start = Trigger<startBR>(holder);
+            r.start = Sensor<startBR>(holder);
             r.start.brObj = holder;
-            r.end = Trigger<endBossRUsh>(holder);
+            r.end = Sensor<endBossRUsh>(holder);
             r.end.endMess = Blank("endMessage");
             r.end.endMess.SetActive(false);
             return r;

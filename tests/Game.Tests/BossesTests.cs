@@ -31,7 +31,7 @@ namespace Game.Tests
         {
             Hero h = NewHero();
             TreantaurController b = Scene.BuildTreantaur(h, new Vector2(10, 0));
-            var trigger = Scene.Trigger<treantaurAgr>(b.gameObject);
+            var trigger = Scene.Sensor<treantaurAgr>(b.gameObject);
             Engine.Run(2);
             Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
             Assert.True(b.agr && h.stats.bossBattle && b.barObject.activeSelf);
@@ -56,7 +56,7 @@ namespace Game.Tests
         {
             Hero h = NewHero();
             KatsuroCont b = Scene.BuildKatsuro(h, new Vector2(10, 0));
-            var trigger = Scene.Trigger<KaturoAgr>(b.gameObject);
+            var trigger = Scene.Sensor<KaturoAgr>(b.gameObject);
             Engine.Run(2);
             Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
             Assert.True(b.agr && h.stats.bossBattle && b.colliders.activeSelf);
@@ -80,7 +80,7 @@ namespace Game.Tests
         {
             Hero h = NewHero();
             GrokorCont b = Scene.BuildGrokor(h, new Vector2(10, 0));
-            var trigger = Scene.Trigger<GrokorAgr>(b.gameObject);
+            var trigger = Scene.Sensor<GrokorAgr>(b.gameObject);
             Engine.Run(2);
             Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
             Assert.True(b.agr && b.start && h.stats.bossBattle && b.colliders.activeSelf);
@@ -105,7 +105,7 @@ namespace Game.Tests
         {
             Hero h = NewHero();
             DariusCont b = Scene.BuildDarius(h, new Vector2(10, 0));
-            var trigger = Scene.Trigger<dariusAgr>(b.gameObject);
+            var trigger = Scene.Sensor<dariusAgr>(b.gameObject);
             Engine.Run(2);
             Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
             Assert.True(b.Dialogue.activeSelf && !h.ctl.ControlOn);
@@ -145,7 +145,7 @@ namespace Game.Tests
         static DariusGolemCont GolemFoughtDown(Hero h, int potions)
         {
             DariusGolemCont b = Scene.BuildDariusGolem(h, new Vector2(8, 0), 300, potions);
-            var trigger = Scene.Trigger<DariusGolemAgr>(b.gameObject);
+            var trigger = Scene.Sensor<DariusGolemAgr>(b.gameObject);
             Engine.Run(2);
             Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
             Assert.True(b.Dialogue.activeSelf && !h.ctl.ControlOn);
@@ -205,7 +205,7 @@ namespace Game.Tests
         {
             Hero h = NewHero();
             DakhagCont b = Scene.BuildDakhag(h, new Vector2(10, 0));
-            var trigger = Scene.Trigger<dakhagAgr>(b.gameObject);
+            var trigger = Scene.Sensor<dakhagAgr>(b.gameObject);
             Engine.Run(2);
             Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
             Assert.True(b.agr && b.start && h.stats.bossBattle && b.colliders.activeSelf);
@@ -244,7 +244,7 @@ namespace Game.Tests
             Hero h = NewHero();
             h.kills.katsuro = 4;
             varmacCont b = Scene.BuildVarmac(h, new Vector2(10, 0));
-            var trigger = Scene.Trigger<VarmacAgr>(b.gameObject);
+            var trigger = Scene.Sensor<VarmacAgr>(b.gameObject);
             Engine.Run(2);
             Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
             Assert.True(b.agr && b.cooldown && h.stats.bossBattle && b.colliders.activeSelf);
@@ -267,7 +267,7 @@ namespace Game.Tests
         {
             Hero h = NewHero();
             MechoTrioCont b = Scene.BuildMechoTrio(h, new Vector2(10, 0));
-            var trigger = Scene.Trigger<mechoAgr>(b.gameObject);
+            var trigger = Scene.Sensor<mechoAgr>(b.gameObject);
             Engine.Run(2);
             Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
             Assert.True(b.agr && h.stats.bossBattle && b.barObjectJetpack.activeSelf && b.Aircraft.GetComponent<PolygonCollider2D>().enabled);
@@ -306,7 +306,7 @@ namespace Game.Tests
         {
             GaramonCont b = Scene.BuildGaramon(h, new Vector2(10, 0));
             save = Scene.BuildGaramonSave(h, b, new Vector2(-20, 0));
-            var trigger = Scene.Trigger<GaramonAgr>(b.gameObject);
+            var trigger = Scene.Sensor<GaramonAgr>(b.gameObject);
             Engine.Run(2);
             Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
             Assert.True(b.Dialogue.activeSelf && !h.ctl.ControlOn);
