@@ -7,7 +7,6 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
-        public float speed = 1f;
 
         public void SetBool(string name, bool value) { parameters[name] = value; }
         public void SetFloat(string name, float value) { parameters[name] = value; }
@@ -29,21 +28,18 @@ namespace UnityEngine
         internal override void Activated() { if (clip != null) lastPlayed = clip; }
     }
 
-    public enum RigidbodyType2D { Dynamic, Kinematic, Static }
-
     /// Its velocity moves the body each fixed step; no gravity, no geometry.
     public class Rigidbody2D : Component
     {
         public Vector2 velocity;
         public float angularVelocity;
         public float gravityScale = 1f;
-        public RigidbodyType2D bodyType = RigidbodyType2D.Dynamic;
 
         public void AddTorque(float torque) { angularVelocity += torque; }
 
         internal void Step(float dt)
         {
-            if (bodyType == RigidbodyType2D.Static || dt == 0) return;
+            if (dt == 0) return;
             transform.position += (Vector3)(velocity * dt);
             if (angularVelocity != 0) transform.rotation = transform.rotation * Quaternion.Euler(0, 0, angularVelocity * dt);
         }
@@ -80,7 +76,7 @@ namespace UnityEngine.EventSystems
 
 namespace UnityEngine.Advertisements
 {
-    public enum ShowResult { Failed, Skipped, Finished }
+    public enum ShowResult { Finished }
 
     public class ShowOptions
     {

@@ -23,8 +23,8 @@ namespace UnityEngine
     {
         static Dictionary<string, object> prefs;
 
-        /// Stand-in host API: the file the prefs live in.
-        public static string FilePath
+        /// The file the prefs live in.
+        static string FilePath
         {
             get
             {

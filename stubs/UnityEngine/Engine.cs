@@ -15,9 +15,8 @@ namespace UnityEngine
         static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
         static readonly HashSet<string> reported = new HashSet<string>();
 
-        /// Game time in seconds (it stands still while Time.timeScale is 0) and frames run.
-        public static float time;
-        public static int frameCount;
+        /// Game time in seconds (it stands still while Time.timeScale is 0).
+        static float time;
         /// What the game's scripts threw (the engine logs an exception and goes on); tests may set
         /// throwErrors to have the first one thrown instead.
         public static readonly List<Exception> errors = new List<Exception>();
@@ -28,7 +27,7 @@ namespace UnityEngine
         {
             foreach (GameObject g in objects) g.destroyed = true;
             objects.Clear(); destroys.Clear(); contacts.Clear(); errors.Clear(); reported.Clear();
-            time = 0; frameCount = 0; Time.timeScale = 1f; Time.frameSeconds = 0.02f;
+            time = 0; Time.timeScale = 1f; Time.frameSeconds = 0.02f;
             Input.Clear();
             SceneManagement.SceneManager.requestedScene = -1;
             Application.openedURL = null; Application.quitRequested = false;
@@ -65,7 +64,6 @@ namespace UnityEngine
             Phase("Update");
             Phase("LateUpdate");
             time += Time.deltaTime;
-            frameCount++;
             foreach (var d in destroys.ToArray())
                 if (d.Value <= time) { destroys.Remove(d); DestroyNow(d.Key); }
             Input.EndFrame();

@@ -62,7 +62,6 @@ namespace UnityEngine
 
         public string tag = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name)
         {
             this.name = name;
@@ -109,7 +108,6 @@ namespace UnityEngine
         }
 
         internal void RemoveComponent(Component c) { components.Remove(c); }
-        internal void SetTransform(Transform t) { transformComponent = t; }
 
         public void SetActive(bool value)
         {
@@ -119,8 +117,6 @@ namespace UnityEngine
             bool now = activeInHierarchy;
             if (was != now) Engine.ActiveChanged(this, now);
         }
-
-        public bool CompareTag(string t) { return tag == t; }
     }
 
     public class Component : Object
@@ -132,7 +128,6 @@ namespace UnityEngine
         public override string name { get { return owner.name; } set { owner.name = value; } }
         public string tag { get { return owner.tag; } set { owner.tag = value; } }
         public T GetComponent<T>() { return owner.GetComponent<T>(); }
-        public bool CompareTag(string t) { return owner.tag == t; }
 
         internal bool seen;
         internal virtual void Activated() { }
@@ -252,8 +247,7 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
     public class HeaderAttribute : Attribute
     {
-        public readonly string header;
-        public HeaderAttribute(string header) { this.header = header; }
+        public HeaderAttribute(string header) { }
     }
 
     [AttributeUsage(AttributeTargets.Field)]
