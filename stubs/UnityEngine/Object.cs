@@ -214,6 +214,7 @@ namespace UnityEngine
             foreach (FieldInfo f in Fields(from.GetType()))
                 f.SetValue(to, Remap(f.GetValue(from), map));
             if (to is MonoBehaviour mb) { mb.awoken = false; mb.started = false; }
+            if (to is Component k) k.seen = false;
             if (to is GameObject g) { g.isAsset = false; g.destroyed = false; }
         }
 
