@@ -82,11 +82,10 @@ namespace UnityEngine
             return true;
         }
 
-        /// Says that two colliders part: both get OnTriggerExit2D.
+        /// Says that two colliders part: both get OnTriggerExit2D if they were touching.
         public static void Part(Collider2D a, Collider2D b)
         {
-            contacts.RemoveAll(c => Same(c, a, b));
-            if (a != null && b != null) Trigger(a, b, "OnTriggerExit2D");
+            if (contacts.RemoveAll(c => Same(c, a, b)) > 0 && a != null && b != null) Trigger(a, b, "OnTriggerExit2D");
         }
 
         static bool Same(KeyValuePair<Collider2D, Collider2D> c, Collider2D a, Collider2D b)
