@@ -17,24 +17,6 @@ namespace Example
             return g;
         }
 
-        /// A missile prefab: an Arrow with its body and collider, as the bosses throw them.
-        public static GameObject Missile(string name, params Type[] more)
-        {
-            GameObject g = Prefab(name, typeof(Arrow), typeof(Rigidbody2D), typeof(BoxCollider2D));
-            foreach (Type t in more) Add(g, t);
-            return g;
-        }
-
-        /// The aggro trigger of an arena, a collider the hero walks into.
-        public static C Trigger<C>(GameObject boss) where C : MonoBehaviour, new()
-        {
-            var g = new GameObject(typeof(C).Name);
-            g.AddComponent<BoxCollider2D>();
-            C c = g.AddComponent<C>();
-            typeof(C).GetField("enemy")?.SetValue(c, boss);
-            return c;
-        }
-
         public static TreantaurController BuildTreantaur(Hero h, Vector2 position, float health = 300)
         {
             var b = BuildEnemy<TreantaurController>(h, 9, position, health);
@@ -236,7 +218,7 @@ namespace Example
             b.runSpeed = 12; b.cooldownDuration = 1.5f; b.DamageTakenDuration = 0.3f; b.expForKill = 800;
             foreach (bool left in new[] { true, false })
             {
-                var t = Trigger<aircraftTriggerRotate>(b.gameObject);
+                var t = Sensor<aircraftTriggerRotate>(b.gameObject);
                 t.aircraft = b.Aircraft; t.robot = b.gameObject; t.leftTrigger = left;
             }
             foreach (GameObject g in new[] { b.barObjectRobot, b.barObjectJetpack, b.barObjectAircraft, b.TrophyRobot, b.TrophyJetpack, b.TrophyAircraft })
@@ -328,9 +310,9 @@ namespace Example
                 typeof(BossRush).GetField("boss_" + (i + 1)).SetValue(r.br, arena);
                 typeof(BossRush).GetField("boss_" + (i + 1) + "_En").SetValue(r.br, b.gameObject);
             }
-            r.start = Trigger<startBR>(holder);
+            r.start = Sensor<startBR>(holder);
             r.start.brObj = holder;
-            r.end = Trigger<endBossRUsh>(holder);
+            r.end = Sensor<endBossRUsh>(holder);
             r.end.endMess = Blank("endMessage");
             r.end.endMess.SetActive(false);
             return r;
