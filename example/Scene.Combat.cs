@@ -18,6 +18,12 @@ namespace Example
                 e.Pelrinix = h.go;
                 e.enquipName = name; e.slotName = slot; e.weaponType = type; e.enquipNubmer = number;
                 e.damage = damage; e.isOpen = true; e.number = 1;
+                if (slot == "MainWeapon")
+                {
+                    e.Object_1 = new GameObject(name + "InHand");
+                    e.Object_1.transform.SetParent(h.go.transform, false);
+                    e.Object_1.SetActive(false);
+                }
                 return Fill(e, "Object_1", "Object_2", "Object_3", "Object_4", "Object_5", "Object_6");
             }
 

@@ -268,6 +268,7 @@ namespace Example
             talk = Fill(new GameObject("Mayber").AddComponent<MayberTalk>(), "convalistScript", "IronOreScript", "potion_1", "healPotion_3", "ManaPotion_3");
             talk.Pelrinix = h.go;
             talk.questScript = s.point.quests;
+            talk.talkButton.onClick.AddListener(talk.talk);
             talk.convalistScript = Item(h, "Convalist", 4);
             talk.IronOreScript = Item(h, "IronOre", 4);
             talk.potion_1 = Item(h, "Potion_1", 0);

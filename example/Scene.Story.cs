@@ -163,6 +163,7 @@ namespace Example
             t.questsScript = q.gameObject;
             t.buttonTalk = Blank("TofurTalkButton").GetComponent<Button>();
             t.buttonTalk.interactable = false;
+            t.buttonTalk.onClick.AddListener(t.talk);
             foreach (string n in new[] { "dialogWindow", "dialog_1", "quest_1_1_message", "dialog_1_afterQuest_1_1", "dialog_1_skipButton" })
                 typeof(TofurTalk).GetField(n).SetValue(t, StoryDialog(n));
             t.staff_1 = StoryGear(h, "staff_1", "MainWeapon", Enquipment.WeaponType.Staff, 1).gameObject;
@@ -199,6 +200,7 @@ namespace Example
             d.talk.Pelrinix = h.go;
             d.talk.questScript = q.gameObject;
             d.talk.talkButton = Blank("DylanTalkButton").GetComponent<Button>();
+            d.talk.talkButton.onClick.AddListener(d.talk.talk);
             foreach (string n in new[] { "dialogWindow_q_1", "dialog_1", "dialogWindow_q_2", "dialog_1_2", "dialogWindow_q_3", "dialog_1_3" })
                 typeof(DylanTalk).GetField(n).SetValue(d.talk, StoryDialog(n));
             d.talk.flaskLiquid = StoryItem(h, "flaskLiquid").gameObject;
@@ -228,14 +230,41 @@ namespace Example
             return d;
         }
 
-        /// The archdemon's lair: its plot trigger and the archdemon, off until the lair is entered.
-        public static archdemonActive StoryArchdemonLair(Quests q, GameObject plot)
+        /// The archdemon's lair: its plot trigger and the archdemon, off until the lair is entered;
+        /// his death marks the plot.
+        public static archdemonActive StoryArchdemonLair(Hero h, Quests q, GameObject plot)
         {
             var a = new GameObject("ArchdemonActive").AddComponent<archdemonActive>();
             a.QuestScript = q.gameObject;
             a.plot = plot;
-            a.archDemon = StoryDialog("Archdemon");
+            archdemonCont archdemon = Enemy2<archdemonCont>(h, 41, new Vector2(3, 0), "shockwave", "darkball");
+            archdemon.archPlot = plot;
+            a.archDemon = archdemon.gameObject;
+            a.archDemon.SetActive(false);
             return a;
+        }
+
+        /// The scene in the tavern where Darius turns demon: its button starts it, the hero's replies
+        /// (Pelrinix_1, Pelrinix_3) lead it on; its end marks quest 1.1.
+        public static dariusDemonPlot StoryDariusDemon(Hero h, Quests q, out Button start)
+        {
+            var go = new GameObject("DariusDemonPlot");
+            go.AddComponent<Animator>();
+            dariusDemonPlot p = go.AddComponent<dariusDemonPlot>();
+            p.Pelrinix = h.go;
+            p.questsScript = q.gameObject;
+            p.control = h.ctl.control;
+            p.camPos = StoryPlace("camPos", 20, 3);
+            p.endPelrinixPosition = StoryPlace("endPelrinixPosition", 25);
+            foreach (string n in new[] { "giveQ_1_1_Message", "dialog", "Pelrinix_1", "Pelrinix_3" })
+                typeof(dariusDemonPlot).GetField(n).SetValue(p, StoryDialog(n));
+            Fill(p, "thisDialog");
+            p.Pelrinix_1.GetComponent<Button>().onClick.AddListener(p.STAGE_2);
+            p.Pelrinix_3.GetComponent<Button>().onClick.AddListener(p.EndDialogue);
+            go.SetActive(false);
+            start = Blank("DariusDemonPlotButton").GetComponent<Button>();
+            start.onClick.AddListener(p.startPlot);
+            return p;
         }
 
         /// Mayber with his talk button, the meeting trigger and the items his quests ask for and give.
@@ -247,6 +276,7 @@ namespace Example
             m.Pelrinix = h.go;
             m.questScript = q.gameObject;
             m.talkButton = Blank("MayberTalkButton").GetComponent<Button>();
+            m.talkButton.onClick.AddListener(m.talk);
             foreach (string n in new[] { "dialogWindow_q_1_1", "dialog_1", "quest_1_2_message", "dialogWindow_q_2_1", "dialog_1_2",
                 "quest_2_2_message", "dialogWindow_q_3_1", "dialog_1_3", "quest_3_2_message" })
                 typeof(MayberTalk).GetField(n).SetValue(m, StoryDialog(n));

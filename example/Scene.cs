@@ -97,8 +97,9 @@ namespace Example
             return c;
         }
 
-        /// Clicks a button as the player would: its onClick listeners run.
-        public static void Click(Button b) { b.onClick.Invoke(); }
+        /// Clicks a button as the player would: its onClick listeners run only while it is
+        /// interactable and active in the hierarchy.
+        public static void Click(Button b) { if (b.interactable && b.isActiveAndEnabled) b.onClick.Invoke(); }
 
         /// A key pressed for a frame and let go the next.
         public static void Tap(KeyCode key)
@@ -252,6 +253,10 @@ namespace Example
             Fill(s);
             T cont = g.AddComponent<T>();
             Fill(cont);
+            // A prefab's weapon colliders start off; the enemy's code switches them on.
+            foreach (FieldInfo f in typeof(T).GetFields())
+                if (f.FieldType == typeof(GameObject) && (f.Name.ToLower().Contains("weapcoll") || f.Name.ToLower().Contains("weaponcollider")))
+                    ((GameObject)f.GetValue(cont)).SetActive(false);
             return cont;
         }
 

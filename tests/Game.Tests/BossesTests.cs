@@ -171,8 +171,7 @@ namespace Game.Tests
             DariusGolemCont b = GolemFoughtDown(h, 1);
             for (int i = 0; i < 200 && !b.potionMissile.activeSelf; i++) Engine.Frame();
             Assert.Equal(0, b.antiDemonism.GetComponent<itemScript>().number);
-            b.potionMissile.transform.position = b.potionPoint.position;   // its flight, the art's part
-            Engine.Run(2);
+            Engine.Run(15);
             Assert.True(b.antiD.activeSelf && !b.potionMissile.activeSelf);
             Engine.Run(420);
             Assert.True(b.newDialogue.activeSelf && b.Pelrinix_1.activeSelf);
@@ -350,7 +349,6 @@ namespace Game.Tests
             Scene.Click(b.staffMessage.GetComponent<Button>());
             Engine.Run(380);
             Assert.Equal(0, UnityEngine.SceneManagement.SceneManager.requestedScene);
-            PlayerPrefs.Save();
             Restart();
 
             // A later clear gives no staff; the ending saves through save_4 and shows the end screen.
@@ -361,7 +359,6 @@ namespace Game.Tests
             Assert.True(b.contEnd.activeSelf && b.bb.activeSelf && !b.cont.activeSelf && !b.BlackBack.activeSelf && !b.staffMessage.activeSelf);
             Assert.True(save.point.SaveMessage.activeSelf);
             Assert.Equal(b.titlesMusic, b.musicObj.GetComponent<AudioSource>().clip);
-            PlayerPrefs.Save();
             Restart();
 
             Hero again = NewHero();

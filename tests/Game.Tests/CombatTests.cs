@@ -375,7 +375,6 @@ namespace Game.Tests
             Engine.Run(1);
             owl.GetComponent<Enquipment>().enquip();
             s.point.save();
-            PlayerPrefs.Save();
             Restart();
             h = Scene.BuildHero();
             owl = Scene.Combat.FamiliarGear(h, "Owl", 30, 50, 10, 0);

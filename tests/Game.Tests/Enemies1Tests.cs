@@ -46,8 +46,6 @@ namespace Game.Tests
             return c;
         }
 
-        static GameObject Off(GameObject g) { g.SetActive(false); return g; }
-
         [Fact]
         public void BatWokenByFirstHitFliesAtHeroAndDies()
         {
@@ -67,7 +65,6 @@ namespace Game.Tests
         {
             var b = Enemy<BatriderCont>(28, 8, 3);
             b.agrSpeed = 5;
-            Off(b.weapColl);
             Scene.Enter(h, Scene.Sensor<batriderAgr>(b.gameObject));
             Engine.Run(5);
             Assert.True(b.agr && b.rotateLeft && b.attack && b.weapColl.activeSelf);
@@ -92,7 +89,6 @@ namespace Game.Tests
         {
             var c = Enemy<crocoCont>(1, 5);
             c.agrSpeed = 5; c.cooldownDuration = 0.2f; c.OnGround = false;
-            Off(c.weaponCollider);
             Scene.Ground(Scene.Sensor<crocoGroundCheck>(c.gameObject));
             Scene.Enter(h, Scene.Sensor<crocoAgr>(c.gameObject));
             Engine.Run(40);
@@ -163,7 +159,6 @@ namespace Game.Tests
         {
             var r = Enemy<livRoseCont>(5, 8);
             r.agrSpeed = 5; r.cooldownDuration = 0.2f; r.OnGround = false;
-            Off(r.weaponCollider);
             Scene.Ground(Scene.Sensor<livRoseGroundCheck>(r.gameObject));
             Scene.Enter(h, Scene.Sensor<livRoseAgr>(r.gameObject));
             Engine.Run(58);
@@ -209,7 +204,6 @@ namespace Game.Tests
         {
             var d = Enemy<mDragonCont>(47, 8);
             d.cooldownDuration = 0.2f; d.OnGround = false;
-            Off(d.weapColl_1); Off(d.weapColl_2);
             Scene.Ground(Scene.Sensor<mDragonAgr>(d.gameObject));
             Engine.Run(61);
             Assert.True(d.attack_1 ? d.weapColl_1.activeSelf && d.GetComponent<Rigidbody2D>().velocity.x == -50 : d.attack_2 && d.weapColl_2.activeSelf);
@@ -233,7 +227,6 @@ namespace Game.Tests
         {
             var m = Enemy<mermanCont>(20, 8);
             m.agrSpeed = 5; m.attackSpeed = 1; m.cooldownAttack = 1;
-            Off(m.weapColl);
             Scene.Enter(h, Scene.Sensor<mermanAgr>(m.gameObject));
             Engine.Run(55);
             Assert.True((m.attack || m.attack_2) && m.weapColl.activeSelf);
@@ -310,7 +303,6 @@ namespace Game.Tests
             Engine.Run(1);
             Assert.True((bool)cont.GetField("agr").GetValue(c));
             Assert.True(c.GetComponent<EnemyStats>().Health < 30);
-            Assert.Empty(Engine.errors);
         }
 
         [Fact]

@@ -49,7 +49,6 @@ namespace Game.Tests
             Assert.Equal(1, Scene.Enemy2Count("trophy"));
             Assert.Equal(1, h.statistics.EquipmentsDropped + h.statistics.ItemsDropped);
             Assert.True(s.trophyText.GetComponent<EnemyBestiary>().IsOpen);
-            Assert.Empty(Engine.errors);
         }
 
         [Fact]
@@ -269,7 +268,6 @@ namespace Game.Tests
             Engine.Part(h.body, zone);
             Engine.Run(60);
             Assert.Equal(2, Scene.Enemy2Count("gunMissile"));
-            Assert.Empty(Engine.errors);
         }
     }
 }

@@ -448,7 +448,6 @@ namespace Game.Tests
         public void SavedSkillsComeBackAtStart()
         {
             foreach (string k in new[] { "Slide", "Dive", "PassTheBarrier", "DoubleJump", "DashDown" }) PlayerPrefs.SetInt(k, 1);
-            PlayerPrefs.Save();
             Restart();
             Hero h = Scene.BuildHero();
             Button[] buttons = { h.ctl.slideButton, h.ctl.diveButton, h.ctl.passButton, h.ctl.DoubleJumpButton, h.ctl.dashDownButton };

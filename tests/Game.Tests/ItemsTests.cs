@@ -60,7 +60,6 @@ namespace Game.Tests
             Assert.False(p1.gameObject.activeSelf || p2.gameObject.activeSelf);
 
             sp.save();
-            PlayerPrefs.Save();
             Restart();
             h = Scene.BuildHero();
             sword = Scene.Gear(h, "sword", 1, "MainWeapon", Enquipment.WeaponType.Stitching, damage: 5);
@@ -131,7 +130,6 @@ namespace Game.Tests
 
             Scene.Click(sword.EnquipButton);
             sp.save();
-            PlayerPrefs.Save();
             Restart();
             h = Scene.BuildHero();
             sword = Scene.Gear(h, "sword", 1, "MainWeapon", Enquipment.WeaponType.Chopping, damage: 8);
@@ -156,8 +154,10 @@ namespace Game.Tests
             itemScript scroll = Scene.Item(h, "scroll", itemScript.ItemType.teleport);
             scroll.sceneNumber = 4; scroll.pointNumber = 2;
             scroll.savePoint = Scene.SavePointWith(h, 1, 3, new Component[0], new Component[] { heal, buff, cure, scroll }).gameObject;
+            Scene.ItemsPage(h, "items", out Button openItems, heal, buff, cure, scroll);
             Engine.Run(2);
 
+            Scene.Click(openItems);
             h.stats.health = 40;
             Scene.Click(heal.UseButton);
             Assert.Equal(70, h.stats.health);
@@ -370,6 +370,7 @@ namespace Game.Tests
             Scene.ItemsPage(h, "items", out Button openItems, heal, cure, buff, scroll);
             Engine.Run(2);
 
+            Scene.Click(openItems);
             Scene.Click(heal.UseButton);
             Scene.Click(cure.UseButton);
             Assert.Equal(2, heal.number);

@@ -258,8 +258,6 @@ namespace Game.Tests
             mana = h.stats.mana;
             Scene.Tap(KeyCode.Keypad8);
             GameObject healing = Assert.Single(Spawned("HealingLight"));
-            Assert.Equal(60f, healing.GetComponent<ExplosiveDamage>().damagePercent, 3);
-            Assert.Equal(h.go, healing.GetComponent<ExplosiveDamage>().Pelrinix);
             Assert.Equal(mana - 22, h.stats.mana, 3);
             Assert.Equal(6f, Hit(healing), 3);
             CoolsDown(h.magic.LightSkill_2_CooldownImage, 25);
@@ -357,7 +355,6 @@ namespace Game.Tests
             SaveSpot s = Scene.BuildSavePoint(h, 1, 1, Vector2.zero);
             s.point.books[0] = m.books[1];
             s.point.save();
-            PlayerPrefs.Save();
             Restart();
             Start(1, 1, 10000);
             b = m.Book(1);

@@ -61,7 +61,6 @@ namespace Game.Tests
             s.sword.enquip();
             h.stats.level = 2; h.stats.gold = 150; h.ctl.SkillSlide = true;
             s.point.save();
-            PlayerPrefs.Save();
             Restart();
 
             Hero again = Scene.BuildHero();
@@ -104,7 +103,6 @@ namespace Game.Tests
             Engine.Run(100);
             Assert.Equal(4, SceneManager.requestedScene);
             Assert.True(exit.loadScreen.activeSelf);
-            PlayerPrefs.Save();
             Restart();
 
             Hero again = Scene.BuildHero();
@@ -175,7 +173,6 @@ namespace Game.Tests
             Assert.Equal(1, h.statistics.Map);
 
             s.point.save();
-            PlayerPrefs.Save();
             Restart();
             Hero again = Scene.BuildHero();
             SaveSpot s2 = Scene.BuildSavePoint(again, 3, 2, Vector2.zero);
@@ -203,7 +200,6 @@ namespace Game.Tests
             Assert.Equal("00 : 00 : 03", h.statistics.timeText.text);
 
             s.point.save();
-            PlayerPrefs.Save();
             Restart();
             Hero again = Scene.BuildHero();
             Engine.Run(1);
@@ -228,7 +224,7 @@ namespace Game.Tests
             Assert.True(q.may_quest_1_Button.interactable);
             Assert.Equal("In progress", q.may_quest_1_StatusText.text);
             Engine.Run(1);
-            talk.talk();
+            Scene.Click(talk.talkButton);
             talk.q_1_end();
             Assert.True(q.may_quest_1);
             Assert.Equal("Completed", q.may_quest_1_StatusText.text);
@@ -236,7 +232,6 @@ namespace Game.Tests
             Assert.Equal(1, h.statistics.QuestsCompleted);
 
             s.point.save();
-            PlayerPrefs.Save();
             Restart();
             Hero again = Scene.BuildHero();
             Quests q2 = Scene.BuildSavePoint(again, 3, 2, Vector2.zero).point.quests.GetComponent<Quests>();
@@ -271,7 +266,6 @@ namespace Game.Tests
             Assert.Equal("Knight's helm", e.trophyText.text);
 
             s.point.save();
-            PlayerPrefs.Save();
             Restart();
             Hero again = Scene.BuildHero();
             SaveSpot s2 = Scene.BuildSavePoint(again, 3, 2, Vector2.zero);
@@ -302,7 +296,6 @@ namespace Game.Tests
             Assert.False(gold.gameObject.activeSelf);
 
             s.point.save();
-            PlayerPrefs.Save();
             Restart();
             Hero again = Scene.BuildHero();
             GetGold gold2 = Scene.BuildStoryGold(new Vector2(4, 0), 50, "loc_1_gold_1");
@@ -330,7 +323,6 @@ namespace Game.Tests
 
             PlayerPrefs.SetInt("LoadPosition", 7);
             PlayerPrefs.SetInt("loc_1_gate", 1);
-            PlayerPrefs.Save();
             Restart();
             Hero again = Scene.BuildHero(new Vector2(1, 1));
             SaveSpot zero2 = Scene.BuildSavePoint(again, 0, 2, new Vector2(30, 0));

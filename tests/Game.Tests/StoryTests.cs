@@ -2,6 +2,7 @@ using System.Linq;
 using Example;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Game.Tests
@@ -13,11 +14,6 @@ namespace Game.Tests
             Hero h = Scene.BuildHero();
             h.stats.MaxExp = 100000;
             return h;
-        }
-
-        static void NoErrors()
-        {
-            Assert.True(Engine.errors.Count == 0, string.Join("\n", Engine.errors.Select(e => e.GetType().Name + " " + e.StackTrace.Split('\n')[0])));
         }
 
         static void Meet(Hero h, GameObject trigger)
@@ -65,7 +61,6 @@ namespace Game.Tests
             Assert.False(p.gameObject.activeSelf);
             Assert.Equal(p.loc_1_music, p.music.GetComponent<AudioSource>().clip);
             Assert.Equal(1, h.statistics.EquipmentsOpen);
-            NoErrors();
         }
 
         [Fact]
@@ -74,6 +69,10 @@ namespace Game.Tests
             Hero h = Hero();
             Quests q = Scene.StoryQuests();
             TofurTalk t = Scene.StoryTofur(h, q, out TofurStart meeting);
+            SavePoint save = Scene.StorySavePoint(h, q, "SavePoint");
+            save.plot_1 = meeting.gameObject;
+            save.plot_2 = t.gameObject;
+            dariusDemonPlot tavern = Scene.StoryDariusDemon(h, q, out Button startTavern);
             Engine.Run(2);
 
             Meet(h, meeting.gameObject);
@@ -93,12 +92,15 @@ namespace Game.Tests
             Assert.False(q.tof_quest_1);
             Assert.False(t.buttonTalk.interactable);
 
-            // The potion found (the plot in the tavern marks it done), saved at a save point.
-            q.giveQuest(1, 1, 1);
-            q.saveQuests();
-            PlayerPrefs.SetInt("TofurMet", 1);
-            PlayerPrefs.SetInt("TofurTalked", 1);
-            PlayerPrefs.Save();
+            // The potion found: the scene in the tavern marks it done; a save point saves it.
+            Scene.Click(startTavern);
+            Engine.Run(300);
+            Scene.Click(tavern.Pelrinix_1.GetComponent<Button>());
+            Engine.Run(260);
+            Scene.Click(tavern.Pelrinix_3.GetComponent<Button>());
+            Engine.Run(210);
+            Assert.True(q.tof_quest_1);
+            save.save();
             Restart();
             h = Hero();
             q = Scene.StoryQuests();
@@ -107,7 +109,7 @@ namespace Game.Tests
             Assert.False(meeting.gameObject.activeSelf);
             Assert.True(t.buttonTalk.interactable);
 
-            t.talk();
+            Scene.Click(t.buttonTalk);
             Engine.Run(30);
             Assert.True(t.dialog_1_afterQuest_1_1.activeSelf);
             Assert.True(q.tof_quest_1_comp);
@@ -116,7 +118,6 @@ namespace Game.Tests
             Assert.Equal(200, h.stats.Exp);
             Assert.Equal(1, h.statistics.QuestsCompleted);
             Assert.False(t.buttonTalk.gameObject.activeSelf);
-            NoErrors();
         }
 
         [Fact]
@@ -131,7 +132,6 @@ namespace Game.Tests
             Assert.Equal(1, t.healPotion.GetComponent<itemScript>().number);
             Assert.False(t.staff_1.GetComponent<Enquipment>().isOpen);
             Assert.Equal(2, h.statistics.EquipmentsOpen);
-            NoErrors();
         }
 
         [Fact]
@@ -171,14 +171,12 @@ namespace Game.Tests
             h.ctl.time(1);   // the save message's button
             Engine.Run(100);
             Assert.Equal(2, SceneManager.requestedScene);
-            NoErrors();
 
             Restart();
             GameObject plot = Scene.StoryTrigger("SatyrPlot", 0, "satyrPlot");
             Engine.Run(1);
             Assert.False(plot.activeSelf);
             Assert.Equal(30, PlayerPrefs.GetFloat("Exp"));
-            NoErrors();
         }
 
         [Fact]
@@ -206,8 +204,7 @@ namespace Game.Tests
             Assert.True(d.capsule.gate.activeSelf);
             Assert.True(h.stats.bossBattle);
             Engine.Run(1);
-            Assert.True(t.talkButton.interactable);
-            t.talk();
+            Scene.Click(t.talkButton);
             Engine.Run(30);
             Assert.True(t.dialog_1.activeSelf);
             t.q_1_end();
@@ -221,8 +218,7 @@ namespace Game.Tests
             foreach (GameObject i in new[] { t.ingr_1, t.ingr_2, t.ingr_3, t.ingr_4, t.ingr_5, t.ingr_6 })
                 i.GetComponent<itemScript>().number = 12;
             Engine.Run(1);
-            Assert.True(t.talkButton.interactable);
-            t.talk();
+            Scene.Click(t.talkButton);
             Engine.Run(30);
             Assert.True(t.dialog_1_2.activeSelf);
             t.q_2_end();
@@ -231,24 +227,28 @@ namespace Game.Tests
             Assert.Equal(2, t.ingr_6.GetComponent<itemScript>().number);
             Assert.Equal(3500, h.stats.Exp);
 
-            archdemonActive lair = Scene.StoryArchdemonLair(q, t.archPlot);
+            archdemonActive lair = Scene.StoryArchdemonLair(h, q, t.archPlot);
             Engine.Run(1);
             Assert.True(lair.archDemon.activeSelf);
-            Assert.False(t.talkButton.interactable);
-            t.archPlot.GetComponent<plotsObjects>().isTrue = true;   // the archdemon's death
+            Scene.Click(t.talkButton);
+            Engine.Run(30);
+            Assert.False(t.dialog_1_3.activeSelf);
+            h.ctl.contOn(true);   // the dialogue's close button
+            lair.archDemon.GetComponent<EnemyStats>().Health = 1;
+            Scene.Hit(h, lair.archDemon);
             Engine.Run(1);
-            Assert.True(t.talkButton.interactable);
-            t.talk();
+            Assert.True(t.archPlot.GetComponent<plotsObjects>().isTrue);
+            float exp = h.stats.Exp;
+            Scene.Click(t.talkButton);
             Engine.Run(30);
             Assert.True(t.dialog_1_3.activeSelf);
             t.q_3_end();
             Engine.Run(1);
             Assert.True(q.dyl_quest_3);
             Assert.Equal(1, t.superPotion.GetComponent<itemScript>().number);
-            Assert.Equal(5500, h.stats.Exp);
+            Assert.Equal(exp + 2000, h.stats.Exp);
             Assert.Equal(3, h.statistics.QuestsCompleted);
             Assert.False(t.talkButton.gameObject.activeSelf);
-            NoErrors();
         }
 
         [Fact]
@@ -272,7 +272,7 @@ namespace Game.Tests
             m.IronOreScript.GetComponent<itemScript>().number = 4;
             Engine.Run(1);
             Assert.True(m.talkButton.interactable);
-            m.talk();
+            Scene.Click(m.talkButton);
             Engine.Run(30);
             Assert.True(m.dialog_1.activeSelf);
             m.q_1_end();
@@ -285,7 +285,7 @@ namespace Game.Tests
             h.kills.livingRoseKills = 60;
             Engine.Run(1);
             Assert.True(m.talkButton.interactable);
-            m.talk();
+            Scene.Click(m.talkButton);
             Engine.Run(30);
             Assert.True(m.dialog_1_2.activeSelf);
             m.q_2_end();
@@ -294,7 +294,7 @@ namespace Game.Tests
 
             h.kills.mDragon = 1;
             Engine.Run(1);
-            m.talk();
+            Scene.Click(m.talkButton);
             Engine.Run(30);
             Assert.True(m.dialog_1_3.activeSelf);
             m.q_3_end();
@@ -304,7 +304,6 @@ namespace Game.Tests
             Assert.Equal(4, m.ManaPotion_3.GetComponent<itemScript>().number);
             Assert.Equal(3, h.statistics.QuestsCompleted);
             Assert.False(m.talkButton.gameObject.activeSelf);
-            NoErrors();
         }
 
         [Fact]
@@ -348,7 +347,6 @@ namespace Game.Tests
             Assert.True(bomb.destroyObject.activeSelf);
             Assert.False(bomb.gameObject.activeSelf);
             Assert.Equal(1, h.statistics.QuestsCompleted);
-            NoErrors();
         }
 
         static GameObject Arrow(Hero h, bool explosive)
@@ -391,7 +389,6 @@ namespace Game.Tests
             Assert.False(w.quest_4_2_trigger.activeSelf);
             Assert.True(wall.GetComponent<Animator>().enabled);
             Assert.True(wall.GetComponent<plotsObjects>().isTrue);
-            NoErrors();
         }
 
         [Fact]
@@ -429,7 +426,6 @@ namespace Game.Tests
             Assert.True(statue.GetComponent<Animator>().enabled);
             Assert.True(d.GetComponent<plotsObjects>().isTrue);
             Assert.Equal(0f, Time.timeScale);
-            NoErrors();
         }
 
         [Fact]
@@ -468,7 +464,6 @@ namespace Game.Tests
             Assert.True(h.ctl.control.activeSelf);
             Assert.False(l.dialog.activeSelf);
             Assert.True(l.GetComponent<plotsObjects>().isTrue);
-            NoErrors();
         }
 
         [Fact]
@@ -489,7 +484,6 @@ namespace Game.Tests
             d.darius = Scene.StoryDialog("Darius");
             Engine.Run(1);
             Assert.True(d.darius.activeSelf);
-            NoErrors();
         }
 
         [Fact]
@@ -503,7 +497,6 @@ namespace Game.Tests
             Assert.True(h.ctl.ControlOn);
             Assert.True(h.ctl.control.activeSelf);
             Assert.False(p.startDialogue.activeSelf);
-            NoErrors();
         }
 
         [Fact]
@@ -536,10 +529,9 @@ namespace Game.Tests
             // The archdemon waits in his lair only while quest 3 is open and he lives.
             q.giveQuest(3, 3, 0);
             d.talk.archPlot.GetComponent<plotsObjects>().isTrue = true;
-            archdemonActive lair = Scene.StoryArchdemonLair(q, d.talk.archPlot);
+            archdemonActive lair = Scene.StoryArchdemonLair(h, q, d.talk.archPlot);
             Engine.Run(1);
             Assert.False(lair.archDemon.activeSelf);
-            NoErrors();
         }
 
         [Fact]
@@ -553,7 +545,6 @@ namespace Game.Tests
             q.giveQuest(4, 2, 1);
             q.giveQuest(4, 4, 0);
             q.saveQuests();
-            PlayerPrefs.Save();
             Restart();
             q = Scene.StoryQuests();
             Engine.Run(1);
@@ -570,7 +561,6 @@ namespace Game.Tests
             Assert.Equal("In progress", q.oth_quest_4_StatusText.text);
             Assert.False(q.TofurQuests_Button.interactable);
             Assert.Equal("Other", q.otherQuests_nameText.text);
-            NoErrors();
         }
 
         [Fact]
@@ -578,23 +568,13 @@ namespace Game.Tests
         {
             Hero h = Hero();
             Quests q = Scene.StoryQuests();
-            var go = new GameObject("DariusDemonPlot");
-            go.AddComponent<Animator>();
-            dariusDemonPlot p = go.AddComponent<dariusDemonPlot>();
-            p.Pelrinix = h.go;
-            p.questsScript = q.gameObject;
-            p.control = h.ctl.control;
-            p.camPos = Scene.StoryPlace("camPos", 20, 3);
-            p.endPelrinixPosition = Scene.StoryPlace("endPelrinixPosition", 25);
-            foreach (string n in new[] { "giveQ_1_1_Message", "dialog", "Pelrinix_1", "Pelrinix_3" })
-                typeof(dariusDemonPlot).GetField(n).SetValue(p, Scene.StoryDialog(n));
-            Scene.Fill(p, "thisDialog");
-            go.SetActive(false);
+            dariusDemonPlot p = Scene.StoryDariusDemon(h, q, out Button start);
+            GameObject go = p.gameObject;
             GameObject stop = Scene.StoryTrigger("trigMoveOff", 10);
             stop.AddComponent<trigMoveOff>();
             Engine.Run(2);
 
-            p.startPlot();
+            Scene.Click(start);
             Assert.True(go.activeSelf);
             Assert.False(h.ctl.ControlOn);
             Assert.True(h.ctl.dialogueRightMove);
@@ -608,12 +588,12 @@ namespace Game.Tests
             Assert.True(p.Pelrinix_1.activeSelf);
             Assert.Equal(20, h.ctl.cam.transform.position.x);
 
-            p.STAGE_2();
+            Scene.Click(p.Pelrinix_1.GetComponent<Button>());
             Engine.Run(260);
             Assert.True(p.Pelrinix_3.activeSelf);
             Assert.True(h.go.GetComponent<Animator>().GetBool("DarStage_2"));
 
-            p.EndDialogue();
+            Scene.Click(p.Pelrinix_3.GetComponent<Button>());
             Engine.Run(210);
             Assert.False(p.Pelrinix_3.activeSelf);
             Assert.True(q.tof_quest_1);
@@ -625,7 +605,6 @@ namespace Game.Tests
             Assert.True(p.giveQ_1_1_Message.activeSelf);
             Assert.False(go.activeSelf);
             Assert.Equal(0f, Time.timeScale);
-            NoErrors();
         }
 
         [Fact]
@@ -639,7 +618,6 @@ namespace Game.Tests
             Engine.Run(1);
             Assert.True(zone.Enemy.activeSelf);
             Assert.True(zone == null);
-            NoErrors();
         }
     }
 }

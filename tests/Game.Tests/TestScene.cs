@@ -25,9 +25,11 @@ namespace Game.Tests
 
         public void Dispose() { Engine.throwErrors = false; }
 
-        /// A restart of the program: what was not saved is gone, and the scene is empty.
+        /// A restart of the program: a quit, on which the engine writes PlayerPrefs to disk, and a
+        /// start that reads them back into an empty scene.
         protected static void Restart()
         {
+            PlayerPrefs.Save();
             PlayerPrefs.Reload();
             Example.Scene.New();
         }

@@ -73,7 +73,6 @@ namespace Game.Tests
             SaveSpot s = Scene.BuildSavePoint(h, 1, 1, Vector2.zero);
             s.point.lever_1 = one.gameObject;
             s.point.save();
-            PlayerPrefs.Save();
             Restart();
             Scene.BuildHero();
             LeverOne again = Part<LeverOne>("LeverOne", "Lever");
@@ -150,7 +149,6 @@ namespace Game.Tests
             point.wall_1 = wall.gameObject;
             point.secret_1 = secret.gameObject;
             point.save();
-            PlayerPrefs.Save();
             Restart();
             Hero again = Scene.BuildHero();
             DestroyWalls same = Part<DestroyWalls>("Wall", "DestroyWall");
