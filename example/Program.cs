@@ -22,7 +22,7 @@ namespace Example
 
             Scene.New();
             Hero h = Scene.BuildHero();
-            BoxCollider2D ground = Scene.PutOnGround(h);
+            BoxCollider2D ground = Scene.Ground(h.groundCheck);
             KnightCont knight = Scene.BuildEnemy<KnightCont>(h, 37, new Vector2(6, 0), 8);
             knight.expForKill = 150;
             Engine.Run(2);

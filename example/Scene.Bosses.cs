@@ -26,11 +26,8 @@ namespace Example
             b.lanceObj = Missile("lance");
             b.Thorn = Missile("thorn");
             b.walkSpeed = 5; b.walkDuration = 2; b.runSpeed = 20;
-            b.cooldownMinDuration = 1; b.cooldownMaxDuration = 2;
-            b.cd_Min_Stage_2 = 0.8f; b.cd_Max_Stage_2 = 1.5f;
-            b.cd_Min_Stage_3 = 0.6f; b.cd_Max_Stage_3 = 1.2f;
-            b.cd_Min_Stage_4 = 0.4f; b.cd_Max_Stage_4 = 0.8f;
             b.DamageTakenTime = 0.3f; b.expForKill = 500;
+            Stages(b);
             b.pointLeft.position = position + new Vector2(-30, 0);
             b.pointRight.position = position + new Vector2(30, 0);
             b.trohpy.SetActive(false);
@@ -147,11 +144,10 @@ namespace Example
             b.kist.position = position + new Vector2(-2, 2);
             b.potionPoint.position = position + new Vector2(-8, 2);
             b.potionMissile.AddComponent<linkToScripts>().enemyScript = Blank("potionSprite", b.potionMissile.transform);
-            var item = Fill(Blank("antiDemonism").AddComponent<itemScript>());
-            item.Pelrinix = h.go; item.itemName = "antiDemonism"; item.number = potions;
+            itemScript item = Item(h, "antiDemonism");
+            item.number = potions;
             b.antiDemonism = item.gameObject;
-            b.noRoom = new GameObject("noRoom");
-            b.noRoom.AddComponent<ObjectDestroyed>().destrEffect = h.rooms.GetComponent<ObjectDestroyed>().destrEffect;
+            b.noRoom = Room("noRoom");
             b.noRoom.SetActive(false);
             b.runSpeed = 8; b.DamageTakenTime = 0.3f; b.expForKill = 1500;
             Stages(b);
@@ -241,9 +237,7 @@ namespace Example
             b.fireball = Missile("fireball", typeof(GaramonFireball));
             b.fireball.GetComponent<GaramonFireball>().flame = Prefab("flame", typeof(iceThornsDarius));
             b.fireball.GetComponent<GaramonFireball>().flame.GetComponent<iceThornsDarius>().thorn = Missile("flameThorn");
-            var staff = Fill(Blank("staff_8").AddComponent<Enquipment>());
-            staff.Pelrinix = h.go; staff.enquipName = "staff_8"; staff.slotName = "MainWeapon"; staff.enquipNubmer = 8;
-            b.staff_8 = staff.gameObject;
+            b.staff_8 = Gear(h, "staff_8", 8, "MainWeapon", Enquipment.WeaponType.Staff).gameObject;
             b.Speed = 20; b.pilliarSoundCycle = 0.3f; b.expForKill = 3000;
             Stages(b);
             b.Pelrinix_1.GetComponent<Button>().onClick.AddListener(() => b.di(b.Pelrinix_1));
@@ -256,10 +250,10 @@ namespace Example
         }
 
         /// Garamon's save point (save_4, point 4 of scene 9) at `at`, its menu listing the staff he gives.
-        public static SaveSpot BuildGaramonSave(Hero h, GaramonCont b, Vector2 at)
+        public static SavePoint BuildGaramonSave(Hero h, GaramonCont b, Vector2 at)
         {
-            SaveSpot s = BuildSavePoint(h, 4, 9, at, b.save_4);
-            s.point.enquipmnets[1] = b.staff_8;
+            SavePoint s = BuildSavePoint(h, 4, 9, at, b.staff_8.GetComponent<Enquipment>());
+            b.save_4 = s.gameObject;
             return s;
         }
 
@@ -284,15 +278,9 @@ namespace Example
             foreach (string n in new[] { "healPotion_", "manaPotion_" })
                 for (int i = 1; i <= 4; i++)
                 {
-                    var item = Fill(Blank(n + i).AddComponent<itemScript>());
-                    item.Pelrinix = h.go;
-                    typeof(BossRush).GetField(n + i).SetValue(r.br, item.gameObject);
+                    typeof(BossRush).GetField(n + i).SetValue(r.br, Item(h, n + i).gameObject);
                 }
-            r.br.newRoom = new GameObject("newRoom");
-            var effect = new GameObject("destrEffect");
-            effect.transform.SetParent(new GameObject("spawned").transform);
-            effect.transform.parent.SetParent(r.br.newRoom.transform);
-            r.br.newRoom.AddComponent<ObjectDestroyed>().destrEffect = effect;
+            r.br.newRoom = Room("newRoom");
             r.br.newRoom.SetActive(false);
             Fill(r.br);
             Vector2 at = new Vector2(10, 0);
@@ -313,19 +301,8 @@ namespace Example
             r.start = Sensor<startBR>(holder);
             r.start.brObj = holder;
             r.end = Sensor<endBossRUsh>(holder);
-            r.end.endMess = Blank("endMessage");
-            r.end.endMess.SetActive(false);
+            r.end.endMess = Hidden("endMessage");
             return r;
-        }
-
-        /// The hero swings at the boss until its health is gone (or tries run out), letting each
-        /// swing end before the next.
-        public static int HitUntilDead(Hero h, GameObject boss, int tries = 60)
-        {
-            var s = boss.GetComponent<EnemyStats>();
-            int n = 0;
-            while (s.Health > 0 && n < tries) { Hit(h, boss); Engine.Run(25); n++; }
-            return n;
         }
     }
 }

@@ -1,6 +1,8 @@
-// Enemy wiring as the rooms hold it: the trigger zones around an enemy (aggro zone, ground
-// sensor, ledge), the floor, missile and trophy prefabs, and the few enemies whose controllers
-// move a separate object (bat, medusa, moray) or come from a spawn zone.
+// Enemy wiring as the rooms hold it: an enemy with its reward and missiles, the trigger zones
+// around it (aggro zone, ground sensor, ledge), the missile prefabs of enemies, bosses and the
+// hero, and the few enemies whose controllers move a separate object (bat, medusa, moray) or come
+// from a spawn zone.
+using System;
 using System.Reflection;
 using UnityEngine;
 
@@ -8,6 +10,20 @@ namespace Example
 {
     public static partial class Scene
     {
+        /// An enemy of a room with 15 health, the missile prefabs it fires (named by the
+        /// controller's fields) and what its death step pays: 25 experience and a trophy pickup
+        /// (GetEnquip) that drops from the first kill on.
+        public static T Enemy<T>(Hero h, int enemyID, Vector2 position, params string[] missiles) where T : MonoBehaviour, new()
+        {
+            T c = BuildEnemy<T>(h, enemyID, position, 15);
+            Type t = typeof(T);
+            t.GetField("expForKill").SetValue(c, 25f);
+            t.GetField("percentToDropTrophy").SetValue(c, 100f);
+            t.GetField("trophy").SetValue(c, Prefab("trophy", typeof(BoxCollider2D), typeof(GetEnquip)));
+            foreach (string m in missiles) t.GetField(m).SetValue(c, Missile(m));
+            return c;
+        }
+
         /// A trigger of the enemy's room (its aggro zone, ground sensor or a ledge): a trigger
         /// collider carrying the script, whose enemy field points at the enemy.
         public static T Sensor<T>(GameObject enemy, Vector2 position = default(Vector2)) where T : MonoBehaviour, new()
@@ -21,43 +37,29 @@ namespace Example
             return Fill(s);
         }
 
-        /// The hero walks into a trigger zone.
-        public static void Enter(Hero h, Component zone) { Engine.Touch(zone.GetComponent<Collider2D>(), h.body); }
-
-        /// The floor under a ground sensor: a solid collider tagged Ground, touching it.
-        public static Collider2D Ground(Component sensor)
+        /// A missile prefab: a flying Arrow with its body and trigger, tagged as the game's missiles
+        /// are (EnemyMissile, or Missle for the hero's), of the damage type given, with the extra
+        /// components given.
+        public static Arrow Missile(string name, string tag, Arrow.DamageType damageType, float damagePercent, float speed, params Type[] more)
         {
-            BoxCollider2D c = Solid("Ground");
-            c.isTrigger = false;
-            Engine.Touch(sensor.GetComponent<Collider2D>(), c);
-            return c;
+            GameObject g = Prefab(name, typeof(Rigidbody2D), typeof(BoxCollider2D), typeof(Arrow));
+            foreach (Type t in more) Add(g, t);
+            g.tag = tag;
+            Arrow a = g.GetComponent<Arrow>();
+            a.damageType = damageType; a.damagePercent = damagePercent; a.speed = speed;
+            return Fill(a, "Pelrinix", "ExplosiveEffect", "DestroyEffect");
         }
 
-        /// A missile prefab as the enemies and bosses shoot: a flying Arrow with its body and
-        /// trigger (tag EnemyMissile), and the extra components given.
-        public static GameObject Missile(string name, params System.Type[] more)
+        /// An enemy's or a boss's missile prefab, its damage set by who fires it.
+        public static GameObject Missile(string name, params Type[] more)
         {
-            GameObject m = Prefab(name, typeof(Rigidbody2D), typeof(BoxCollider2D), typeof(Arrow));
-            foreach (System.Type t in more) Add(m, t);
-            m.tag = "EnemyMissile";
-            return m;
-        }
-
-        /// What the death step pays: experience, and a trophy pickup (GetEnquip) that may drop once
-        /// the kills reach needKills, at the chance given.
-        public static void Rewards(MonoBehaviour cont, float exp, int needKills = 0, float percent = 100)
-        {
-            System.Type t = cont.GetType();
-            t.GetField("expForKill").SetValue(cont, exp);
-            t.GetField("needKillsToTrophy").SetValue(cont, needKills);
-            t.GetField("percentToDropTrophy").SetValue(cont, percent);
-            t.GetField("trophy").SetValue(cont, Prefab("trophy", typeof(BoxCollider2D), typeof(GetEnquip)));
+            return Missile(name, "EnemyMissile", Arrow.DamageType.col, 0, 0, more).gameObject;
         }
 
         /// A bat: the bat and the object it flies after (movingObj) start at the same place.
         public static Bat BuildBat(Hero h, int enemyID, Vector2 position)
         {
-            Bat bat = BuildEnemy<Bat>(h, enemyID, position);
+            Bat bat = Enemy<Bat>(h, enemyID, position);
             bat.bat = bat.gameObject;
             bat.movingObj.transform.position = position;
             bat.speed = 10;
@@ -67,12 +69,11 @@ namespace Example
         /// A medusa moving itself between five waypoints, the first one current.
         public static medusaCont BuildMedusa(Hero h, Vector2 position, params Vector2[] points)
         {
-            medusaCont m = BuildEnemy<medusaCont>(h, 17, position);
+            medusaCont m = Enemy<medusaCont>(h, 17, position, "star");
             m.moveObject = m.transform;
             GameObject[] p = { m.point_1, m.point_2, m.point_3, m.point_4, m.point_5 };
             for (int i = 0; i < p.Length; i++) p[i].transform.position = points[i];
             m.currentPoint = m.point_1;
-            m.star = Missile("star");
             m.Speed = 10;
             return m;
         }
@@ -80,9 +81,8 @@ namespace Example
         /// A moray swimming itself after the hero, turning its look object too.
         public static morayCont BuildMoray(Hero h, Vector2 position)
         {
-            morayCont m = BuildEnemy<morayCont>(h, 19, position);
+            morayCont m = Enemy<morayCont>(h, 19, position, "missile");
             m.moveObject = m.transform;
-            m.missile = Missile("morayMissile");
             m.moveObjSpeed = 10; m.moveObjSpeedRotation = 5; m.missileCycleSpawn = 1;
             return m;
         }
@@ -91,9 +91,8 @@ namespace Example
         /// mother dragon that comes after ten kills.
         public static enemySpawnZone BuildSpawnZone(Hero h, int enemyID)
         {
-            MovingEnemy e = BuildEnemy<MovingEnemy>(h, enemyID, Vector2.zero);
+            MovingEnemy e = Enemy<MovingEnemy>(h, enemyID, Vector2.zero);
             e.speed = 5;
-            Rewards(e, 3);
             Engine.Prefab(e.gameObject);
             enemySpawnZone z = Sensor<enemySpawnZone>(null);
             z.enemy = e.gameObject;

@@ -1,6 +1,6 @@
 // The hero's own jobs: the parts of a location the hero moves through and is hurt by (ground,
-// water, walls, a low passage, spikes, barriers, enemy missiles), his hurt box, steps and the fly
-// book, built as a location's scene holds them.
+// water, walls, a low passage, spikes, barriers, enemy missiles), his hurt box and steps, built as
+// a location's scene holds them.
 using UnityEngine;
 
 namespace Example
@@ -16,13 +16,12 @@ namespace Example
             return g.AddComponent<BoxCollider2D>();
         }
 
-        /// Puts the hero on the ground: a "Ground" collider touches his ground sensor; from the next
-        /// frame on, OnGround is true until Engine.Part(h.groundCheck, ground).
-        public static BoxCollider2D PutOnGround(Hero h)
+        /// The floor under a ground sensor (the hero's groundCheck, an enemy's sensor): a collider
+        /// tagged Ground that touches it until Engine.Part(sensor, ground).
+        public static BoxCollider2D Ground(Component sensor)
         {
-            BoxCollider2D ground = Solid("Ground", new Vector2(h.go.transform.position.x, h.go.transform.position.y - 1));
-            Engine.Touch(h.groundCheck, ground);
-            Engine.Frame();
+            BoxCollider2D ground = Solid("Ground", sensor.transform.position - new Vector3(0, 1, 0));
+            Engine.Touch(sensor.GetComponent<Collider2D>(), ground);
             return ground;
         }
 
@@ -36,19 +35,13 @@ namespace Example
             return g.AddComponent<BoxCollider2D>();
         }
 
-        /// An enemy's missile in flight (tag EnemyMissile), as an enemy spawns it.
+        /// An enemy's missile in flight at the hero, as an enemy spawns it from its prefab.
         public static Arrow EnemyMissile(Hero h, Vector2 position, float damagePercent)
         {
-            var g = new GameObject("EnemyMissile");
-            g.tag = "EnemyMissile";
-            g.transform.position = position;
-            g.AddComponent<BoxCollider2D>();
-            var a = g.AddComponent<Arrow>();
+            Arrow a = Missile("EnemyMissile", "EnemyMissile", Arrow.DamageType.col, damagePercent, 0);
             a.Pelrinix = h.go;
-            a.damagePercent = damagePercent;
             a.textXPosition = 15; a.textYPosition = 10;
-            a.damageSound = new AudioClip { name = "missileDamage" };
-            return a;
+            return Object.Instantiate(a, position, Quaternion.identity);
         }
 
         /// A hazard that hurts through its ObjectDestroyed (spikes: LifeTime is the damage; barrier).
@@ -72,21 +65,6 @@ namespace Example
             s.numberOfSounds = 3;
             Fill(g.AddComponent<steps>()).Pelrinix = h.go;
             return g;
-        }
-
-        /// The fly book in the inventory, taken in hand with its equip button.
-        public static Enquipment FlyBook(Hero h)
-        {
-            GameObject g = Blank("FlyBook");
-            var e = g.AddComponent<Enquipment>();
-            e.Pelrinix = h.go;
-            e.enquipName = "FlyBook";
-            e.enquipNubmer = 7;
-            e.slotName = "AdditionalWeapon";
-            e.weaponType = Enquipment.WeaponType.flyBook;
-            Fill(e, "Object_1", "Object_2", "Object_3", "Object_4", "Object_5", "Object_6", "attackImage", "punchImage", "ManaForMagicAttack", "magic");
-            e.EnquipButton.onClick.AddListener(e.enquip);
-            return e;
         }
     }
 }

@@ -1,7 +1,7 @@
 // The items area's scene parts: pickups in the world, breakable decoration, the hero menu's gear
 // and item entries (Enquipment, itemScript) with their buttons, the shop, forge and alchemy
 // entries (ShopScript, ForgeItem, EnquipDescrip), the pages that refresh them (updEquipments) and
-// a save point that holds them. UI is blank placeholders wired as the scene wires it.
+// the menu's spare entries. UI is blank placeholders wired as the scene wires it.
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
@@ -10,27 +10,13 @@ namespace Example
 {
     public static partial class Scene
     {
-        static GameObject itemsSpares;
-        static readonly Dictionary<string, Text> slotTexts = new Dictionary<string, Text>();
-
         /// The menu's unused entries: an inactive holder, so they never start on their own.
-        static Transform ItemsSpares()
-        {
-            if (itemsSpares == null) { itemsSpares = new GameObject("SpareEntries"); itemsSpares.SetActive(false); slotTexts.Clear(); }
-            return itemsSpares.transform;
-        }
-
-        static GameObject ItemsHidden(string name, Transform parent = null)
-        {
-            GameObject g = Blank(name, parent);
-            g.SetActive(false);
-            return g;
-        }
+        static GameObject spares;
+        static readonly Dictionary<string, Text> slotTexts = new Dictionary<string, Text>();
 
         /// The slot's name in the hero's gear page, one for each slot, shared by the gear of that slot.
         static Text SlotText(string slot)
         {
-            ItemsSpares();
             if (!slotTexts.TryGetValue(slot, out Text t))
             {
                 t = Blank(slot + "SlotName").GetComponent<Text>();
@@ -53,31 +39,31 @@ namespace Example
             e.NameInSlotENG = name; e.NameInSlotRU = name;
             e.ButtonInEnquipment = g.GetComponent<Button>();
             e.ButtonInEnquipment.interactable = false;
-            e.Icon = ItemsHidden(name + "Icon", g.transform).GetComponent<Image>();
+            e.Icon = Hidden(name + "Icon", g.transform).GetComponent<Image>();
             e.LockIcon = Blank(name + "Lock", g.transform).GetComponent<Image>();
-            e.TextOfNumber = ItemsHidden(name + "Number", g.transform).GetComponent<Text>();
+            e.TextOfNumber = Hidden(name + "Number", g.transform).GetComponent<Text>();
             e.SlotName = SlotText(slot);
             e.EnquipButton = Blank(name + "Equip", g.transform).GetComponent<Button>();
             e.EnquipButton.interactable = false;
             e.EnquipButton.onClick.AddListener(e.enquip);
-            e.UnEnquipButton = ItemsHidden(name + "Unequip", g.transform).GetComponent<Button>();
+            e.UnEnquipButton = Hidden(name + "Unequip", g.transform).GetComponent<Button>();
             e.UnEnquipButton.onClick.AddListener(e.UnEnquip);
             if (type != Enquipment.WeaponType.none)
             {
                 e.Object_1 = new GameObject(name + "InHand");
                 e.Object_1.transform.SetParent(h.go.transform, false);
                 e.Object_1.SetActive(false);
-                e.attackImage = ItemsHidden(name + "AttackImage").GetComponent<Image>();
+                e.attackImage = Hidden(name + "AttackImage").GetComponent<Image>();
                 e.punchImage = h.stats.AttackImage;
-                e.ManaForMagicAttack = ItemsHidden(name + "ManaForMagic");
-                e.magic = ItemsHidden(name + "Magic");
+                e.ManaForMagicAttack = Hidden(name + "ManaForMagic");
+                e.magic = Hidden(name + "Magic");
             }
             return e;
         }
 
         /// An item entry of the hero's menu; its Use button calls useItem. A teleport item saves
         /// at the point given and closes the hero's menu.
-        public static itemScript Item(Hero h, string name, itemScript.ItemType type, Transform parent = null)
+        public static itemScript Item(Hero h, string name, itemScript.ItemType type = itemScript.ItemType.Unused, Transform parent = null)
         {
             GameObject g = Blank(name, parent);
             var i = g.AddComponent<itemScript>();
@@ -85,66 +71,61 @@ namespace Example
             i.itemName = name; i.itemType = type;
             i.ButtonInEnquipment = g.GetComponent<Button>();
             i.ButtonInEnquipment.interactable = false;
-            i.Icon = ItemsHidden(name + "Icon", g.transform).GetComponent<Image>();
+            i.Icon = Hidden(name + "Icon", g.transform).GetComponent<Image>();
             i.LockIcon = Blank(name + "Lock", g.transform).GetComponent<Image>();
-            i.TextOfNumber = ItemsHidden(name + "Number", g.transform).GetComponent<Text>();
+            i.TextOfNumber = Hidden(name + "Number", g.transform).GetComponent<Text>();
             i.UseButton = Blank(name + "Use", g.transform).GetComponent<Button>();
             i.UseButton.interactable = false;
             i.UseButton.onClick.AddListener(i.useItem);
-            i.buffTextStatus = Blank(name + "BuffText", g.transform).GetComponent<Text>();
+            i.buffTextStatus = h.stats.buffTextStatus;
             i.buffTextENG = i.buffTextRU = name;
             i.potionUse = new AudioClip { name = "potionUse" };
             i.PelrinixMenu = Blank("PelrinixMenu");
-            i.telepObj = ItemsHidden("telepObj", h.go.transform);
+            i.telepObj = Hidden("telepObj", h.go.transform);
             i.loadScreen = h.ctl.loadscreen;
             return i;
         }
 
-        /// A save point holding the scene's gear, items and pickups; the menu's other entries are
-        /// spares. Its message's OK button lets game time run on.
-        public static SavePoint SavePointWith(Hero h, int pointNumber, int sceneNumber, IList<Component> gear, IList<Component> items, params GameObject[] pickups)
+        /// A page of the hero's menu, size places long: the entries given first, then spare entries
+        /// of the kind ("gear", "book", "familiar", "items", "shop", "forge" or "alch").
+        static GameObject[] Shelf(Hero h, string kind, int size, params Component[] entries)
         {
-            var g = new GameObject("SavePoint" + pointNumber);
-            g.AddComponent<BoxCollider2D>().isTrigger = true;
-            var sp = g.AddComponent<SavePoint>();
-            sp.Pelrinix = h.go;
-            sp.pointNumber = pointNumber; sp.sceneNumber = sceneNumber;
-            sp.loadPosition = new GameObject("loadPosition").transform;
-            sp.camPos = new GameObject("camPos").transform;
-            sp.SaveMessage = ItemsHidden("SaveMessage");
-            sp.SaveMessage.GetComponent<Button>().onClick.AddListener(() => h.ctl.time(1));
-            var quests = new GameObject("Quests");
-            quests.transform.SetParent(ItemsSpares(), false);
-            sp.quests = Fill(quests.AddComponent<Quests>()).gameObject;
-            sp.enquipmnets = new GameObject[80];
-            for (int k = 0; k < 80; k++)
-                sp.enquipmnets[k] = k < gear.Count ? gear[k].gameObject : Gear(h, "spareGear" + k, 1000 + k, "Spare", Enquipment.WeaponType.none, parent: ItemsSpares()).gameObject;
-            sp.item = new GameObject[49];
-            for (int k = 0; k < 49; k++)
-                sp.item[k] = k < items.Count ? items[k].gameObject : Item(h, "spareItem" + k, itemScript.ItemType.Unused, ItemsSpares()).gameObject;
-            sp.books = new GameObject[8];
-            for (int k = 0; k < 8; k++)
-            {
-                sp.books[k] = Gear(h, "spareBook" + k, 2000 + k, "Book", Enquipment.WeaponType.none, parent: ItemsSpares()).gameObject;
-                sp.books[k].AddComponent<book>();
-            }
-            sp.familiars = new GameObject[4];
-            for (int k = 0; k < 4; k++)
-            {
-                sp.familiars[k] = Gear(h, "spareFamiliar" + k, 3000 + k, "Familiar", Enquipment.WeaponType.none, parent: ItemsSpares()).gameObject;
-                sp.familiars[k].AddComponent<Familiar>();
-            }
-            for (int k = 0; k < pickups.Length; k++)
-                typeof(SavePoint).GetField("item_" + (k + 1)).SetValue(sp, pickups[k]);
-            return sp;
+            var all = new GameObject[size];
+            for (int k = 0; k < size; k++)
+                all[k] = k < entries.Length ? entries[k].gameObject : Spare(h, kind, k);
+            return all;
         }
 
-        /// Gold lying in a room.
-        public static GetGold GoldPickup(int amount, Vector2 position)
+        static GameObject Spare(Hero h, string kind, int k)
+        {
+            if (kind == "gear" || kind == "book" || kind == "familiar")
+            {
+                GameObject g = Gear(h, "spare" + kind + k, 1000 + k, "Spare", Enquipment.WeaponType.none, parent: spares.transform).gameObject;
+                if (kind == "book") g.AddComponent<book>();
+                if (kind == "familiar") g.AddComponent<Familiar>();
+                return g;
+            }
+            if (kind == "forge" || kind == "alch")
+            {
+                var f = new GameObject("spareForge" + k);
+                f.transform.SetParent(spares.transform, false);
+                f.AddComponent<ForgeItem>();
+                return f;
+            }
+            itemScript spare = Item(h, "spareItem" + k, itemScript.ItemType.Unused, spares.transform);
+            if (kind == "items") return spare.gameObject;
+            GameObject shop = ShopEntry(h, spare, 1, out Button unused).gameObject;
+            shop.transform.SetParent(spares.transform, false);
+            return shop;
+        }
+
+        /// Gold lying in a room; with a plot name it is a story object: once taken it stays taken.
+        public static GetGold GoldPickup(int amount, Vector2 position, string plotName = null)
         {
             var g = new GameObject("gold");
             g.transform.position = position;
-            g.AddComponent<CircleCollider2D>().isTrigger = true;
+            g.AddComponent<CircleCollider2D>();
+            if (plotName != null) g.AddComponent<plotsObjects>().plotName = plotName;
             var gold = g.AddComponent<GetGold>();
             gold.getGold = amount; gold.sizeENG = gold.sizeRUS = 200;
             return gold;
@@ -155,7 +136,7 @@ namespace Example
         {
             var g = new GameObject("heart");
             g.transform.position = position;
-            g.AddComponent<CircleCollider2D>().isTrigger = true;
+            g.AddComponent<CircleCollider2D>();
             return g.AddComponent<GetHeart>();
         }
 
@@ -164,7 +145,7 @@ namespace Example
         {
             var g = new GameObject("pickup" + itemID);
             g.transform.position = position;
-            g.AddComponent<CircleCollider2D>().isTrigger = true;
+            g.AddComponent<CircleCollider2D>();
             var p = g.AddComponent<GetEnquip>();
             p.itemScript = entry.gameObject; p.itemID = itemID; p.enquip = entry is Enquipment;
             p.nameENG = p.nameRUS = entry.name; p.sizeENG = p.sizeRUS = 300;
@@ -178,7 +159,7 @@ namespace Example
             var g = new GameObject("pot");
             g.tag = "Decor";
             g.transform.position = position;
-            g.AddComponent<BoxCollider2D>().isTrigger = true;
+            g.AddComponent<BoxCollider2D>();
             var d = g.AddComponent<decorDestr>();
             d.Pelrinix = h.go;
             d.destrEffect = Prefab("potDestrEffect");
@@ -203,12 +184,12 @@ namespace Example
         /// and holds the Buy and Sell buttons.
         public static ShopScript ShopEntry(Hero h, Component entry, int price, out Button listButton)
         {
-            GameObject panel = ItemsHidden("shop_" + entry.name);
+            GameObject panel = Hidden("shop_" + entry.name);
             var s = panel.AddComponent<ShopScript>();
             s.Equip = entry is Enquipment;
             s.price = price;
             s.ItemScript = entry.gameObject;
-            s.currentGold = ItemsHidden("currentGold", panel.transform).GetComponent<Text>();
+            s.currentGold = Hidden("currentGold", panel.transform).GetComponent<Text>();
             s.number = Blank("shopNumber", panel.transform).GetComponent<Text>();
             s.BuyButton = Blank("Buy", panel.transform).GetComponent<Button>();
             s.buyText = s.BuyButton.GetComponent<Text>();
@@ -227,7 +208,7 @@ namespace Example
         /// button and holds the Create button; the materials are item entries.
         public static ForgeItem ForgeEntry(Hero h, Component entry, float exp, bool alchemy, out Button listButton, params (itemScript material, int need)[] materials)
         {
-            GameObject panel = ItemsHidden((alchemy ? "alch_" : "forge_") + entry.name);
+            GameObject panel = Hidden((alchemy ? "alch_" : "forge_") + entry.name);
             var f = panel.AddComponent<ForgeItem>();
             f.Equip = entry is Enquipment;
             f.ItemScript = entry.gameObject;
@@ -260,20 +241,7 @@ namespace Example
             var g = new GameObject("page_" + kind);
             var u = g.AddComponent<updEquipments>();
             u.equip = kind == "gear";
-            u.items = new GameObject[size];
-            for (int k = 0; k < size; k++)
-            {
-                if (k < entries.Length) { u.items[k] = entries[k].gameObject; continue; }
-                if (kind == "gear") u.items[k] = Gear(h, "spareGear" + k, 1000 + k, "Spare", Enquipment.WeaponType.none, parent: ItemsSpares()).gameObject;
-                else if (kind == "forge" || kind == "alch") { u.items[k] = new GameObject("spareForge" + k); u.items[k].transform.SetParent(ItemsSpares(), false); u.items[k].AddComponent<ForgeItem>(); }
-                else
-                {
-                    itemScript spare = Item(h, "spareItem" + k, itemScript.ItemType.Unused, ItemsSpares());
-                    if (kind == "items") { u.items[k] = spare.gameObject; continue; }
-                    u.items[k] = ShopEntry(h, spare, 1, out Button unused).gameObject;
-                    u.items[k].transform.SetParent(ItemsSpares(), false);
-                }
-            }
+            u.items = Shelf(h, kind, size, entries);
             openButton = Blank("open_" + kind).GetComponent<Button>();
             if (kind == "gear" || kind == "items") openButton.onClick.AddListener(u.upd);
             if (kind == "shop") { openButton.onClick.AddListener(u.shop_1_upd); openButton.onClick.AddListener(u.shop_3_upd); }

@@ -29,30 +29,20 @@ namespace Example
         {
             var m = new Magic();
             PelrinixMagic pm = h.magic;
-            PutOnGround(h);
+            Ground(h.groundCheck);
             h.stats.maxMana = h.stats.mana = 300;
 
-            m.staff = new GameObject("Staff");
-            Enquipment staff = m.staff.AddComponent<Enquipment>();
-            staff.Pelrinix = h.go;
-            staff.enquipName = "staff"; staff.slotName = "MainWeapon"; staff.enquipNubmer = 1;
-            staff.weaponType = Enquipment.WeaponType.Staff;
-            staff.Object_1 = new GameObject("StaffInHand");
-            staff.Object_1.transform.SetParent(h.go.transform, false);
+            Enquipment staff = Gear(h, "staff", 1, "MainWeapon", Enquipment.WeaponType.Staff);
+            staff.Object_1.SetActive(true);
             staff.Enquip = true;
-            Fill(staff);
-            h.stats.MainWeapon = m.staff;
+            m.staff = h.stats.MainWeapon = staff.gameObject;
 
             for (int n = 1; n <= 7; n++)
             {
-                var g = new GameObject(bookObjects[n]);
-                Enquipment e = g.AddComponent<Enquipment>();
-                e.Pelrinix = h.go;
-                e.enquipName = "book_" + n; e.slotName = "AdditionalWeapon"; e.enquipNubmer = 8 + n;
-                e.weaponType = Enquipment.WeaponType.book;
+                Enquipment e = Gear(h, "book_" + n, 8 + n, "AdditionalWeapon", Enquipment.WeaponType.book);
                 e.isOpen = true;
                 e.Enquip = n == equipped;
-                Fill(e);
+                GameObject g = e.gameObject;
                 book b = g.AddComponent<book>();
                 b.level = 1;
                 b.Skill_1_Damage_LVL_2 = 1.0f; b.Skill_1_Damage_LVL_3 = 1.2f; b.Skill_1_Damage_LVL_4 = 1.4f; b.Skill_1_Damage_LVL_5 = 1.6f;
@@ -79,7 +69,7 @@ namespace Example
             MagicBalls balls = h.go.AddComponent<MagicBalls>();
             balls.ballSpawn = new GameObject("ballSpawn").transform;
             balls.ballSpawn.SetParent(h.go.transform, false);
-            balls.IceBall = Spell("IceBall", 2);
+            balls.IceBall = Missile("IceBall", "Missle", bookTypes[2], 0, 0).gameObject;
 
             // Cooldown pictures and the spells that live on the hero start hidden.
             foreach (var f in typeof(PelrinixMagic).GetFields())
@@ -87,8 +77,8 @@ namespace Example
             foreach (GameObject g in new[] { pm.FireShield_lvl_3, pm.FireShield_lvl_4, pm.FireShield_lvl_5, pm.WindSkill_2_Tornado, pm.LightSkill_3_Sun })
                 g.SetActive(false);
 
-            pm.FireSkill_1_Fireball = Spell("FireBall", 0);
-            pm.FireSkill_3_Fireball = Spell("FireRain", 1);
+            pm.FireSkill_1_Fireball = Missile("FireBall", "Missle", bookTypes[0], 0, 0).gameObject;
+            pm.FireSkill_3_Fireball = Missile("FireRain", "Missle", bookTypes[1], 0, 0).gameObject;
 
             pm.IceHammer = new GameObject("IceHammer");
             pm.IceHammer.tag = "Weapon";
@@ -98,47 +88,36 @@ namespace Example
             hammer.hero = h.go; hammer.IceHammer = true;
             pm.IceHammer.SetActive(false);
             pm.IceHammerDestroy = Prefab("IceHammerDestroy");
-            pm.IceSkill_3_Thorn = Spell("IceThorn", 2);
+            pm.IceSkill_3_Thorn = Missile("IceThorn", "Missle", bookTypes[2], 0, 0).gameObject;
             pm.IceSkill_3_Spawns = new Transform[12];
             for (int i = 0; i < 12; i++) { pm.IceSkill_3_Spawns[i] = new GameObject("thornSpawn_" + i).transform; pm.IceSkill_3_Spawns[i].SetParent(h.go.transform, false); }
 
-            pm.LightningSkill_1_Lightning = Spell("Lightning", 3);
-            pm.LightningSkill_2_Lightning = Spell("ChainLightning", 3);
-            pm.LightningSkill_3 = Spell("BallLightning", 3);
+            pm.LightningSkill_1_Lightning = Missile("Lightning", "Missle", bookTypes[3], 0, 0).gameObject;
+            pm.LightningSkill_2_Lightning = Missile("ChainLightning", "Missle", bookTypes[3], 0, 0).gameObject;
+            pm.LightningSkill_3 = Missile("BallLightning", "Missle", bookTypes[3], 0, 0).gameObject;
             pm.LightningSkill_3 = UnityEngine.Object.Instantiate(pm.LightningSkill_3, h.go.transform);
             pm.LightningSkill_3.SetActive(false);
 
-            pm.WindSkill_Boomerang = Spell("WindBoomerang", 4, typeof(SoundCycle));
-            pm.Windkill_WindBlade = Spell("WindBlade", 4);
-            pm.WindSkill_3_Tornado = Spell("Tornado", 4);
+            pm.WindSkill_Boomerang = Missile("WindBoomerang", "Missle", bookTypes[4], 0, 0, typeof(SoundCycle)).gameObject;
+            pm.Windkill_WindBlade = Missile("WindBlade", "Missle", bookTypes[4], 0, 0).gameObject;
+            pm.WindSkill_3_Tornado = Missile("Tornado", "Missle", bookTypes[4], 0, 0).gameObject;
 
-            pm.Boulder = Spell("Boulder", 0, typeof(Rigidbody2D));
-            pm.StoneSpikes = Spell("StoneSpikes", 5);
-            pm.StoneFists = Spell("StoneFist", 5, typeof(SoundCycle));
+            pm.Boulder = Missile("Boulder", "Missle", bookTypes[0], 0, 0).gameObject;
+            pm.StoneSpikes = Missile("StoneSpikes", "Missle", bookTypes[5], 0, 0).gameObject;
+            pm.StoneFists = Missile("StoneFist", "Missle", bookTypes[5], 0, 0, typeof(SoundCycle)).gameObject;
 
-            pm.LightSkill_1_Ray = Spell("LightRay", 6);
-            pm.LightSkill_2_HealingLight = Spell("HealingLight", 6, typeof(ExplosiveDamage));
-            pm.LightSkill_3_Lightball = Spell("LightBall", 6);
+            pm.LightSkill_1_Ray = Missile("LightRay", "Missle", bookTypes[6], 0, 0).gameObject;
+            pm.LightSkill_2_HealingLight = Missile("HealingLight", "Missle", bookTypes[6], 0, 0, typeof(ExplosiveDamage)).gameObject;
+            pm.LightSkill_3_Lightball = Missile("LightBall", "Missle", bookTypes[6], 0, 0).gameObject;
 
             pm.DarkSkill_1_Balls = Prefab("DarkBalls", typeof(linkToSpheres), typeof(SoundCycle));
             linkToSpheres link = pm.DarkSkill_1_Balls.GetComponent<linkToSpheres>();
             link.sphere_1 = Sphere(pm.DarkSkill_1_Balls, 1);
             link.sphere_2 = Sphere(pm.DarkSkill_1_Balls, 2);
             link.sphere_3 = Sphere(pm.DarkSkill_1_Balls, 3);
-            pm.DarkSkill_2_Sphere = Spell("DarkSphere", 7, typeof(SoundCycle));
-            pm.DarkSkill_3_Balls = Spell("DarkRain", 7);
+            pm.DarkSkill_2_Sphere = Missile("DarkSphere", "Missle", bookTypes[7], 0, 0, typeof(SoundCycle)).gameObject;
+            pm.DarkSkill_3_Balls = Missile("DarkRain", "Missle", bookTypes[7], 0, 0).gameObject;
             return m;
-        }
-
-        /// A spell's prefab: a missile (Arrow with the book's damage type, tag Missle) with its
-        /// trigger collider and the extra components given.
-        public static GameObject Spell(string name, int bookNumber, params Type[] more)
-        {
-            GameObject g = Prefab(name, typeof(BoxCollider2D), typeof(Arrow));
-            foreach (Type t in more) Add(g, t);
-            g.tag = "Missle";
-            g.GetComponent<Arrow>().damageType = bookTypes[bookNumber];
-            return g;
         }
 
         static GameObject Sphere(GameObject balls, int i)

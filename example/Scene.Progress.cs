@@ -1,25 +1,14 @@
 // The Progress area's scene code: a save point with everything its save reads (the gear, books,
 // familiars and items of the hero's menu, the quest journal), a room's objects and background,
-// map zones with their pieces, location exits and entrances, rooms, story pickups and a knight
-// whose bestiary entry is kept. Art and UI are blank placeholders.
-using System;
+// map zones with their pieces, location exits and entrances, rooms and a knight whose bestiary
+// entry is kept. Art and UI are blank placeholders.
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
 namespace Example
 {
-    /// A save point and the parts of the scene its save reads.
-    public class SaveSpot
-    {
-        public SavePoint point;
-        public Quests quests;
-        public Enquipment sword;
-        public itemScript potion;
-        public GameObject shelf, room;
-        public Button messageButton;
-    }
-
     /// A location's map: two pieces, the whole map's percent, the same in the pause menu and the
     /// zones that reveal each piece.
     public class MapParts
@@ -32,75 +21,34 @@ namespace Example
     public static partial class Scene
     {
         /// A save point at `at`, numbered pointNumber in scene sceneNumber, with its room template,
-        /// background, save message and what save() goes through: the hero's menu (a sword and a
-        /// heal potion on show, the rest of the 80 gear, 8 books, 4 familiars and 49 items on a
-        /// closed menu page) and the quest journal.
-        public static SaveSpot BuildSavePoint(Hero h, int pointNumber, int sceneNumber, Vector2 at, GameObject on = null)
+        /// background, save message (its button lets time run on) and what save() goes through: the
+        /// quest journal and the hero's menu, whose 80 gear, 8 books, 4 familiars and 49 items hold
+        /// the entries given first (each in its own list, in order) and spares on a closed page.
+        public static SavePoint BuildSavePoint(Hero h, int pointNumber, int sceneNumber, Vector2 at, params Component[] entries)
         {
-            var s = new SaveSpot();
-            GameObject g = on ?? new GameObject("SavePoint");
+            var g = new GameObject("SavePoint" + pointNumber);
             g.transform.position = at;
-            if (g.GetComponent<BoxCollider2D>() == null) g.AddComponent<BoxCollider2D>().isTrigger = true;
-            s.point = g.AddComponent<SavePoint>();
-            s.point.Pelrinix = h.go;
-            s.point.pointNumber = pointNumber;
-            s.point.sceneNumber = sceneNumber;
-            s.point.loadPosition = new GameObject("loadPosition").transform;
-            s.point.loadPosition.position = at;
-            s.point.camPos = new GameObject("camPos").transform;
-            s.point.camPos.position = new Vector3(at.x, at.y, -10);
-            s.point.camX = s.point.camY = true;
-            s.point.background = Blank("Background");
-            s.point.background.SetActive(false);
-            s.room = new GameObject("RoomObjects");
-            var destroyed = s.room.AddComponent<ObjectDestroyed>();
-            destroyed.destrEffect = new GameObject("destrEffect");
-            destroyed.destrEffect.transform.SetParent(s.room.transform);
-            destroyed.destrEffect.SetActive(false);
-            s.room.SetActive(false);
-            s.point.roomObjects = s.room;
-
-            s.point.SaveMessage = Blank("SaveMessage");
-            s.messageButton = s.point.SaveMessage.GetComponent<Button>();
-            s.messageButton.onClick.AddListener(() => h.ctl.time(1f));
-            s.point.SaveMessage.SetActive(false);
-            s.point.quests = BuildQuests().gameObject;
-
-            s.shelf = new GameObject("MenuPage");
-            s.shelf.SetActive(false);
-            s.sword = Fill(Blank("Sword").AddComponent<Enquipment>(), "Object_1", "Object_2", "Object_3", "Object_4", "Object_5", "Object_6", "attackImage", "punchImage");
-            s.sword.Pelrinix = h.go;
-            s.sword.enquipName = "Sword"; s.sword.enquipNubmer = 1; s.sword.slotName = "MainWeapon";
-            s.sword.weaponType = Enquipment.WeaponType.Stitching;
-            s.sword.damage = 5;
-            s.potion = Fill(Blank("HealPotion").AddComponent<itemScript>());
-            s.potion.Pelrinix = h.go;
-            s.potion.itemName = "HealPotion";
-            s.point.enquipmnets = Shelf<Enquipment>(s.shelf, 80, s.sword.gameObject);
-            s.point.books = Shelf<Enquipment>(s.shelf, 8, null);
-            foreach (GameObject b in s.point.books) b.AddComponent<book>();
-            s.point.familiars = Shelf<Enquipment>(s.shelf, 4, null);
-            foreach (GameObject f in s.point.familiars) f.AddComponent<Familiar>();
-            s.point.item = Shelf<itemScript>(s.shelf, 49, s.potion.gameObject);
+            g.AddComponent<BoxCollider2D>();
+            SavePoint s = g.AddComponent<SavePoint>();
+            s.Pelrinix = h.go;
+            s.pointNumber = pointNumber;
+            s.sceneNumber = sceneNumber;
+            s.loadPosition = new GameObject("loadPosition").transform;
+            s.loadPosition.position = at;
+            s.camPos = new GameObject("camPos").transform;
+            s.camPos.position = new Vector3(at.x, at.y, -10);
+            s.camX = s.camY = true;
+            s.background = Hidden("Background");
+            s.roomObjects = Room("RoomObjects");
+            s.roomObjects.SetActive(false);
+            s.SaveMessage = Hidden("SaveMessage");
+            s.SaveMessage.GetComponent<Button>().onClick.AddListener(() => h.ctl.time(1f));
+            s.quests = BuildQuests().gameObject;
+            s.enquipmnets = Shelf(h, "gear", 80, entries.Where(e => e is Enquipment && e.GetComponent<book>() == null && e.GetComponent<Familiar>() == null).ToArray());
+            s.books = Shelf(h, "book", 8, entries.Where(e => e.GetComponent<book>() != null).ToArray());
+            s.familiars = Shelf(h, "familiar", 4, entries.Where(e => e.GetComponent<Familiar>() != null).ToArray());
+            s.item = Shelf(h, "items", 49, entries.OfType<itemScript>().ToArray());
             return s;
-        }
-
-        /// n menu entries with component T on the closed menu page; `first`, when given, is the
-        /// entry on show and takes index 0. Each entry has its own name and number, as in the menu.
-        static GameObject[] Shelf<T>(GameObject page, int n, GameObject first) where T : Component
-        {
-            var all = new GameObject[n];
-            for (int i = 0; i < n; i++)
-            {
-                if (i == 0 && first != null) { all[0] = first; continue; }
-                var g = new GameObject(typeof(T).Name + "_" + i);
-                g.transform.SetParent(page.transform);
-                Component c = Add(g, typeof(T));
-                if (c is Enquipment e) { e.enquipName = g.name; e.enquipNubmer = 100 + i; e.slotName = "Slot" + i; }
-                if (c is itemScript it) it.itemName = g.name;
-                all[i] = g;
-            }
-            return all;
         }
 
         /// The quest journal: the questmen's and quests' buttons closed, each status text with its
@@ -118,7 +66,7 @@ namespace Example
 
         /// A location's map (names loc_N_...): two pieces of `percent` each, their copies in the
         /// pause menu and a zone for each piece; the save point saves the pieces.
-        public static MapParts BuildMap(Hero h, SaveSpot s, int loc, float percent)
+        public static MapParts BuildMap(Hero h, SavePoint s, int loc, float percent)
         {
             var m = new MapParts();
             m.allMap = MapPart("loc_" + loc + "_allMap", 0, null);
@@ -133,14 +81,14 @@ namespace Example
                 m.pieces[i] = MapPart(name, percent, m.allMap.gameObject).GetComponent<Image>();
                 m.menuPieces[i] = MapPart(name, percent, m.allMapMenu.gameObject).GetComponent<Image>();
                 var zone = new GameObject("MapZone_" + (i + 1));
-                zone.AddComponent<BoxCollider2D>().isTrigger = true;
+                zone.AddComponent<BoxCollider2D>();
                 m.zones[i] = zone.AddComponent<MapSystem>();
                 m.zones[i].mapImage = m.pieces[i];
                 m.zones[i].mapImageMenu = m.menuPieces[i];
                 m.zones[i].playerPos = playerPos;
             }
-            s.point.maps = new[] { m.pieces[0].gameObject, m.pieces[1].gameObject };
-            s.point.numberMaps = 1;
+            s.maps = new[] { m.pieces[0].gameObject, m.pieces[1].gameObject };
+            s.numberMaps = 1;
             return m;
         }
 
@@ -159,13 +107,10 @@ namespace Example
         /// that leads to scene sceneNumber, entrance arrival, and opens the way pathName on the map.
         public static LocatinTrans BuildExit(Hero h, Vector2 at, int arrival, int sceneNumber, string pathName)
         {
-            var g = new GameObject("LocationExit");
-            BuildSavePoint(h, 90, 1, at, g);
-            var t = g.AddComponent<LocatinTrans>();
+            var t = BuildSavePoint(h, 90, 1, at).gameObject.AddComponent<LocatinTrans>();
             t.Control = h.ctl.control;
             t.blackBack = Blank("blackBack");
-            t.loadScreen = Blank("loadScreen");
-            t.loadScreen.SetActive(false);
+            t.loadScreen = Hidden("loadScreen");
             t.pointNumber = arrival;
             t.sceneNumber = sceneNumber;
             t.pathToNextLocName = pathName;
@@ -209,81 +154,17 @@ namespace Example
         {
             var g = new GameObject("RoomPassage");
             g.transform.position = at;
-            g.AddComponent<BoxCollider2D>().isTrigger = true;
+            g.AddComponent<BoxCollider2D>();
             var t = g.AddComponent<transRoom>();
             t.pelrinixPos = new GameObject("pelrinixPos").transform;
             t.pelrinixPos.position = to;
             t.camPos = new GameObject("camPos").transform;
             t.camPos.position = new Vector3(cam.x, cam.y, -10);
-            t.BackgroundOn = Blank("NextBackground");
-            t.BackgroundOn.SetActive(false);
+            t.BackgroundOn = Hidden("NextBackground");
             t.BackgroundOff = backgroundOff;
-            t.nextRoomObjects = new GameObject("NextRoomTemplate");
-            var destroyed = t.nextRoomObjects.AddComponent<ObjectDestroyed>();
-            destroyed.destrEffect = new GameObject("destrEffect");
-            destroyed.destrEffect.transform.SetParent(t.nextRoomObjects.transform);
-            destroyed.destrEffect.SetActive(false);
+            t.nextRoomObjects = Room("NextRoomTemplate");
             t.nextRoomObjects.SetActive(false);
             return t;
-        }
-
-        /// A pickup lying in a room: gear (enquip) or an item for the menu entry `entry`.
-        public static GetEnquip BuildPickup(GameObject entry, string itemID, bool enquip, Vector2 at)
-        {
-            var g = new GameObject("Pickup_" + itemID);
-            g.transform.position = at;
-            g.AddComponent<BoxCollider2D>().isTrigger = true;
-            var p = g.AddComponent<GetEnquip>();
-            p.itemScript = entry;
-            p.itemID = itemID;
-            p.enquip = enquip;
-            p.nameENG = entry.name;
-            return p;
-        }
-
-        /// Gold lying in a room as a story object: once taken it stays taken.
-        public static GetGold BuildStoryGold(Vector2 at, int gold, string plotName)
-        {
-            var g = new GameObject("Gold_" + plotName);
-            g.transform.position = at;
-            g.AddComponent<BoxCollider2D>().isTrigger = true;
-            var p = g.AddComponent<plotsObjects>();
-            p.plotName = plotName;
-            var gg = g.AddComponent<GetGold>();
-            gg.getGold = gold;
-            return gg;
-        }
-
-        /// Mayber, the questman: the trigger where he first speaks (a story object, gone once his
-        /// quest is given) and his talk with the quest's goods: 4 convalist and 4 iron ore, the
-        /// reward potions.
-        public static MayberStart BuildMayber(Hero h, SaveSpot s, out MayberTalk talk)
-        {
-            var g = new GameObject("MayberStart");
-            g.AddComponent<BoxCollider2D>().isTrigger = true;
-            g.AddComponent<plotsObjects>().plotName = "MayberStart";
-            MayberStart start = Fill(g.AddComponent<MayberStart>());
-            start.Pelrinix = h.go;
-            start.questsScript = s.point.quests;
-            talk = Fill(new GameObject("Mayber").AddComponent<MayberTalk>(), "convalistScript", "IronOreScript", "potion_1", "healPotion_3", "ManaPotion_3");
-            talk.Pelrinix = h.go;
-            talk.questScript = s.point.quests;
-            talk.talkButton.onClick.AddListener(talk.talk);
-            talk.convalistScript = Item(h, "Convalist", 4);
-            talk.IronOreScript = Item(h, "IronOre", 4);
-            talk.potion_1 = Item(h, "Potion_1", 0);
-            talk.healPotion_3 = Item(h, "HealPotion_3", 0);
-            talk.ManaPotion_3 = Item(h, "ManaPotion_3", 0);
-            return start;
-        }
-
-        static GameObject Item(Hero h, string name, int number)
-        {
-            itemScript i = Fill(Blank(name).AddComponent<itemScript>());
-            i.Pelrinix = h.go;
-            i.itemName = name;
-            i.number = number;
-            return i.gameObject;
         }
 
         /// A knight whose bestiary entry keeps what the hero learns: the entry's button, the

@@ -1,7 +1,6 @@
-// The story's scene parts as the locations hold them: the quest book, items and gear in the
-// hero's menu, dialogue windows (blank, off until the plot shows them), plot triggers, the
-// prologue, the questmen Tofur, Dylan and Mayber, and a save point on the way to the next location.
-using System;
+// The story's scene parts as the locations hold them: plot triggers, the prologue, the questmen
+// Tofur, Dylan and Mayber with what their quests ask for and give, the archdemon's lair and the
+// tavern scene. Dialogue windows are hidden blanks until the plot shows them.
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -9,14 +8,6 @@ namespace Example
 {
     public static partial class Scene
     {
-        /// A dialogue window or message: blank, hidden until the plot shows it.
-        public static GameObject StoryDialog(string name)
-        {
-            GameObject g = Blank(name);
-            g.SetActive(false);
-            return g;
-        }
-
         /// A trigger zone of the scene at a place.
         public static GameObject StoryTrigger(string name, float x = 0, string plotName = null, bool offIfTrue = true)
         {
@@ -35,45 +26,6 @@ namespace Example
             return p;
         }
 
-        /// The quest book of the hero's menu: buttons and texts, each status text translated.
-        public static Quests StoryQuests()
-        {
-            var q = Fill(new GameObject("QuestsScript").AddComponent<Quests>());
-            foreach (var f in typeof(Quests).GetFields())
-                if (f.FieldType == typeof(Text) && f.Name.EndsWith("StatusText"))
-                    ((Text)f.GetValue(q)).gameObject.AddComponent<EnglishText>().englishText = "In progress";
-            foreach (var f in typeof(Quests).GetFields())
-                if (f.FieldType == typeof(Button)) ((Button)f.GetValue(q)).interactable = false;
-            return q;
-        }
-
-        /// An item of the hero's menu (potions, ingredients, quest things), locked until found.
-        public static itemScript StoryItem(Hero h, string itemName)
-        {
-            var i = new GameObject(itemName).AddComponent<itemScript>();
-            i.Pelrinix = h.go;
-            i.itemName = itemName;
-            i.itemType = itemScript.ItemType.Unused;
-            Fill(i, "savePoint", "loadScreen", "PelrinixMenu", "telepObj");
-            i.ButtonInEnquipment.interactable = false;
-            i.UseButton.interactable = false;
-            return i;
-        }
-
-        /// A piece of gear of the hero's menu, locked until found.
-        public static Enquipment StoryGear(Hero h, string enquipName, string slot, Enquipment.WeaponType type, int enquipNumber)
-        {
-            var e = new GameObject(enquipName).AddComponent<Enquipment>();
-            e.Pelrinix = h.go;
-            e.enquipName = enquipName;
-            e.slotName = slot;
-            e.weaponType = type;
-            e.enquipNubmer = enquipNumber;
-            Fill(e, "attackImage", "punchImage", "ManaForMagicAttack", "magic");
-            e.ButtonInEnquipment.interactable = false;
-            return e;
-        }
-
         /// The prologue of the first location: the hero's stand-ins, Darius, Skallagrim, the
         /// dialogues, the fireballs and ice, the camera's way; the object meets the fireball (tag Finish).
         public static prologue StoryPrologue(Hero h)
@@ -86,7 +38,7 @@ namespace Example
             p.Control = h.ctl.control;
             foreach (string n in new[] { "prologPelrinix", "prologDarius", "startDialogue", "startPelrinixDialogue",
                 "dialogue_Stage_3", "skallagrim_9_5", "dialogueEndStage", "col_1" })
-                typeof(prologue).GetField(n).SetValue(p, StoryDialog(n));
+                typeof(prologue).GetField(n).SetValue(p, Hidden(n));
             p.startCamPos = StoryPlace("startCamPos", 0);
             p.stage_2_Pelrinix_Pos = StoryPlace("stage_2_Pelrinix_Pos", 5);
             p.stage_2_Darius_Pos = StoryPlace("stage_2_Darius_Pos", 4);
@@ -118,39 +70,6 @@ namespace Example
             return t;
         }
 
-        /// A save point as a location holds it, with the menu's gear, books, familiars and items
-        /// that it saves (kept off, as the menu's pages are until opened).
-        public static SavePoint StorySavePoint(Hero h, Quests q, string name)
-        {
-            var menu = new GameObject("StoryMenuPages");
-            menu.SetActive(false);
-            var s = new GameObject(name).AddComponent<SavePoint>();
-            s.Pelrinix = h.go;
-            s.quests = q.gameObject;
-            s.enquipmnets = StoryPages(menu, 80, typeof(Enquipment));
-            s.books = StoryPages(menu, 8, typeof(Enquipment), typeof(book));
-            s.familiars = StoryPages(menu, 4, typeof(Enquipment), typeof(Familiar));
-            s.item = StoryPages(menu, 49, typeof(itemScript));
-            s.maps = new GameObject[0];
-            s.SaveMessage = StoryDialog("SaveMessage");
-            s.loadPosition = StoryPlace("loadPosition", 0);
-            s.camPos = StoryPlace("camPos", 0);
-            s.pointNumber = -1;
-            return s;
-        }
-
-        static GameObject[] StoryPages(GameObject menu, int n, params Type[] parts)
-        {
-            var a = new GameObject[n];
-            for (int i = 0; i < n; i++)
-            {
-                a[i] = new GameObject(parts[parts.Length - 1].Name + "_" + i);
-                a[i].transform.SetParent(menu.transform, false);
-                foreach (Type t in parts) Add(a[i], t);
-            }
-            return a;
-        }
-
         /// Tofur at his place with his talk button and the class gear; the meeting trigger on the way.
         public static TofurTalk StoryTofur(Hero h, Quests q, out TofurStart meeting)
         {
@@ -165,14 +84,14 @@ namespace Example
             t.buttonTalk.interactable = false;
             t.buttonTalk.onClick.AddListener(t.talk);
             foreach (string n in new[] { "dialogWindow", "dialog_1", "quest_1_1_message", "dialog_1_afterQuest_1_1", "dialog_1_skipButton" })
-                typeof(TofurTalk).GetField(n).SetValue(t, StoryDialog(n));
-            t.staff_1 = StoryGear(h, "staff_1", "MainWeapon", Enquipment.WeaponType.Staff, 1).gameObject;
-            t.fireBook = StoryGear(h, "fireBook", "AdditionalWeapon", Enquipment.WeaponType.book, 1).gameObject;
-            t.bow_1 = StoryGear(h, "bow_1", "MainWeapon", Enquipment.WeaponType.Bow, 2).gameObject;
-            t.arrow_1 = StoryGear(h, "arrow_1", "AdditionalWeapon", Enquipment.WeaponType.Arrow, 2).gameObject;
-            t.manaPotion = StoryItem(h, "manaPotion").gameObject;
-            t.healPotion = StoryItem(h, "healPotion").gameObject;
-            t.potion_2 = StoryItem(h, "potion_2").gameObject;
+                typeof(TofurTalk).GetField(n).SetValue(t, Hidden(n));
+            t.staff_1 = Gear(h, "staff_1", 1, "MainWeapon", Enquipment.WeaponType.Staff).gameObject;
+            t.fireBook = Gear(h, "fireBook", 1, "AdditionalWeapon", Enquipment.WeaponType.book).gameObject;
+            t.bow_1 = Gear(h, "bow_1", 2, "MainWeapon", Enquipment.WeaponType.Bow).gameObject;
+            t.arrow_1 = Gear(h, "arrow_1", 2, "AdditionalWeapon", Enquipment.WeaponType.Arrow).gameObject;
+            t.manaPotion = Item(h, "manaPotion").gameObject;
+            t.healPotion = Item(h, "healPotion").gameObject;
+            t.potion_2 = Item(h, "potion_2").gameObject;
             t.questAdd = new AudioClip { name = "questAdd" };
 
             GameObject trig = StoryTrigger("TofurStart", 3, "TofurMet");
@@ -202,21 +121,21 @@ namespace Example
             d.talk.talkButton = Blank("DylanTalkButton").GetComponent<Button>();
             d.talk.talkButton.onClick.AddListener(d.talk.talk);
             foreach (string n in new[] { "dialogWindow_q_1", "dialog_1", "dialogWindow_q_2", "dialog_1_2", "dialogWindow_q_3", "dialog_1_3" })
-                typeof(DylanTalk).GetField(n).SetValue(d.talk, StoryDialog(n));
-            d.talk.flaskLiquid = StoryItem(h, "flaskLiquid").gameObject;
+                typeof(DylanTalk).GetField(n).SetValue(d.talk, Hidden(n));
+            d.talk.flaskLiquid = Item(h, "flaskLiquid").gameObject;
             for (int i = 1; i <= 6; i++)
-                typeof(DylanTalk).GetField("ingr_" + i).SetValue(d.talk, StoryItem(h, "ingr_" + i).gameObject);
-            d.talk.antidemon = StoryItem(h, "antidemon").gameObject;
-            d.talk.superPotion = StoryItem(h, "superPotion").gameObject;
+                typeof(DylanTalk).GetField("ingr_" + i).SetValue(d.talk, Item(h, "ingr_" + i).gameObject);
+            d.talk.antidemon = Item(h, "antidemon").gameObject;
+            d.talk.superPotion = Item(h, "superPotion").gameObject;
             d.talk.archPlot = StoryTrigger("ArchdemonPlot", 40, "archdemonDead", false);
-            d.emptyFlask = StoryItem(h, "emptyFlask");
+            d.emptyFlask = Item(h, "emptyFlask");
 
             GameObject meet = StoryTrigger("DylanStart", -2, "DylanMet");
             d.meeting = meet.AddComponent<DylanStart>();
             d.meeting.Pelrinix = h.go;
             d.meeting.questsScript = q.gameObject;
-            d.meeting.dialogWindow = StoryDialog("DylanDialogWindow");
-            d.meeting.dialog_1 = StoryDialog("DylanDialog_1");
+            d.meeting.dialogWindow = Hidden("DylanDialogWindow");
+            d.meeting.dialog_1 = Hidden("DylanDialog_1");
             d.meeting.emptyFlask = d.emptyFlask.gameObject;
 
             GameObject caps = StoryTrigger("FlaskCapsule", 20, "flaskTaken");
@@ -224,8 +143,8 @@ namespace Example
             d.capsule.QuestScript = q.gameObject;
             d.capsule.EmptyFlask = d.emptyFlask.gameObject;
             d.capsule.flaskCapsule = d.talk.flaskLiquid;
-            d.capsule.shooter = StoryDialog("LabShooter");
-            d.capsule.gate = StoryDialog("LabGate");
+            d.capsule.shooter = Hidden("LabShooter");
+            d.capsule.gate = Hidden("LabGate");
             Fill(d.capsule);
             return d;
         }
@@ -237,7 +156,7 @@ namespace Example
             var a = new GameObject("ArchdemonActive").AddComponent<archdemonActive>();
             a.QuestScript = q.gameObject;
             a.plot = plot;
-            archdemonCont archdemon = Enemy2<archdemonCont>(h, 41, new Vector2(3, 0), "shockwave", "darkball");
+            archdemonCont archdemon = Enemy<archdemonCont>(h, 41, new Vector2(3, 0), "shockwave", "darkball");
             archdemon.archPlot = plot;
             a.archDemon = archdemon.gameObject;
             a.archDemon.SetActive(false);
@@ -257,7 +176,7 @@ namespace Example
             p.camPos = StoryPlace("camPos", 20, 3);
             p.endPelrinixPosition = StoryPlace("endPelrinixPosition", 25);
             foreach (string n in new[] { "giveQ_1_1_Message", "dialog", "Pelrinix_1", "Pelrinix_3" })
-                typeof(dariusDemonPlot).GetField(n).SetValue(p, StoryDialog(n));
+                typeof(dariusDemonPlot).GetField(n).SetValue(p, Hidden(n));
             Fill(p, "thisDialog");
             p.Pelrinix_1.GetComponent<Button>().onClick.AddListener(p.STAGE_2);
             p.Pelrinix_3.GetComponent<Button>().onClick.AddListener(p.EndDialogue);
@@ -268,7 +187,7 @@ namespace Example
         }
 
         /// Mayber with his talk button, the meeting trigger and the items his quests ask for and give.
-        public static MayberTalk StoryMayber(Hero h, Quests q, out MayberStart meeting)
+        public static MayberTalk BuildMayber(Hero h, Quests q, out MayberStart meeting)
         {
             var go = new GameObject("Mayber");
             go.transform.position = new Vector3(5, 0, 0);
@@ -279,20 +198,20 @@ namespace Example
             m.talkButton.onClick.AddListener(m.talk);
             foreach (string n in new[] { "dialogWindow_q_1_1", "dialog_1", "quest_1_2_message", "dialogWindow_q_2_1", "dialog_1_2",
                 "quest_2_2_message", "dialogWindow_q_3_1", "dialog_1_3", "quest_3_2_message" })
-                typeof(MayberTalk).GetField(n).SetValue(m, StoryDialog(n));
-            m.convalistScript = StoryItem(h, "convalist").gameObject;
-            m.IronOreScript = StoryItem(h, "ironOre").gameObject;
-            m.potion_1 = StoryItem(h, "potion_1").gameObject;
-            m.healPotion_3 = StoryItem(h, "healPotion_3").gameObject;
-            m.ManaPotion_3 = StoryItem(h, "manaPotion_3").gameObject;
+                typeof(MayberTalk).GetField(n).SetValue(m, Hidden(n));
+            m.convalistScript = Item(h, "convalist").gameObject;
+            m.IronOreScript = Item(h, "ironOre").gameObject;
+            m.potion_1 = Item(h, "potion_1").gameObject;
+            m.healPotion_3 = Item(h, "healPotion_3").gameObject;
+            m.ManaPotion_3 = Item(h, "manaPotion_3").gameObject;
 
             GameObject trig = StoryTrigger("MayberStart", 3, "MayberMet");
             meeting = trig.AddComponent<MayberStart>();
             meeting.Pelrinix = h.go;
             meeting.questsScript = q.gameObject;
-            meeting.dialogWindow = StoryDialog("MayberDialogWindow");
-            meeting.dialog_1 = StoryDialog("MayberDialog_1");
-            meeting.quest_2_1_message = StoryDialog("quest_2_1_message");
+            meeting.dialogWindow = Hidden("MayberDialogWindow");
+            meeting.dialog_1 = Hidden("MayberDialog_1");
+            meeting.quest_2_1_message = Hidden("quest_2_1_message");
             return m;
         }
     }

@@ -40,6 +40,9 @@ namespace Example
         {
             Engine.Reset();
             placeholders = new GameObject("Placeholders");
+            spares = new GameObject("SpareEntries");
+            spares.SetActive(false);
+            slotTexts.Clear();
         }
 
         /// A blank UI or scene part: it answers for the engine components the code asks of it.
@@ -54,6 +57,26 @@ namespace Example
             g.AddComponent<AudioSource>();
             g.transform.SetParent(parent ?? placeholders.transform, false);
             return g;
+        }
+
+        /// A blank window, message or part that stays hidden until the game shows it.
+        public static GameObject Hidden(string name, Transform parent = null)
+        {
+            GameObject g = Blank(name, parent);
+            g.SetActive(false);
+            return g;
+        }
+
+        /// A room's holder (ObjectDestroyed): what the game spawns in the room goes beside its
+        /// inactive destrEffect, so it goes with the room.
+        public static GameObject Room(string name)
+        {
+            var room = new GameObject(name);
+            var destroyed = room.AddComponent<ObjectDestroyed>();
+            destroyed.destrEffect = new GameObject("destrEffect");
+            destroyed.destrEffect.transform.SetParent(room.transform);
+            destroyed.destrEffect.SetActive(false);
+            return room;
         }
 
         /// A prefab asset with the components given, there to be instantiated.
@@ -155,7 +178,6 @@ namespace Example
             h.go.AddComponent<Animator>();
             h.go.AddComponent<Rigidbody2D>().gravityScale = 5;
             h.body = h.go.AddComponent<BoxCollider2D>();
-            h.body.isTrigger = false;
 
             h.cam = new GameObject("Main Camera");
             h.cam.AddComponent<Animator>();
@@ -163,12 +185,7 @@ namespace Example
             h.cam.transform.position = new Vector3(position.x, position.y, -10);
             h.camFollow = new GameObject("CamFollow");
 
-            h.rooms = new GameObject("NextRoomObjects");
-            var destroyed = h.rooms.AddComponent<ObjectDestroyed>();
-            var spawned = new GameObject("Spawned");
-            destroyed.destrEffect = new GameObject("destrEffect");
-            destroyed.destrEffect.transform.SetParent(spawned.transform);
-            destroyed.destrEffect.SetActive(false);
+            h.rooms = Room("NextRoomObjects");
 
             var statsObj = new GameObject("Statistics");
             h.statistics = Fill(statsObj.AddComponent<Statistics>());

@@ -1,8 +1,10 @@
+using System;
 using System.Linq;
 using Example;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using Random = UnityEngine.Random;
 
 namespace Game.Tests
 {
@@ -15,6 +17,7 @@ namespace Game.Tests
             Assert.True(s.bestiaryButton.interactable);
             Assert.False(h.stats.bossBattle);
             Assert.Equal(h.stats.maxHealth, h.stats.health);
+            Assert.Equal("1", s.killsText.text);
         }
 
         /// The hero as the start builds him (the draws from here on repeatable), with room for a boss's experience without a level-up.
@@ -26,78 +29,108 @@ namespace Game.Tests
             return h;
         }
 
+        /// The hero swings at the boss until its health is gone (or tries run out), letting each
+        /// swing end before the next.
+        static void HitUntilDead(Hero h, GameObject boss)
+        {
+            var s = boss.GetComponent<EnemyStats>();
+            for (int n = 0; s.Health > 0 && n < 60; n++) { Scene.Hit(h, boss); Engine.Run(25); }
+        }
+
+        /// The hero, hurt, strikes the boss down from 100 health: by then it fights at its last
+        /// stage's pace.
+        static EnemyStats StrikeDown(Hero h, dynamic b)
+        {
+            EnemyStats s = ((MonoBehaviour)b).GetComponent<EnemyStats>();
+            h.stats.health = 50;
+            s.Health = 100;
+            HitUntilDead(h, s.gameObject);
+            Assert.Equal((float)b.cd_Min_Stage_4, (float)b.cooldownMinDuration);
+            return s;
+        }
+
+        /// The hero walks into the boss's aggro trigger.
+        static void Enter<TAgr>(Hero h, dynamic b) where TAgr : MonoBehaviour, new()
+        {
+            var trigger = Scene.Sensor<TAgr>(((MonoBehaviour)b).gameObject);
+            Engine.Run(2);
+            Touch(h.body, trigger);
+        }
+
+        /// The clip the boss's music object holds.
+        static AudioClip Music(dynamic b) { return ((GameObject)b.musicObj).GetComponent<AudioSource>().clip; }
+
+        /// The fight the boss's aggro trigger starts, with the boss's music and what the boss shows
+        /// (fighting); meanwhile runs from the seed; the boss struck down pays out once, its plot is
+        /// marked and the location's music is back.
+        static void Fight<TAgr>(Hero h, dynamic b, Func<bool> fighting, int seed, Action meanwhile, float exp) where TAgr : MonoBehaviour, new()
+        {
+            Enter<TAgr>(h, b);
+            Assert.True(b.agr && h.stats.bossBattle && fighting());
+            Assert.Equal((AudioClip)b.bossMusic, Music(b));
+            Random.InitState(seed);
+            meanwhile();
+            EnemyStats s = StrikeDown(h, b);
+            Engine.Run(5);
+            Paid(h, s, exp);
+            Assert.True(((GameObject)b.plot).GetComponent<plotsObjects>().isTrue);
+            Assert.Equal((AudioClip)b.locMusic, Music(b));
+        }
+
+        /// The boss's aggro trigger opens its dialogue and takes control from the hero; the hero's
+        /// reply starts the fight with the boss's music; control comes back once the dialogue closes.
+        static void Talked<TAgr>(Hero h, dynamic b, GameObject reply, int frames) where TAgr : MonoBehaviour, new()
+        {
+            Enter<TAgr>(h, b);
+            Assert.True(((GameObject)b.Dialogue).activeSelf && !h.ctl.ControlOn);
+            Engine.Run(60);
+            Scene.Click(reply.GetComponent<Button>());
+            Assert.True(b.agr && h.stats.bossBattle && !reply.activeSelf);
+            Assert.Equal((AudioClip)b.bossMusic, Music(b));
+            Engine.Run(frames);
+            Assert.True(h.ctl.ControlOn && !((GameObject)b.Dialogue).activeSelf);
+        }
+
         [Fact]
         public void TreantaurFightsFasterAsItWeakensAndPaysOutOnce()
         {
             Hero h = NewHero();
             TreantaurController b = Scene.BuildTreantaur(h, new Vector2(10, 0));
-            var trigger = Scene.Sensor<treantaurAgr>(b.gameObject);
-            Engine.Run(2);
-            Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
-            Assert.True(b.agr && h.stats.bossBattle && b.barObject.activeSelf);
-            Assert.Equal(b.bossMusic, b.musicObj.GetComponent<AudioSource>().clip);
-            Random.InitState(4);
-            Engine.Run(400);
-            h.stats.health = 50;
-            var s = b.GetComponent<EnemyStats>();
-            s.Health = 100;
-            Scene.HitUntilDead(h, b.gameObject);
-            Assert.Equal(b.cd_Min_Stage_4, b.cooldownMinDuration);
-            Engine.Run(5);
-            Paid(h, s, 500);
+            Fight<treantaurAgr>(h, b, () => b.barObject.activeSelf, 4, () => Engine.Run(400), 500);
             Assert.Equal(1, h.kills.TreantaurKills);
-            Assert.Equal("1", s.killsText.text);
-            Assert.True(b.plot.GetComponent<plotsObjects>().isTrue && b.trohpy.activeSelf);
-            Assert.Equal(b.locMusic, b.musicObj.GetComponent<AudioSource>().clip);
+            Assert.True(b.trohpy.activeSelf);
         }
-    
+
         [Fact]
         public void KatsuroFightsFasterAsItWeakensAndPaysOutOnce()
         {
             Hero h = NewHero();
             KatsuroCont b = Scene.BuildKatsuro(h, new Vector2(10, 0));
-            var trigger = Scene.Sensor<KaturoAgr>(b.gameObject);
-            Engine.Run(2);
-            Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
-            Assert.True(b.agr && h.stats.bossBattle && b.colliders.activeSelf);
-            Assert.Equal(b.bossMusic, b.musicObj.GetComponent<AudioSource>().clip);
-            Random.InitState(5);
-            Engine.Run(400);
-            var s = b.GetComponent<EnemyStats>();
-            s.Health = 100;
-            Scene.HitUntilDead(h, b.gameObject);
-            Assert.Equal(b.cd_Min_Stage_4, b.cooldownMinDuration);
-            Engine.Run(5);
-            Paid(h, s, 700);
+            Fight<KaturoAgr>(h, b, () => b.colliders.activeSelf, 5, () => Engine.Run(400), 700);
             Assert.Equal(1, h.kills.katsuro);
-            Assert.Equal("1", s.killsText.text);
-            Assert.True(b.plot.GetComponent<plotsObjects>().isTrue && b.Trophy.activeSelf);
-            Assert.Equal(b.locMusic, b.musicObj.GetComponent<AudioSource>().clip);
+            Assert.True(b.Trophy.activeSelf);
         }
-    
+
         [Fact]
         public void GrokorFightsFasterAsItWeakensAndPaysOutOnce()
         {
             Hero h = NewHero();
             GrokorCont b = Scene.BuildGrokor(h, new Vector2(10, 0));
-            var trigger = Scene.Sensor<GrokorAgr>(b.gameObject);
-            Engine.Run(2);
-            Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
-            Assert.True(b.agr && b.start && h.stats.bossBattle && b.colliders.activeSelf);
-            Assert.Equal(b.bossMusic, b.musicObj.GetComponent<AudioSource>().clip);
-            Random.InitState(7);
-            Engine.Run(500);
+            Fight<GrokorAgr>(h, b, () => b.start && b.colliders.activeSelf, 7, () => Engine.Run(500), 900);
             Assert.False(b.start);
-            var s = b.GetComponent<EnemyStats>();
-            s.Health = 100;
-            Scene.HitUntilDead(h, b.gameObject);
-            Assert.Equal(b.cd_Min_Stage_4, b.cooldownMinDuration);
-            Engine.Run(5);
-            Paid(h, s, 900);
             Assert.Equal(1, h.kills.grokor);
-            Assert.Equal("1", s.killsText.text);
-            Assert.True(b.plot.GetComponent<plotsObjects>().isTrue && !b.wall.activeSelf);
-            Assert.Equal(b.locMusic, b.musicObj.GetComponent<AudioSource>().clip);
+            Assert.False(b.wall.activeSelf);
+        }
+
+        [Fact]
+        public void VarmacFightsFasterAsItWeakensAndPaysOutWithItsOwnKills()
+        {
+            Hero h = NewHero();
+            h.kills.katsuro = 4;
+            varmacCont b = Scene.BuildVarmac(h, new Vector2(10, 0));
+            Fight<VarmacAgr>(h, b, () => b.cooldown && b.colliders.activeSelf, 1, () => Engine.Run(300), 600);
+            Assert.Equal(1, h.kills.varmac);
+            Assert.True(b.colliders_1.GetComponent<Animator>().enabled);
         }
 
         [Fact]
@@ -105,33 +138,18 @@ namespace Game.Tests
         {
             Hero h = NewHero();
             DariusCont b = Scene.BuildDarius(h, new Vector2(10, 0));
-            var trigger = Scene.Sensor<dariusAgr>(b.gameObject);
-            Engine.Run(2);
-            Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
-            Assert.True(b.Dialogue.activeSelf && !h.ctl.ControlOn);
-            Engine.Run(60);
-            Assert.True(b.Pelrinix_1.activeSelf);
-            Scene.Click(b.Pelrinix_1.GetComponent<Button>());
-            Assert.True(b.agr && h.stats.bossBattle && !b.Pelrinix_1.activeSelf);
-            Assert.Equal(b.bossMusic, b.musicObj.GetComponent<AudioSource>().clip);
-            Engine.Run(60);
-            Assert.True(h.ctl.ControlOn && !b.Dialogue.activeSelf);
+            Talked<dariusAgr>(h, b, b.Pelrinix_1, 60);
 
             Random.InitState(11);
-            for (int i = 0; i < 3000 && b.gunsNumber < 2; i++) Engine.Frame();
-            Assert.Equal(2, b.gunsNumber);
+            Assert.True(Until(() => b.gunsNumber == 2, 3000));
             Assert.Equal(2, Engine.Objects.Count(g => g.activeSelf && g.GetComponent<iceGun>() != null));
             Engine.Run(600);
             Assert.False(b.iceGun);
-            var s = b.GetComponent<EnemyStats>();
-            s.Health = 100;
-            Scene.HitUntilDead(h, b.gameObject);
-            Assert.Equal(b.cd_Min_Stage_4, b.cooldownMinDuration);
+            EnemyStats s = StrikeDown(h, b);
             Engine.Run(5);
             Assert.Equal(0, b.gunsNumber);
             Assert.Equal(2, h.kills.iceGun);
             Assert.Equal(1, h.kills.darius);
-            Assert.Equal("1", s.killsText.text);
             Assert.True(!h.ctl.ControlOn && !h.stats.bossBattle && b.plot.GetComponent<plotsObjects>().isTrue);
             Engine.Run(160);
             Assert.True(b.Dialogue_2.activeSelf && b._2_Pelrinix_1.activeSelf);
@@ -145,22 +163,11 @@ namespace Game.Tests
         static DariusGolemCont GolemFoughtDown(Hero h, int potions)
         {
             DariusGolemCont b = Scene.BuildDariusGolem(h, new Vector2(8, 0), 300, potions);
-            var trigger = Scene.Sensor<DariusGolemAgr>(b.gameObject);
-            Engine.Run(2);
-            Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
-            Assert.True(b.Dialogue.activeSelf && !h.ctl.ControlOn);
-            Engine.Run(60);
-            Scene.Click(b.Darius_1.GetComponent<Button>());
-            Assert.True(b.agr && h.stats.bossBattle && !b.Darius_1.activeSelf);
-            Assert.Equal(b.bossMusic, b.musicObj.GetComponent<AudioSource>().clip);
-            Engine.Run(80);
-            Assert.True(h.ctl.ControlOn && !b.Dialogue.activeSelf);
+            Talked<DariusGolemAgr>(h, b, b.Darius_1, 80);
             Random.InitState(13);
             Engine.Run(400);
-            b.GetComponent<EnemyStats>().Health = 100;
             h.go.transform.position = b.transform.position + new Vector3(-4, 0, 0);
-            Scene.HitUntilDead(h, b.gameObject);
-            Assert.Equal(b.cd_Min_Stage_4, b.cooldownMinDuration);
+            StrikeDown(h, b);
             return b;
         }
 
@@ -169,7 +176,7 @@ namespace Game.Tests
         {
             Hero h = NewHero();
             DariusGolemCont b = GolemFoughtDown(h, 1);
-            for (int i = 0; i < 200 && !b.potionMissile.activeSelf; i++) Engine.Frame();
+            Assert.True(Until(() => b.potionMissile.activeSelf));
             Assert.Equal(0, b.antiDemonism.GetComponent<itemScript>().number);
             Engine.Run(15);
             Assert.True(b.antiD.activeSelf && !b.potionMissile.activeSelf);
@@ -182,8 +189,7 @@ namespace Game.Tests
             var s = b.GetComponent<EnemyStats>();
             Paid(h, s, 1500);
             Assert.Equal(1, h.kills.dariusGolem);
-            Assert.Equal("1", s.killsText.text);
-            Assert.Equal(b.locMusic, b.musicObj.GetComponent<AudioSource>().clip);
+            Assert.Equal(b.locMusic, Music(b));
         }
 
         [Fact]
@@ -204,13 +210,13 @@ namespace Game.Tests
         {
             Hero h = NewHero();
             DakhagCont b = Scene.BuildDakhag(h, new Vector2(10, 0));
-            var trigger = Scene.Sensor<dakhagAgr>(b.gameObject);
-            Engine.Run(2);
-            Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
-            Assert.True(b.agr && b.start && h.stats.bossBattle && b.colliders.activeSelf);
-            Assert.Equal(b.bossMusic, b.musicObj.GetComponent<AudioSource>().clip);
-            Random.InitState(4);
-            // Each shower drops ten snowballs over the camera, on the side it comes from.
+            Fight<dakhagAgr>(h, b, () => b.start && b.colliders.activeSelf, 4, () => Showers(h), 1300);
+            Assert.Equal(1, h.kills.dakhag);
+        }
+
+        /// Six of Dakhag's showers: each drops ten snowballs over the camera, on the side it comes from.
+        static void Showers(Hero h)
+        {
             int showers = 0;
             for (int i = 0; i < 9000 && showers < 6; i++)
             {
@@ -225,40 +231,6 @@ namespace Game.Tests
                 showers++;
             }
             Assert.Equal(6, showers);
-            var s = b.GetComponent<EnemyStats>();
-            s.Health = 100;
-            Scene.HitUntilDead(h, b.gameObject);
-            Assert.Equal(b.cd_Min_Stage_4, b.cooldownMinDuration);
-            Engine.Run(5);
-            Paid(h, s, 1300);
-            Assert.Equal(1, h.kills.dakhag);
-            Assert.Equal("1", s.killsText.text);
-            Assert.True(b.plot.GetComponent<plotsObjects>().isTrue);
-            Assert.Equal(b.locMusic, b.musicObj.GetComponent<AudioSource>().clip);
-        }
-    
-        [Fact]
-        public void VarmacFightsFasterAsItWeakensAndPaysOutWithItsOwnKills()
-        {
-            Hero h = NewHero();
-            h.kills.katsuro = 4;
-            varmacCont b = Scene.BuildVarmac(h, new Vector2(10, 0));
-            var trigger = Scene.Sensor<VarmacAgr>(b.gameObject);
-            Engine.Run(2);
-            Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
-            Assert.True(b.agr && b.cooldown && h.stats.bossBattle && b.colliders.activeSelf);
-            Assert.Equal(b.bossMusic, b.musicObj.GetComponent<AudioSource>().clip);
-            Engine.Run(300);
-            var s = b.GetComponent<EnemyStats>();
-            s.Health = 100;
-            Scene.HitUntilDead(h, b.gameObject);
-            Assert.Equal(b.cd_Min_Stage_4, b.cooldownMinDuration);
-            Engine.Run(5);
-            Paid(h, s, 600);
-            Assert.Equal(1, h.kills.varmac);
-            Assert.Equal("1", s.killsText.text);
-            Assert.True(b.plot.GetComponent<plotsObjects>().isTrue && b.colliders_1.GetComponent<Animator>().enabled);
-            Assert.Equal(b.locMusic, b.musicObj.GetComponent<AudioSource>().clip);
         }
     
         [Fact]
@@ -266,30 +238,28 @@ namespace Game.Tests
         {
             Hero h = NewHero();
             MechoTrioCont b = Scene.BuildMechoTrio(h, new Vector2(10, 0));
-            var trigger = Scene.Sensor<mechoAgr>(b.gameObject);
-            Engine.Run(2);
-            Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
+            Enter<mechoAgr>(h, b);
             Assert.True(b.agr && h.stats.bossBattle && b.barObjectJetpack.activeSelf && b.Aircraft.GetComponent<PolygonCollider2D>().enabled);
-            Assert.Equal(b.bossMusic, b.musicObj.GetComponent<AudioSource>().clip);
+            Assert.Equal(b.bossMusic, Music(b));
             Engine.Run(100);
             // The aircraft reaches the side it flies to and turns there, slowing down and back up.
             var right = Engine.Objects.Select(g => g.GetComponent<aircraftTriggerRotate>()).First(t => t != null && !t.leftTrigger);
-            Engine.Touch(b.Aircraft.GetComponent<Collider2D>(), right.GetComponent<Collider2D>());
+            Touch(b.Aircraft, right);
             Assert.True(b.AircraftRotating);
             Engine.Run(100);
             Assert.True(b.AircraftLeftRotate && !b.AircraftRotating && b.Aircraft.transform.right.x < 0);
 
             GameObject[] trio = { b.gameObject, b.jetpack, b.Aircraft };
             foreach (GameObject g in trio) g.GetComponent<EnemyStats>().Health = 30;
-            Scene.HitUntilDead(h, b.gameObject);
+            HitUntilDead(h, b.gameObject);
             Engine.Run(2);
             Assert.Equal(2, b.numberOfLivingBosses);
             Assert.Equal(300, b.jetpack.GetComponent<EnemyStats>().Health);
             b.jetpack.GetComponent<EnemyStats>().Health = b.Aircraft.GetComponent<EnemyStats>().Health = 30;
-            Scene.HitUntilDead(h, b.jetpack);
+            HitUntilDead(h, b.jetpack);
             Engine.Run(200);
             Assert.Contains(Engine.Objects, g => g.name == "dron(Clone)");
-            Scene.HitUntilDead(h, b.Aircraft);
+            HitUntilDead(h, b.Aircraft);
             Engine.Run(5);
             Assert.True(b.dead && !h.stats.bossBattle && b.plot.GetComponent<plotsObjects>().isTrue);
             Assert.True(b.TrophyRobot.activeSelf && b.TrophyJetpack.activeSelf && b.TrophyAircraft.activeSelf);
@@ -297,35 +267,23 @@ namespace Game.Tests
             Assert.Equal(3, h.statistics.BossesKilled);
             Assert.Equal(new[] { 1, 1, 1 }, new[] { h.kills.Robot, h.kills.Jetpack, h.kills.Aircraft });
             Assert.Equal(new[] { "1", "1", "1" }, trio.Select(g => g.GetComponent<EnemyStats>().killsText.text).ToArray());
-            Assert.Equal(b.locMusic, b.musicObj.GetComponent<AudioSource>().clip);
+            Assert.Equal(b.locMusic, Music(b));
         }
     
         /// Garamon with his save point, talked to and fought down; the ending runs up to its last line.
-        static GaramonCont GaramonFoughtDown(Hero h, out SaveSpot save)
+        static GaramonCont GaramonFoughtDown(Hero h, out SavePoint save)
         {
             GaramonCont b = Scene.BuildGaramon(h, new Vector2(10, 0));
             save = Scene.BuildGaramonSave(h, b, new Vector2(-20, 0));
-            var trigger = Scene.Sensor<GaramonAgr>(b.gameObject);
-            Engine.Run(2);
-            Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
-            Assert.True(b.Dialogue.activeSelf && !h.ctl.ControlOn);
-            Engine.Run(60);
-            Scene.Click(b.Pelrinix_1.GetComponent<Button>());
-            Assert.True(b.agr && h.stats.bossBattle && !b.Pelrinix_1.activeSelf);
-            Assert.Equal(b.bossMusic, b.musicObj.GetComponent<AudioSource>().clip);
-            Engine.Run(60);
-            Assert.True(h.ctl.ControlOn && b.cooldown && !b.Dialogue.activeSelf);
+            Talked<GaramonAgr>(h, b, b.Pelrinix_1, 60);
+            Assert.True(b.cooldown);
             Random.InitState(17);
             Engine.Run(600);
-            var s = b.GetComponent<EnemyStats>();
-            s.Health = 100;
-            Scene.HitUntilDead(h, b.gameObject);
-            Assert.Equal(b.cd_Min_Stage_4, b.cooldownMinDuration);
+            EnemyStats s = StrikeDown(h, b);
             Engine.Run(2);
             Assert.True(b.whiteObj.activeSelf && !h.ctl.ControlOn && Time.timeScale < 1);
             Paid(h, s, 3000);
             Assert.Equal(1, h.kills.garamon);
-            Assert.Equal("1", s.killsText.text);
             // The ending: time comes back, the camera moves, the last dialogue opens.
             Engine.Run(700);
             Assert.Equal(1f, Time.timeScale);
@@ -345,7 +303,7 @@ namespace Game.Tests
             Assert.True(b.staffMessage.activeSelf && !b.contEnd.activeSelf);
             Assert.False(PlayerPrefs.HasKey("LoadPosition"));
             Assert.Equal(1, PlayerPrefs.GetInt("BossRush"));
-            Assert.Equal(b.titlesMusic, b.musicObj.GetComponent<AudioSource>().clip);
+            Assert.Equal(b.titlesMusic, Music(b));
             Scene.Click(b.staffMessage.GetComponent<Button>());
             Engine.Run(380);
             Assert.Equal(0, UnityEngine.SceneManagement.SceneManager.requestedScene);
@@ -353,12 +311,12 @@ namespace Game.Tests
 
             // A later clear gives no staff; the ending saves through save_4 and shows the end screen.
             h = NewHero();
-            b = GaramonFoughtDown(h, out SaveSpot save);
+            b = GaramonFoughtDown(h, out SavePoint save);
             Assert.False(b.staff_8.GetComponent<Enquipment>().isOpen);
             Engine.Run(210);
             Assert.True(b.contEnd.activeSelf && b.bb.activeSelf && !b.cont.activeSelf && !b.BlackBack.activeSelf && !b.staffMessage.activeSelf);
-            Assert.True(save.point.SaveMessage.activeSelf);
-            Assert.Equal(b.titlesMusic, b.musicObj.GetComponent<AudioSource>().clip);
+            Assert.True(save.SaveMessage.activeSelf);
+            Assert.Equal(b.titlesMusic, Music(b));
             Restart();
 
             Hero again = NewHero();
@@ -379,16 +337,16 @@ namespace Game.Tests
             var r = Scene.BuildBossRush(h);
             Engine.Run(2);
             Assert.True(h.stats.bossRush && r.br.healPotion_4.GetComponent<itemScript>().isOpen);
-            Engine.Touch(h.body, r.start.GetComponent<Collider2D>());
+            Touch(h.body, r.start);
             Assert.True(r.br.bossRushTime);
             for (int i = 0; i < 9; i++)
             {
                 MonoBehaviour b = r.bosses[i];
-                for (int f = 0; f < 60 && !(bool)b.GetType().GetField("agr").GetValue(b); f++) Engine.Frame();
-                Assert.True(b.gameObject.activeInHierarchy && (bool)b.GetType().GetField("agr").GetValue(b), b.GetType().Name);
+                Assert.True(Until(() => ((dynamic)b).agr, 60), b.GetType().Name);
+                Assert.True(b.gameObject.activeInHierarchy);
                 Engine.Run(wait);
                 var trio = b is MechoTrioCont m ? new[] { b.gameObject, m.jetpack, m.Aircraft } : new[] { b.gameObject };
-                foreach (GameObject g in trio) { g.GetComponent<EnemyStats>().Health = 20; Scene.HitUntilDead(h, g); }
+                foreach (GameObject g in trio) { g.GetComponent<EnemyStats>().Health = 20; HitUntilDead(h, g); }
                 Engine.Run(2);
                 if (i > 0) Assert.False(r.bosses[i - 1].gameObject.activeInHierarchy);
             }
@@ -414,7 +372,7 @@ namespace Game.Tests
             string time = r.br.timeText.text;
             Assert.Matches(@"^0\d : \d\d$", time);
             Assert.Equal(time, r.br.recordText.text);
-            Engine.Touch(r.br.Pelrinix.GetComponent<BoxCollider2D>(), r.end.GetComponent<Collider2D>());
+            Touch(r.br.Pelrinix, r.end);
             Assert.True(r.end.endMess.activeSelf);
             Assert.Equal(0f, Time.timeScale);
             Restart();

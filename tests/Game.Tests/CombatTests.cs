@@ -8,21 +8,16 @@ namespace Game.Tests
 {
     public class CombatTests : TestScene
     {
-        static GameObject[] Spawned(string name)
-        {
-            return Engine.Objects.Where(g => g.name == name + "(Clone)").ToArray();
-        }
-
         [Fact]
         public void SwordSwingHurtsKnightOncePerSwingByResistanceWakesAndKnocksItBack()
         {
             Random.InitState(1);
             Hero h = Scene.BuildHero();
-            Scene.Combat.Gear(h, "Sword", "MainWeapon", Enquipment.WeaponType.Stitching, 3, 5).enquip();
+            Scene.Gear(h, "Sword", 3, "MainWeapon", Enquipment.WeaponType.Stitching, damage: 5).enquip();
             KnightCont knight = Scene.BuildEnemy<KnightCont>(h, 37, new Vector2(3, 0));
             EnemyStats enemy = knight.GetComponent<EnemyStats>();
             enemy.ResistCol = 50; enemy.EnemyDamageTakenSpeed = 8; knight.DamageTakenTime = 0.5f;
-            decorDestr pot = Scene.Combat.Decor(h, new Vector2(-2, 0));
+            decorDestr pot = Scene.Decor(h, new Vector2(-2, 0), Scene.Item(h, "herb"), Scene.Item(h, "ore"), Scene.Item(h, "flask"));
             Engine.Run(2);
 
             Scene.Hit(h, knight.gameObject);
@@ -36,7 +31,7 @@ namespace Game.Tests
             Scene.Hit(h, knight.gameObject);
             Assert.Equal(22.5f, enemy.Health);
 
-            Scene.Combat.Meet(h.weaponCollider, pot.gameObject);
+            Touch(h.weaponCollider, pot.gameObject);
             Engine.Run(30);
             Assert.False(pot);
             Assert.Equal(1, h.statistics.DecorationBroken);
@@ -50,8 +45,8 @@ namespace Game.Tests
         {
             Hero h = Scene.BuildHero();
             arrows quiver = Scene.Combat.Bow(h);
-            Scene.Combat.Gear(h, "Bow", "MainWeapon", Enquipment.WeaponType.Bow, 4, 5).enquip();
-            Enquipment arrowGear = Scene.Combat.Gear(h, "Arrows", "AdditionalWeapon", Enquipment.WeaponType.Arrow, 17);
+            Scene.Gear(h, "Bow", 4, "MainWeapon", Enquipment.WeaponType.Bow, damage: 5).enquip();
+            Enquipment arrowGear = Scene.Gear(h, "Arrows", 17, "AdditionalWeapon", Enquipment.WeaponType.Arrow);
             KnightCont knight = Scene.BuildEnemy<KnightCont>(h, 37, new Vector2(12, 0));
             EnemyStats enemy = knight.GetComponent<EnemyStats>();
             enemy.ResistCol = 60; knight.agrSpeed = 10;
@@ -68,7 +63,7 @@ namespace Game.Tests
             float x = shot.transform.position.x;
             Engine.Run(5);
             Assert.True(shot.transform.position.x > x);
-            Scene.Combat.Meet(shot, knight.gameObject);
+            Touch(shot, knight);
             Assert.Equal(30 - 15 * 0.6f, enemy.Health);
             Assert.True(knight.agr);
 
@@ -76,13 +71,13 @@ namespace Game.Tests
             Engine.Run(20);
             Scene.Tap(KeyCode.Keypad4);
             Engine.Run(10);
-            Scene.Combat.Meet(Spawned("arrow").Last(), knight.gameObject);
+            Touch(Spawned("arrow").Last(), knight.gameObject);
             Assert.Equal(21 - 9, enemy.Health);
             Assert.True(enemy.poisoned);
             Assert.Equal(7, knight.agrSpeed, 3);
             Engine.Run(100);
             Assert.Equal(12 - 5 * 1.5f, enemy.Health, 3);
-            Assert.Equal(5, Spawned("textPoison").Length);
+            Assert.Equal(5, Spawned("textPoison").Count);
             Assert.False(enemy.poisoned);
             Assert.Equal(10, knight.agrSpeed, 3);
         }
@@ -92,7 +87,7 @@ namespace Game.Tests
         {
             Hero h = Scene.BuildHero();
             Scene.Combat.Staff(h);
-            Scene.Combat.Gear(h, "Staff", "MainWeapon", Enquipment.WeaponType.Staff, 5, 5).enquip();
+            Scene.Gear(h, "Staff", 5, "MainWeapon", Enquipment.WeaponType.Staff, damage: 5).enquip();
             KnightCont knight = Scene.BuildEnemy<KnightCont>(h, 37, new Vector2(12, 0));
             EnemyStats enemy = knight.GetComponent<EnemyStats>();
             Engine.Run(2);
@@ -101,7 +96,7 @@ namespace Game.Tests
             Engine.Run(15);
             Assert.Equal(45, h.stats.mana);
             GameObject ball = Spawned("magicBall").Single();
-            Scene.Combat.Meet(ball, knight.gameObject);
+            Touch(ball, knight);
             Assert.Equal(30 - 15, enemy.Health, 3);
             Assert.True(knight.agr);
 
@@ -114,21 +109,12 @@ namespace Game.Tests
             Assert.Equal(4, h.stats.mana);
         }
     
-        static GameObject Shoot(Hero h, Arrow prefab, Vector2 at)
-        {
-            prefab.Pelrinix = h.go;
-            return Object.Instantiate(prefab.gameObject, at, Quaternion.identity);
-        }
-
         [Fact]
         public void RaisedShieldStopsWeakMissileAndCutsStrongOneByDamageType()
         {
             Hero h = Scene.BuildHero();
             ShieldBlock shield = Scene.Combat.ShieldPart(h, 30, 4);
-            Scene.Combat.Gear(h, "Shield", "AdditionalWeapon", Enquipment.WeaponType.Shield, 6).enquip();
-            Arrow weak = Scene.Combat.Missile("stone", "EnemyMissile", Arrow.DamageType.col, 4, 0);
-            Arrow strong = Scene.Combat.Missile("spear", "EnemyMissile", Arrow.DamageType.col, 20, 0);
-            Arrow fire = Scene.Combat.Missile("fireball", "EnemyMissile", Arrow.DamageType.fire, 20, 0);
+            Scene.Gear(h, "Shield", 6, "AdditionalWeapon", Enquipment.WeaponType.Shield).enquip();
             h.stats.MainMagicResistance = 0;
             Engine.Run(2);
 
@@ -136,20 +122,22 @@ namespace Game.Tests
             Engine.Run(6);
             Assert.True(shield.GetComponent<BoxCollider2D>().enabled);
 
-            GameObject stone = Shoot(h, weak, new Vector2(2, 0));
-            Scene.Combat.Meet(stone, shield.gameObject);
+            Arrow stone = Scene.EnemyMissile(h, new Vector2(2, 0), 4);
+            Touch(stone, shield);
             Engine.Frame();
             Assert.False(stone);
             Assert.Equal(100, h.stats.health);
 
-            Scene.Combat.Meet(Shoot(h, strong, new Vector2(2, 0)), shield.gameObject);
+            Touch(Scene.EnemyMissile(h, new Vector2(2, 0), 20), shield);
             float blocked = 20 / 100f * h.stats.damageResist - 4;
             Assert.Equal(100 - blocked, h.stats.health, 3);
             Assert.True(h.ctl.DamageTaken);
 
             Engine.Run(60);
             Assert.True(shield.GetComponent<BoxCollider2D>().enabled);
-            Scene.Combat.Meet(Shoot(h, fire, new Vector2(2, 0)), shield.gameObject);
+            Arrow fire = Scene.EnemyMissile(h, new Vector2(2, 0), 20);
+            fire.damageType = Arrow.DamageType.fire;
+            Touch(fire, shield);
             Assert.Equal(100 - blocked - (20 - 4), h.stats.health, 3);
         }
     
@@ -158,14 +146,14 @@ namespace Game.Tests
         {
             Hero h = Scene.BuildHero();
             ShieldBlock shield = Scene.Combat.ShieldPart(h, 30, 4);
-            Scene.Combat.Gear(h, "Shield", "AdditionalWeapon", Enquipment.WeaponType.Shield, 6).enquip();
+            Scene.Gear(h, "Shield", 6, "AdditionalWeapon", Enquipment.WeaponType.Shield).enquip();
             KnightCont knight = Scene.BuildEnemy<KnightCont>(h, 37, new Vector2(1, 0));
             EnemyStats enemy = knight.GetComponent<EnemyStats>();
             enemy.DamageTakenSpeed = 12; enemy.DamageTakenHeight = 6;
             Engine.Run(2);
             float blow = 10 / 100f * h.stats.damageResist;
 
-            Scene.Combat.Meet(h.go, knight.gameObject);
+            Touch(h.go, knight);
             Engine.Frame();
             Assert.Equal(100 - blow, h.stats.health, 3);
             Assert.Equal("-9", Spawned("damageText").Single().GetComponent<Text>().text);
@@ -179,8 +167,8 @@ namespace Game.Tests
             Engine.Run(60);
             Input.Press(KeyCode.Keypad2);
             Engine.Run(6);
-            Scene.Combat.Meet(shield.gameObject, knight.gameObject);
-            Scene.Combat.Meet(h.go, knight.gameObject);
+            Touch(shield.gameObject, knight);
+            Touch(h.go, knight);
             Engine.Frame();
             Assert.Equal(100 - 2 * blow - blow * 0.3f, h.stats.health, 3);
         }
@@ -204,8 +192,8 @@ namespace Game.Tests
                 Scene.Tap(KeyCode.Keypad4);
                 Engine.Run(2);
                 Assert.Equal(h.ctl.attackAnim, owl.attackAnim);
-                Scene.Combat.Meet(claws, knight.gameObject);
-                Scene.Combat.Meet(claws, knight.gameObject);
+                Touch(claws, knight);
+                Touch(claws, knight);
                 Engine.Part(claws.GetComponent<Collider2D>(), enemy.GetComponent<Collider2D>());
                 health -= hits[i];
                 Assert.Equal(health, enemy.Health);
@@ -225,9 +213,9 @@ namespace Game.Tests
             Hero h = Scene.BuildHero();
             h.stats.mana = 20; h.stats.buffTextENG = "None";
             BoxCollider2D body = Scene.HurtBox(h);
-            itemScript potion = Scene.Combat.BuffPotion(h, 5, 10, 1);
-            Arrow venom = Scene.Combat.Missile("venom", "EnemyMissile", Arrow.DamageType.col, 9, 0);
-            venom.poison = true; venom.poisonDamagePercent = 10; venom.debuffDuration = 2;
+            itemScript potion = Scene.Item(h, "BuffPotion", itemScript.ItemType.buffPotion);
+            potion.number = 1; potion.buffDamage = 5; potion.buffManaRegen = 10; potion.buffTime = 1;
+            potion.buffTextENG = "Strength";
             KnightCont knight = Scene.BuildEnemy<KnightCont>(h, 37, new Vector2(3, 0), 5);
             knight.expForKill = 120;
             Engine.Run(2);
@@ -260,11 +248,11 @@ namespace Game.Tests
             Engine.Run(5);
             Assert.Equal(mana, s.mana);
 
-            venom.Pelrinix = h.go;
-            GameObject shot = Object.Instantiate(venom.gameObject);
-            Scene.Combat.Meet(shot, body.gameObject);
+            Arrow shot = Scene.EnemyMissile(h, Vector2.zero, 9);
+            shot.poison = true; shot.poisonDamagePercent = 10; shot.debuffDuration = 2;
+            Touch(shot, body);
             Engine.Frame();
-            Engine.Part(shot.GetComponent<Collider2D>(), body.GetComponent<Collider2D>());
+            Part(shot, body);
             float hurt = 115 - 9 / 100f * s.damageResist;
             Assert.Equal(hurt, s.health, 3);
             Assert.True(s.poison);
@@ -310,7 +298,7 @@ namespace Game.Tests
         public void AxeHitsByChoppingResistanceAndBareHandsPunchIgnoresResistance()
         {
             Hero h = Scene.BuildHero();
-            Enquipment axe = Scene.Combat.Gear(h, "Axe", "MainWeapon", Enquipment.WeaponType.Chopping, 7, 10);
+            Enquipment axe = Scene.Gear(h, "Axe", 7, "MainWeapon", Enquipment.WeaponType.Chopping, damage: 10);
             axe.enquip();
             KnightCont knight = Scene.BuildEnemy<KnightCont>(h, 37, new Vector2(3, 0), 100);
             EnemyStats enemy = knight.GetComponent<EnemyStats>();
@@ -333,12 +321,12 @@ namespace Game.Tests
         {
             Hero h = Scene.BuildHero();
             arrows quiver = Scene.Combat.Bow(h);
-            Arrow blast = Scene.Combat.Missile("blast", "Missle", Arrow.DamageType.fire, 0, 0);
+            Arrow blast = Scene.Missile("blast", "Missle", Arrow.DamageType.fire, 0, 0);
             blast.type = Arrow.Type.none; blast.explosiveArrow = true;
             quiver.ExplosiveArrow.GetComponent<Arrow>().ExplosiveEffect = blast.gameObject;
             quiver.ExplosiveArrow.GetComponent<Arrow>().damagePercent = 150;
-            Scene.Combat.Gear(h, "Bow", "MainWeapon", Enquipment.WeaponType.Bow, 4).enquip();
-            Scene.Combat.Gear(h, "BlastArrows", "AdditionalWeapon", Enquipment.WeaponType.Arrow, 19).enquip();
+            Scene.Gear(h, "Bow", 4, "MainWeapon", Enquipment.WeaponType.Bow).enquip();
+            Scene.Gear(h, "BlastArrows", 19, "AdditionalWeapon", Enquipment.WeaponType.Arrow).enquip();
             KnightCont knight = Scene.BuildEnemy<KnightCont>(h, 37, new Vector2(12, 0), 100);
             EnemyStats enemy = knight.GetComponent<EnemyStats>();
             enemy.ResistCol = 100; enemy.ResistFire = 50;
@@ -347,19 +335,18 @@ namespace Game.Tests
             Scene.Tap(KeyCode.Keypad4);
             Engine.Run(10);
             GameObject shot = Spawned("ExplosiveArrow").Single();
-            Scene.Combat.Meet(shot, knight.gameObject);
+            Touch(shot, knight);
             GameObject boom = Spawned("blast").Single();
             Assert.Equal(150, boom.GetComponent<Arrow>().damagePercent);
             Engine.Frame();
             Assert.False(shot);
             Assert.Equal(100 - 15, enemy.Health, 3);
-            Scene.Combat.Meet(boom, knight.gameObject);
+            Touch(boom, knight);
             Assert.Equal(85 - 10 * 0.5f * 1.5f, enemy.Health, 3);
 
-            Arrow axeThrow = Scene.Combat.Missile("thrownAxe", "EnemyMissile", Arrow.DamageType.col, 20, 0);
-            axeThrow.destroyedWeapons = true; axeThrow.Pelrinix = h.go;
-            GameObject thrown = Object.Instantiate(axeThrow.gameObject);
-            Scene.Combat.Meet(h.weaponCollider, thrown);
+            Arrow thrown = Scene.EnemyMissile(h, Vector2.zero, 20);
+            thrown.destroyedWeapons = true;
+            Touch(h.weaponCollider, thrown);
             Engine.Frame();
             Assert.False(thrown);
         }
@@ -370,11 +357,10 @@ namespace Game.Tests
             Hero h = Scene.BuildHero();
             Familiar owl = Scene.Combat.FamiliarGear(h, "Owl", 30, 50, 10, 0);
             owl.level = 10; owl.MaxExp = 300; owl.Exp = 300; owl.damage = 70;
-            SaveSpot s = Scene.BuildSavePoint(h, 1, 1, Vector2.zero);
-            s.point.familiars[0] = owl.gameObject;
+            SavePoint s = Scene.BuildSavePoint(h, 1, 1, Vector2.zero, owl);
             Engine.Run(1);
             owl.GetComponent<Enquipment>().enquip();
-            s.point.save();
+            s.save();
             Restart();
             h = Scene.BuildHero();
             owl = Scene.Combat.FamiliarGear(h, "Owl", 30, 50, 10, 0);
@@ -385,7 +371,7 @@ namespace Game.Tests
             Assert.True(owl.familiar.activeSelf);
             Assert.Equal(new[] { "10", "300/300", "70" }, new[] { owl.levelText.text, owl.ExpText.text, owl.damageText.text });
             Assert.Equal(0, h.statistics.FamiliarsUpgraded);
-            Scene.Combat.Meet(Engine.Objects.Single(g => g.name == "FamiliarWeapon"), knight.gameObject);
+            Touch(Engine.Objects.Single(g => g.name == "FamiliarWeapon"), knight.gameObject);
             Assert.Equal(930, knight.GetComponent<EnemyStats>().Health);
             Assert.Equal(300, owl.Exp);
         }

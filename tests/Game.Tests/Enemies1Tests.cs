@@ -11,104 +11,75 @@ namespace Game.Tests
     /// its controller says, and at zero health pays out once through the hero.
     public class Enemies1Tests : TestScene
     {
-        const int Seed = 7;
         readonly Hero h;
 
-        public Enemies1Tests() { h = Scene.BuildHero(); }
-
-        static int Count<T>() where T : Component { return Engine.Objects.Count(g => g.GetComponent<T>() != null); }
-
-        /// The hero, hurt (a heart is likely), strikes the last blow; the death step runs once.
-        void KillPaysOut(MonoBehaviour cont, Func<EnemyKills, int> kills, bool heart = true)
+        public Enemies1Tests()
         {
-            EnemyStats s = cont.GetComponent<EnemyStats>();
-            h.stats.health = 20;
-            s.Health = 1;
-            Random.InitState(Seed);
-            Scene.Hit(h, cont.gameObject);
-            Engine.Run(10);
-            Assert.Equal(1, kills(h.kills));
-            Assert.Equal("1", s.killsText.text);
-            Assert.Equal(5f, h.stats.Exp);
-            Assert.Equal(1, h.statistics.EnemiesKilled);
-            Assert.Equal(1, h.statistics.EnemiesFound);
-            Assert.True(s.bestiaryButton.interactable && s.bestiaryButton.GetComponent<EnemyBestiary>().IsOpen);
-            Assert.True(s.trophyText.GetComponent<EnemyBestiary>().IsOpen);
-            Assert.Equal(heart ? 1 : 0, Count<GetHeart>());
-            GetEnquip trophy = Engine.Objects.Select(g => g.GetComponent<GetEnquip>()).Single(t => t != null);
-            Assert.Same(cont.GetType().GetField("trophyScript").GetValue(cont), trophy.itemScript);
-        }
-
-        T Enemy<T>(int id, float x, float y = 0) where T : MonoBehaviour, new()
-        {
-            T c = Scene.BuildEnemy<T>(h, id, new Vector2(x, y));
-            Scene.Rewards(c, 5);
-            return c;
+            h = Scene.BuildHero();
+            h.stats.MaxExp = 100000;
         }
 
         [Fact]
         public void BatWokenByFirstHitFliesAtHeroAndDies()
         {
             Bat bat = Scene.BuildBat(h, 2, new Vector2(6, 0));
-            Scene.Rewards(bat, 5);
             Engine.Run(2);
             Scene.Hit(h, bat.gameObject);
-            Assert.True(bat.GetComponent<EnemyStats>().Health < 30);
+            Assert.True(bat.GetComponent<EnemyStats>().Health < 15);
             Assert.True(bat.move);
             Engine.Run(10);
             Assert.True(bat.transform.position.x < 5.5f);
-            KillPaysOut(bat, k => k.batkills, heart: false);
+            KillPaysOut(h, bat, k => k.batkills, heart: false);
         }
 
         [Fact]
         public void BatriderFliesAtHeroSwingsAndDies()
         {
-            var b = Enemy<BatriderCont>(28, 8, 3);
+            var b = Scene.Enemy<BatriderCont>(h, 28, new Vector2(8, 3));
             b.agrSpeed = 5;
-            Scene.Enter(h, Scene.Sensor<batriderAgr>(b.gameObject));
+            Touch(Scene.Sensor<batriderAgr>(b.gameObject), h.body);
             Engine.Run(5);
             Assert.True(b.agr && b.rotateLeft && b.attack && b.weapColl.activeSelf);
             Assert.True(b.transform.position.x < 8);
-            KillPaysOut(b, k => k.batrider);
+            KillPaysOut(h, b, k => k.batrider);
         }
 
         [Fact]
         public void BoarChargesLeapsAtHeroAndDies()
         {
-            var b = Enemy<boarCont>(8, 8);
+            var b = Scene.Enemy<boarCont>(h, 8, new Vector2(8, 0));
             b.agrSpeed = 5; b.cooldownDuration = 1; b.OnGround = false;
             Scene.Ground(Scene.Sensor<boarGroundCheck>(b.gameObject));
-            Scene.Enter(h, Scene.Sensor<boarAgr>(b.gameObject));
+            Touch(Scene.Sensor<boarAgr>(b.gameObject), h.body);
             Engine.Run(110);
             Assert.True(b.GetComponent<Rigidbody2D>().velocity.x <= -72);
-            KillPaysOut(b, k => k.hungryBoarKills);
+            KillPaysOut(h, b, k => k.hungryBoarKills);
         }
 
         [Fact]
         public void CrocoSatyrBitesLungingAtHeroAndDies()
         {
-            var c = Enemy<crocoCont>(1, 5);
+            var c = Scene.Enemy<crocoCont>(h, 1, new Vector2(5, 0));
             c.agrSpeed = 5; c.cooldownDuration = 0.2f; c.OnGround = false;
             Scene.Ground(Scene.Sensor<crocoGroundCheck>(c.gameObject));
-            Scene.Enter(h, Scene.Sensor<crocoAgr>(c.gameObject));
+            Touch(Scene.Sensor<crocoAgr>(c.gameObject), h.body);
             Engine.Run(40);
             Assert.True(c.attack_1 && c.weaponCollider.activeSelf);
             Assert.Equal(-25, c.GetComponent<Rigidbody2D>().velocity.x);
-            KillPaysOut(c, k => k.crorosatyrKills);
+            KillPaysOut(h, c, k => k.crorosatyrKills);
         }
 
         [Fact]
         public void DemonBomberThrowsThreeBombsAtHeroAndDies()
         {
-            var d = Enemy<demonBombCont>(14, 8);
+            var d = Scene.Enemy<demonBombCont>(h, 14, new Vector2(8, 0), "missle");
             d.attackRange = 15; d.Height = 5; d.attackSpeed = 2; d.spawnTimeInAnimation = 0.5f; d.cooldownAttack = 2;
-            d.missle = Scene.Missile("bomb");
-            Scene.Enter(h, Scene.Sensor<bombAgr>(d.gameObject));
+            Touch(Scene.Sensor<bombAgr>(d.gameObject), h.body);
             Engine.Run(20);
             Arrow[] bombs = Engine.Objects.Select(g => g.GetComponent<Arrow>()).Where(a => a != null).ToArray();
             Assert.Equal(new float[] { -30, -37, -44 }, bombs.Select(a => a.GetComponent<Rigidbody2D>().velocity.x));
             Assert.All(bombs, a => Assert.Same(h.go, a.Pelrinix));
-            KillPaysOut(d, k => k.demonBomb);
+            KillPaysOut(h, d, k => k.demonBomb);
         }
 
         [Theory]
@@ -116,64 +87,64 @@ namespace Game.Tests
         [InlineData(32)]
         public void DogDemonAndRiderRunAtHeroAndDie(int id)
         {
-            var d = Enemy<dogDemonCont>(id, 8);
+            var d = Scene.Enemy<dogDemonCont>(h, id, new Vector2(8, 0));
             d.agrSpeed = 5; d.OnGround = false;
             Scene.Ground(Scene.Sensor<dogGround>(d.gameObject));
-            Scene.Enter(h, Scene.Sensor<dogAgr>(d.gameObject));
+            Touch(Scene.Sensor<dogAgr>(d.gameObject), h.body);
             Engine.Run(10);
             Assert.True(d.agr && d.rotateLeft && d.OnGround);
             Assert.True(d.transform.position.x < 8);
-            KillPaysOut(d, k => id == 15 ? k.dogDemon : k.rider);
+            KillPaysOut(h, d, k => id == 15 ? k.dogDemon : k.rider);
         }
 
         [Fact]
         public void GoonStopsToSpinAtHeroAndDies()
         {
-            var g = Enemy<GoonCont>(23, 10);
+            var g = Scene.Enemy<GoonCont>(h, 23, new Vector2(10, 0));
             g.agrSpeed = 5; g.attackRange = 8; g.attackHeight = 4; g.attackCooldown = 1; g.OnGround = false;
             Scene.Ground(Scene.Sensor<GoonGround>(g.gameObject));
-            Scene.Enter(h, Scene.Sensor<GoonAgr>(g.gameObject));
+            Touch(Scene.Sensor<GoonAgr>(g.gameObject), h.body);
             Engine.Run(40);
             float x = g.transform.position.x;
             Engine.Run(20);
             Assert.True(g.attack && g.GetComponent<Animator>().GetBool("Attack"));
             Assert.Equal(x, g.transform.position.x);
             Assert.True(x < 8);
-            KillPaysOut(g, k => k.goon);
+            KillPaysOut(h, g, k => k.goon);
         }
 
         [Fact]
         public void KnightPicksAnAttackOnHeroAndDies()
         {
-            var k = Enemy<KnightCont>(37, 8);
+            var k = Scene.Enemy<KnightCont>(h, 37, new Vector2(8, 0));
             k.agrSpeed = 5; k.cooldownDuration = 0.2f; k.OnGround = false;
             Scene.Ground(Scene.Sensor<KnightGroundCheck>(k.gameObject));
-            Scene.Enter(h, Scene.Sensor<KnightAgr>(k.gameObject));
+            Touch(Scene.Sensor<KnightAgr>(k.gameObject), h.body);
             Engine.Run(15);
             Assert.True(k.agr && (k.attack_1 || k.attack_2 || k.attack_3));
-            KillPaysOut(k, c => c.knight);
+            KillPaysOut(h, k, c => c.knight);
         }
 
         [Fact]
         public void LivingRoseLashesLungingAtHeroAndDies()
         {
-            var r = Enemy<livRoseCont>(5, 8);
+            var r = Scene.Enemy<livRoseCont>(h, 5, new Vector2(8, 0));
             r.agrSpeed = 5; r.cooldownDuration = 0.2f; r.OnGround = false;
             Scene.Ground(Scene.Sensor<livRoseGroundCheck>(r.gameObject));
-            Scene.Enter(h, Scene.Sensor<livRoseAgr>(r.gameObject));
+            Touch(Scene.Sensor<livRoseAgr>(r.gameObject), h.body);
             Engine.Run(58);
             Assert.True(r.attack_1 && r.weaponCollider.activeSelf);
             Assert.Equal(-37, r.GetComponent<Rigidbody2D>().velocity.x);
-            KillPaysOut(r, k => k.livingRoseKills);
+            KillPaysOut(h, r, k => k.livingRoseKills);
         }
 
         [Fact]
         public void MacropusJumpsAtHeroLandsAndDies()
         {
-            var m = Enemy<MacropusCOnt>(21, 8);
+            var m = Scene.Enemy<MacropusCOnt>(h, 21, new Vector2(8, 0));
             var feet = Scene.Sensor<macropusGround>(m.gameObject);
             Collider2D ground = Scene.Ground(feet);
-            Scene.Enter(h, Scene.Sensor<macropusAgr>(m.gameObject));
+            Touch(Scene.Sensor<macropusAgr>(m.gameObject), h.body);
             Engine.Run(50);
             Vector2 v = m.GetComponent<Rigidbody2D>().velocity;
             Assert.True(m.rotateLeft && v.x <= -30 && v.y >= 30);
@@ -182,92 +153,92 @@ namespace Game.Tests
             Assert.True(m.GetComponent<Animator>().GetBool("Fly"));
             Engine.Touch(feet.GetComponent<Collider2D>(), ground);
             Assert.True(m.jumpCooldown && m.GetComponent<Rigidbody2D>().velocity == Vector2.zero);
-            KillPaysOut(m, k => k.macropus);
+            KillPaysOut(h, m, k => k.macropus);
         }
 
         [Fact]
         public void DemonMageCastsAtHeroAndDies()
         {
-            var m = Enemy<magCont>(12, 8);
+            var m = Scene.Enemy<magCont>(h, 12, new Vector2(8, 0), "missile");
             m.cooldownDuration = 0.2f; m.OnGround = false;
-            m.missile = Scene.Missile("magicBall");
             Scene.Ground(Scene.Sensor<magGround>(m.gameObject));
-            Scene.Enter(h, Scene.Sensor<magAgr>(m.gameObject));
+            Touch(Scene.Sensor<magAgr>(m.gameObject), h.body);
             Engine.Run(35);
             Arrow ball = Engine.Objects.Select(g => g.GetComponent<Arrow>()).Single(a => a != null);
             Assert.Same(h.go, ball.Pelrinix);
-            KillPaysOut(m, k => k.demonMage);
+            KillPaysOut(h, m, k => k.demonMage);
         }
 
         [Fact]
         public void DragonWakesByItselfAttacksHeroAndDies()
         {
-            var d = Enemy<mDragonCont>(47, 8);
+            var d = Scene.Enemy<mDragonCont>(h, 47, new Vector2(8, 0));
             d.cooldownDuration = 0.2f; d.OnGround = false;
             Scene.Ground(Scene.Sensor<mDragonAgr>(d.gameObject));
             Engine.Run(61);
             Assert.True(d.attack_1 ? d.weapColl_1.activeSelf && d.GetComponent<Rigidbody2D>().velocity.x == -50 : d.attack_2 && d.weapColl_2.activeSelf);
-            KillPaysOut(d, k => k.mDragon);
+            KillPaysOut(h, d, k => k.mDragon);
         }
 
         [Fact]
         public void MedusaFloatsToWaypointShootsStarsAndDies()
         {
             var m = Scene.BuildMedusa(h, new Vector2(0, 10), new Vector2(30, 10), new Vector2(-30, 10), new Vector2(30, 0), new Vector2(-30, 0), new Vector2(0, 20));
-            Scene.Rewards(m, 5);
             Engine.Run(100);
             Assert.True(m.transform.position.x > 15);
             Engine.Run(180);
             Assert.Contains(Engine.Objects, g => g.GetComponent<Arrow>() != null && g.GetComponent<Arrow>().Pelrinix == h.go);
-            KillPaysOut(m, k => k.medusa);
+            KillPaysOut(h, m, k => k.medusa);
         }
 
         [Fact]
         public void MermanSwimsAtHeroPushesAndDies()
         {
-            var m = Enemy<mermanCont>(20, 8);
+            var m = Scene.Enemy<mermanCont>(h, 20, new Vector2(8, 0));
             m.agrSpeed = 5; m.attackSpeed = 1; m.cooldownAttack = 1;
-            Scene.Enter(h, Scene.Sensor<mermanAgr>(m.gameObject));
+            Touch(Scene.Sensor<mermanAgr>(m.gameObject), h.body);
             Engine.Run(55);
             Assert.True((m.attack || m.attack_2) && m.weapColl.activeSelf);
             Assert.True(m.transform.position.x < 8);
-            KillPaysOut(m, k => k.demon_merman);
+            KillPaysOut(h, m, k => k.demon_merman);
         }
 
         [Fact]
         public void MoraySwimsAtHeroShootsAndDies()
         {
             var m = Scene.BuildMoray(h, new Vector2(10, 0));
-            Scene.Rewards(m, 5);
-            Scene.Enter(h, Scene.Sensor<morayAgr>(m.gameObject));
+            Touch(Scene.Sensor<morayAgr>(m.gameObject), h.body);
             Engine.Run(60);
             Assert.True(m.transform.position.x < 9);
             Assert.Equal(m.transform.position, m.lookAtObject.position);
             Assert.Contains(Engine.Objects, g => g.GetComponent<Arrow>() != null && g.GetComponent<Arrow>().Pelrinix == h.go);
-            KillPaysOut(m, k => k.moray);
+            KillPaysOut(h, m, k => k.moray);
         }
 
-        [Theory]
-        [InlineData(4)]
-        [InlineData(7)]
-        [InlineData(18)]
-        public void SpawnZoneSendsFlyersTurnedByRotateZoneAndTenKillsBringMotherDragon(int id)
+        /// The zone's flyers after it has sent its first eleven.
+        MovingEnemy[] Flyers(enemySpawnZone zone)
         {
-            enemySpawnZone zone = Scene.BuildSpawnZone(h, id);
-            Scene.Enter(h, zone);
+            Touch(zone, h.body);
             Engine.Run(80);
-            MovingEnemy[] flyers = Engine.Objects.Select(g => g.GetComponent<MovingEnemy>()).Where(e => e != null).ToArray();
+            return Engine.Objects.Select(g => g.GetComponent<MovingEnemy>()).Where(e => e != null).ToArray();
+        }
+
+        [Fact]
+        public void SpawnZoneSendsFlyersTurnedByRotateZoneAndTenKillsBringMotherDragon()
+        {
+            enemySpawnZone zone = Scene.BuildSpawnZone(h, 4);
+            MovingEnemy[] flyers = Flyers(zone);
             Assert.Equal(11, zone.numberEnemyes);
             Assert.Equal(11, flyers.Length);
             Assert.All(flyers, e => Assert.Same(zone.gameObject, e.spawnZone));
 
             var turn = Scene.Sensor<enemyRotate>(null);
             turn.rotZ = 45;
-            Engine.Touch(turn.GetComponent<Collider2D>(), flyers[0].GetComponent<Collider2D>());
+            Touch(turn, flyers[0]);
             Assert.Equal(45, flyers[0].transform.eulerAngles.z, 3);
 
             h.stats.health = 20;
-            Random.InitState(Seed);
+            Random.InitState(7);
             foreach (MovingEnemy e in flyers.Take(10))
             {
                 e.GetComponent<EnemyStats>().Health = 1;
@@ -275,12 +246,30 @@ namespace Game.Tests
                 Engine.Run(25);
             }
             Assert.Equal(10, zone.numberkills);
-            Assert.Equal(10, id == 4 ? h.kills.killerFishKills : id == 7 ? h.kills.forestDragonKills : h.kills.zing);
+            Assert.Equal(10, h.kills.killerFishKills);
             Assert.Equal("10", flyers[0].GetComponent<EnemyStats>().killsText.text);
-            Assert.Equal(30f, h.stats.Exp);
-            Assert.Equal(10, Count<GetEnquip>());
-            Assert.Equal(id == 4, Count<GetHeart>() > 0);
+            Assert.Equal(250f, h.stats.Exp);
+            Assert.Equal(10, Spawned("trophy").Count);
+            Assert.NotEmpty(Spawned("heart"));
             Assert.Contains(Engine.Objects, g => g.name == "motherDragon(Clone)");
+        }
+
+        /// The forest dragon (7) and the zing (18) count on their own counters and, unlike the
+        /// killer fish, drop no heart for a hurt hero.
+        [Theory]
+        [InlineData(7)]
+        [InlineData(18)]
+        public void OtherFlyersCountTheirOwnKillsAndDropNoHeart(int id)
+        {
+            EnemyStats flyer = Flyers(Scene.BuildSpawnZone(h, id))[0].GetComponent<EnemyStats>();
+            h.stats.health = 20;
+            flyer.Health = 1;
+            Random.InitState(7);
+            Scene.Hit(h, flyer.gameObject);
+            Engine.Run(25);
+            Assert.Equal(1, id == 7 ? h.kills.forestDragonKills : h.kills.zing);
+            Assert.Equal("1", flyer.killsText.text);
+            Assert.Empty(Spawned("heart"));
         }
 
         [Theory]
@@ -308,13 +297,13 @@ namespace Game.Tests
         [Fact]
         public void EnemyJumpsAtLedgeOnlyWhileChasing()
         {
-            var c = Enemy<crocoCont>(1, 20);
+            var c = Scene.Enemy<crocoCont>(h, 1, new Vector2(20, 0));
             var ledge = Scene.Sensor<EnemyJump>(null);
             ledge.jump = 30;
-            Engine.Touch(ledge.GetComponent<Collider2D>(), c.GetComponent<Collider2D>());
+            Touch(ledge, c);
             Engine.Run(2);
             Assert.Equal(Vector2.zero, c.GetComponent<Rigidbody2D>().velocity);
-            Scene.Enter(h, Scene.Sensor<crocoAgr>(c.gameObject));
+            Touch(Scene.Sensor<crocoAgr>(c.gameObject), h.body);
             Engine.Run(2);
             Assert.Equal(new Vector2(0, 30), c.GetComponent<Rigidbody2D>().velocity);
         }
@@ -325,8 +314,8 @@ namespace Game.Tests
             EnemyStats first = null;
             for (int i = 1; i <= 2; i++)
             {
-                var c = Enemy<crocoCont>(1, 20);
-                Scene.Rewards(c, 5, 2);
+                var c = Scene.Enemy<crocoCont>(h, 1, new Vector2(20, 0));
+                c.needKillsToTrophy = 2;
                 EnemyStats s = c.GetComponent<EnemyStats>();
                 first = first ?? s;
                 s.bestiaryButton = first.bestiaryButton; s.killsText = first.killsText; s.trophyText = first.trophyText;
@@ -334,13 +323,13 @@ namespace Game.Tests
                 Engine.Run(25);
                 Scene.Hit(h, c.gameObject);
                 Engine.Run(5);
-                Assert.Equal(i == 2 ? 1 : 0, Count<GetEnquip>());
+                Assert.Equal(i == 2 ? 1 : 0, Spawned("trophy").Count);
             }
-            Assert.Equal(0, Count<GetHeart>());
+            Assert.Equal(0, Spawned("heart").Count);
             Assert.Equal(2, h.statistics.EnemiesKilled);
             Assert.Equal(1, h.statistics.EnemiesFound);
             Assert.Equal(1, h.statistics.ItemsDropped);
-            Assert.Equal(10f, h.stats.Exp);
+            Assert.Equal(50f, h.stats.Exp);
         }
     }
 }

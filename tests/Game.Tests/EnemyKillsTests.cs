@@ -11,8 +11,8 @@ namespace Game.Tests
         {
             Hero h = Scene.BuildHero();
             KnightCont knight = Scene.BuildEnemy<KnightCont>(h, 37, new Vector2(3, 0));
-            SaveSpot s = Scene.BuildSavePoint(h, 1, 1, Vector2.zero);
-            s.point.enemy_1 = knight.gameObject;
+            SavePoint s = Scene.BuildSavePoint(h, 1, 1, Vector2.zero);
+            s.enemy_1 = knight.gameObject;
             Engine.Run(2);
 
             knight.GetComponent<EnemyStats>().Health = 5;
@@ -22,7 +22,7 @@ namespace Game.Tests
             Assert.Equal(1, h.kills.knight);
             Assert.Equal("1", knight.GetComponent<EnemyStats>().killsText.text);
 
-            s.point.save();
+            s.save();
             Restart();
             Hero again = Scene.BuildHero();
             Engine.Run(1);

@@ -18,7 +18,7 @@ namespace Game.Tests
         public void WalkLeftAndRightWithArrowsAxisAndButtons()
         {
             Hero h = Scene.BuildHero();
-            Scene.PutOnGround(h);
+            Scene.Ground(h.groundCheck);
 
             Input.Press(KeyCode.RightArrow);
             Engine.Run(10);
@@ -58,7 +58,7 @@ namespace Game.Tests
         {
             PlayerPrefs.SetInt("DoubleJump", 1);
             Hero h = Scene.BuildHero();
-            BoxCollider2D ground = Scene.PutOnGround(h);
+            BoxCollider2D ground = Scene.Ground(h.groundCheck);
 
             Input.Press(KeyCode.Keypad1);
             Engine.Run(2);
@@ -93,7 +93,7 @@ namespace Game.Tests
         {
             PlayerPrefs.SetInt("Slide", 1);
             Hero h = Scene.BuildHero();
-            Scene.PutOnGround(h);
+            Scene.Ground(h.groundCheck);
 
             Input.Press(KeyCode.DownArrow);
             Engine.Run(2);
@@ -141,7 +141,7 @@ namespace Game.Tests
         {
             PlayerPrefs.SetInt("DashDown", 1);
             Hero h = Scene.BuildHero();
-            BoxCollider2D ground = Scene.PutOnGround(h);
+            BoxCollider2D ground = Scene.Ground(h.groundCheck);
             Scene.Tap(KeyCode.RightArrow);
 
             float x = X(h);
@@ -206,9 +206,8 @@ namespace Game.Tests
         public void FlyWithTheFlyBook()
         {
             Hero h = Scene.BuildHero();
-            Enquipment book = Scene.FlyBook(h);
+            Scene.Gear(h, "FlyBook", 7, "AdditionalWeapon", Enquipment.WeaponType.flyBook).enquip();
             Engine.Frame();
-            Scene.Click(book.EnquipButton);
 
             Scene.Tap(KeyCode.Keypad2);
             Assert.True(h.ctl.fly);
@@ -244,9 +243,9 @@ namespace Game.Tests
             Arrow missile = Scene.EnemyMissile(h, new Vector2(2, 0), 20);
             missile.poison = true; missile.poisonDamagePercent = 10; missile.debuffDuration = 2;
 
-            Engine.Touch(hurt, missile.GetComponent<Collider2D>());
+            Touch(hurt, missile);
             Engine.Frame();
-            Engine.Part(hurt, missile.GetComponent<Collider2D>());
+            Part(hurt, missile);
             float afterHit = h.stats.health;
             Assert.Equal(100 - 0.2f * h.stats.damageResist, afterHit, 2);
             Assert.Equal(new Vector2(-15, 10), Body(h).velocity);
@@ -290,9 +289,9 @@ namespace Game.Tests
             float health = h.stats.health;
             var ceiling = Scene.Solid("CeilingSpikes", new Vector2(X(h) - 10, 3)).gameObject.AddComponent<CeilingSpikes>();
             ceiling.damage = 20;
-            Engine.Touch(hurt, ceiling.GetComponent<Collider2D>());
+            Touch(hurt, ceiling);
             Engine.Frame();
-            Engine.Part(hurt, ceiling.GetComponent<Collider2D>());
+            Part(hurt, ceiling);
             Assert.Equal(health - 0.2f * resist, h.stats.health, 2);
             Assert.Equal(new Vector2(60, 20), Body(h).velocity);
             Engine.Run(60);
@@ -313,14 +312,15 @@ namespace Game.Tests
         {
             Hero h = Scene.BuildHero();
             BoxCollider2D hurt = Scene.HurtBox(h);
-            Scene.PutOnGround(h);
+            Scene.Ground(h.groundCheck);
+            Engine.Frame();
             float damage = h.stats.damage, resist = h.stats.damageResist;
 
             Arrow shackles = Scene.EnemyMissile(h, new Vector2(2, 0), 1);
             shackles.shackling = true; shackles.debuffDuration = 1;
-            Engine.Touch(hurt, shackles.GetComponent<Collider2D>());
+            Touch(hurt, shackles);
             Engine.Frame();
-            Engine.Part(hurt, shackles.GetComponent<Collider2D>());
+            Part(hurt, shackles);
             Assert.True(h.stats.shackling);
             Assert.Equal(5, h.ctl.speed);
             Engine.Run(60);
@@ -329,9 +329,9 @@ namespace Game.Tests
 
             Arrow weak = Scene.EnemyMissile(h, new Vector2(2, 0), 1);
             weak.weakness = true; weak.weaknessPercent = 2; weak.debuffDuration = 1;
-            Engine.Touch(hurt, weak.GetComponent<Collider2D>());
+            Touch(hurt, weak);
             Engine.Frame();
-            Engine.Part(hurt, weak.GetComponent<Collider2D>());
+            Part(hurt, weak);
             Assert.Equal(damage / 2, h.stats.damage);
             Assert.True(h.stats.damageResist > resist);
             Engine.Run(60);
@@ -341,9 +341,9 @@ namespace Game.Tests
 
             Arrow curse = Scene.EnemyMissile(h, new Vector2(2, 0), 1);
             curse.cursed = true; curse.cursedManaBurnPercent = 20; curse.debuffDuration = 1;
-            Engine.Touch(hurt, curse.GetComponent<Collider2D>());
+            Touch(hurt, curse);
             Engine.Frame();
-            Engine.Part(hurt, curse.GetComponent<Collider2D>());
+            Part(hurt, curse);
             Assert.True(h.stats.cursed);
             Engine.Run(60);
             Assert.False(h.stats.cursed);
@@ -359,7 +359,7 @@ namespace Game.Tests
             PlayerPrefs.SetInt("LoadScene", 4);
             Hero h = Scene.BuildHero();
             BoxCollider2D hurt = Scene.HurtBox(h);
-            Scene.PutOnGround(h);
+            Scene.Ground(h.groundCheck);
             h.ctl.GameOverMessage.SetActive(false);
             h.ctl.loadscreen.SetActive(false);
 
@@ -387,7 +387,7 @@ namespace Game.Tests
         public void CameraFollowsTheHeroAndShakesWhenABossAsks()
         {
             Hero h = Scene.BuildHero();
-            Scene.PutOnGround(h);
+            Scene.Ground(h.groundCheck);
             Input.Press(KeyCode.RightArrow);
             Engine.Run(50);
             Input.Release(KeyCode.RightArrow);
@@ -424,7 +424,7 @@ namespace Game.Tests
             Random.InitState(3);
             Hero h = Scene.BuildHero();
             GameObject foot = Scene.Foot(h);
-            BoxCollider2D ground = Scene.PutOnGround(h);
+            BoxCollider2D ground = Scene.Ground(h.groundCheck);
             AudioSource audio = h.cam.GetComponent<AudioSource>();
             PelrinixSteps s = foot.GetComponent<PelrinixSteps>();
             BoxCollider2D mark = Scene.Solid("step");

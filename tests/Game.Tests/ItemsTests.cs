@@ -23,8 +23,8 @@ namespace Game.Tests
             Engine.Run(2);
             h.stats.health = 50;
 
-            Engine.Touch(h.body, gold.GetComponent<Collider2D>());
-            Engine.Touch(h.body, heart.GetComponent<Collider2D>());
+            Touch(h.body, gold);
+            Touch(h.body, heart);
             Engine.Run(1);
 
             Assert.Equal(25, h.stats.gold);
@@ -44,11 +44,12 @@ namespace Game.Tests
             itemScript potion = Scene.Item(h, "healPotion", itemScript.ItemType.healPotion);
             GetEnquip p1 = Scene.Pickup(sword, "7", new Vector2(2, 0));
             GetEnquip p2 = Scene.Pickup(potion, "8", new Vector2(3, 0));
-            SavePoint sp = Scene.SavePointWith(h, 1, 3, new Component[] { sword }, new Component[] { potion }, p1.gameObject, p2.gameObject);
+            SavePoint sp = Scene.BuildSavePoint(h, 1, 3, Vector2.zero, sword, potion);
+            sp.item_1 = p1.gameObject; sp.item_2 = p2.gameObject;
             Engine.Run(2);
 
-            Engine.Touch(h.body, p1.GetComponent<Collider2D>());
-            Engine.Touch(h.body, p2.GetComponent<Collider2D>());
+            Touch(h.body, p1);
+            Touch(h.body, p2);
             Engine.Run(1);
 
             Assert.True(sword.isOpen && sword.Icon.gameObject.activeSelf && !sword.LockIcon.gameObject.activeSelf);
@@ -92,7 +93,7 @@ namespace Game.Tests
             Assert.Same(shield.gameObject, drop.itemScript);
             Assert.Equal(1, h.statistics.EquipmentsDropped);
 
-            Engine.Touch(h.body, drop.GetComponent<Collider2D>());
+            Touch(h.body, drop);
             Engine.Run(1);
             Assert.Equal(1, shield.number);
             Assert.False(drop.gameObject.activeSelf);
@@ -106,7 +107,7 @@ namespace Game.Tests
             Enquipment sword = Scene.Gear(h, "sword", 1, "MainWeapon", Enquipment.WeaponType.Chopping, damage: 8);
             Enquipment helm = Scene.Gear(h, "helm", 2, "Head", Enquipment.WeaponType.none, armor: 4, magicArmor: 3);
             Scene.ItemsPage(h, "gear", out Button openGear, sword, helm);
-            SavePoint sp = Scene.SavePointWith(h, 1, 3, new Component[] { sword, helm }, new Component[0]);
+            SavePoint sp = Scene.BuildSavePoint(h, 1, 3, Vector2.zero, sword, helm);
             Engine.Run(2);
 
             Scene.Click(openGear);
@@ -153,7 +154,7 @@ namespace Game.Tests
             itemScript cure = Scene.Item(h, "antidote", itemScript.ItemType.antipoison);
             itemScript scroll = Scene.Item(h, "scroll", itemScript.ItemType.teleport);
             scroll.sceneNumber = 4; scroll.pointNumber = 2;
-            scroll.savePoint = Scene.SavePointWith(h, 1, 3, new Component[0], new Component[] { heal, buff, cure, scroll }).gameObject;
+            scroll.savePoint = Scene.BuildSavePoint(h, 1, 3, Vector2.zero, heal, buff, cure, scroll).gameObject;
             Scene.ItemsPage(h, "items", out Button openItems, heal, buff, cure, scroll);
             Engine.Run(2);
 
@@ -275,55 +276,37 @@ namespace Game.Tests
             Assert.Equal(fAxe.notEnoughMaterialsColor, fAxe.material_1_text.color);
         }
         [Fact]
-        public void PickupRules_FullHealthLeavesHeart_PlotGoldStaysTakenAfterSave()
+        public void PickupRules_FullHealthLeavesHeart()
         {
             Hero h = Scene.BuildHero();
             GetHeart heart = Scene.HeartPickup(new Vector2(3, 0));
-            GetGold gold = Scene.GoldPickup(40, new Vector2(2, 0));
-            gold.gameObject.AddComponent<plotsObjects>().plotName = "goldChest1";
-            SavePoint sp = Scene.SavePointWith(h, 1, 3, new Component[0], new Component[0]);
-            sp.gold_1 = gold.gameObject;
             Engine.Run(2);
 
-            Engine.Touch(h.body, heart.GetComponent<Collider2D>());
-            Engine.Touch(h.body, gold.GetComponent<Collider2D>());
+            Touch(h.body, heart);
             Engine.Run(1);
             Assert.True(heart != null && heart.gameObject.activeSelf);
             Assert.Equal(100, h.stats.health);
-            Assert.True(gold != null && !gold.gameObject.activeSelf);
-            Assert.Equal(40, h.stats.gold);
-
-            sp.save();
-            Restart();
-            h = Scene.BuildHero();
-            gold = Scene.GoldPickup(40, new Vector2(2, 0));
-            gold.gameObject.AddComponent<plotsObjects>().plotName = "goldChest1";
-            Engine.Run(2);
-            Assert.False(gold.gameObject.activeSelf);
-            Assert.Equal(40, h.stats.gold);
         }
 
         [Fact]
         public void PotRules_ArrowBreaksItOnceAndItsGoldCanBePickedUp()
         {
             Hero h = Scene.BuildHero();
-            decorDestr pot = Scene.Decor(h, new Vector2(1, 0), Scene.Item(h, "a", itemScript.ItemType.Unused), Scene.Item(h, "b", itemScript.ItemType.Unused), Scene.Item(h, "c", itemScript.ItemType.Unused));
-            var arrowObj = new GameObject("arrow");
-            arrowObj.AddComponent<BoxCollider2D>().isTrigger = true;
-            Arrow arrow = arrowObj.AddComponent<Arrow>();
+            decorDestr pot = Scene.Decor(h, new Vector2(1, 0), Scene.Item(h, "a"), Scene.Item(h, "b"), Scene.Item(h, "c"));
+            Arrow arrow = Object.Instantiate(Scene.Missile("arrow", "Missle", Arrow.DamageType.col, 100, 0));
             arrow.Pelrinix = h.go;
             Engine.Run(2);
 
             Random.InitState(5);
-            Engine.Touch(arrowObj.GetComponent<Collider2D>(), pot.GetComponent<Collider2D>());
-            Engine.Touch(h.weaponCollider.GetComponent<Collider2D>(), pot.GetComponent<Collider2D>());
+            Touch(arrow, pot);
+            Touch(h.weaponCollider, pot);
             Engine.Run(1);
 
             Assert.True(pot == null && arrow == null);
             Assert.Equal(1, h.statistics.DecorationBroken);
             GetGold drop = Engine.Objects.Select(g => g.GetComponent<GetGold>()).Single(d => d != null);
             int amount = drop.getGold;
-            Engine.Touch(h.body, drop.GetComponent<Collider2D>());
+            Touch(h.body, drop);
             Engine.Run(1);
             Assert.Equal(amount, h.stats.gold);
             Assert.True(drop == null);

@@ -29,17 +29,17 @@ namespace Game.Tests
         {
             Scene.Tap(KeyCode.Keypad7);
             Engine.Run(12);
-            Hit(Spawned("FireBall").Last());
+            Hit(InRoom("FireBall").Last());
             Engine.Run(60);
         }
 
-        int NoManaTexts() { return Engine.Objects.Count(g => g.name == "textNoMana(Clone)" && g.transform.parent == h.ctl.textSpawn.parent); }
+        int NoManaTexts() { return Spawned("textNoMana").Count(g => g.transform.parent == h.ctl.textSpawn.parent); }
 
         /// The spells the game spawned under the room's holder, by prefab name.
-        List<GameObject> Spawned(string prefab)
+        List<GameObject> InRoom(string prefab)
         {
             Transform holder = h.rooms.GetComponent<ObjectDestroyed>().destrEffect.transform.parent;
-            return Engine.Objects.Where(g => g.name == prefab + "(Clone)" && g.transform.parent == holder).ToList();
+            return Spawned(prefab).Where(g => g.transform.parent == holder).ToList();
         }
 
         /// The spell touches the knight; what he lost.
@@ -69,7 +69,7 @@ namespace Game.Tests
 
             Scene.Tap(KeyCode.Keypad7);
             Engine.Run(12);
-            GameObject ball = Assert.Single(Spawned("FireBall"));
+            GameObject ball = Assert.Single(InRoom("FireBall"));
             Assert.Equal(Arrow.DamageType.fire, ball.GetComponent<Arrow>().damageType);
             Assert.Equal(mana - 14, h.stats.mana, 3);
             Assert.Equal(14f, Hit(ball), 3);                 // 10 damage x 140 %
@@ -92,7 +92,7 @@ namespace Game.Tests
             Input.Release(KeyCode.Keypad9);
             Engine.Run(2);
             Assert.False(h.magic.FireSkill_3_Use);
-            List<GameObject> rain = Spawned("FireRain");
+            List<GameObject> rain = InRoom("FireRain");
             Assert.True(rain.Count >= 5);
             Assert.True(h.stats.mana <= mana - 3 * 3);          // 3 mana each 0.1 s
             Assert.Equal(3f, Hit(rain[0]), 3);               // 10 x 30 %
@@ -112,7 +112,7 @@ namespace Game.Tests
             Engine.Run(14);
             Assert.False(h.magic.IceHammer.activeSelf);
             Assert.True(m.staff.GetComponent<Enquipment>().Object_1.activeSelf);
-            Assert.Single(Engine.Objects.Where(g => g.name == "IceHammerDestroy(Clone)"));
+            Assert.Single(Spawned("IceHammerDestroy"));
             Assert.Equal(mana - 14, h.stats.mana, 3);
             CoolsDown(h.magic.IceSkill_1_CooldownImage, 50);
 
@@ -121,14 +121,14 @@ namespace Game.Tests
             Input.Release(KeyCode.Keypad8);
             Engine.Run(20);
             Assert.False(h.magic.IceSkill_2_Use);
-            List<GameObject> balls = Spawned("IceBall");
+            List<GameObject> balls = InRoom("IceBall");
             Assert.Equal(2, balls.Count);
             Assert.Equal(6f, Hit(balls[0]), 3);
 
             mana = h.stats.mana;
             Scene.Tap(KeyCode.Keypad9);
             Engine.Run(15);
-            List<GameObject> thorns = Spawned("IceThorn");
+            List<GameObject> thorns = InRoom("IceThorn");
             Assert.Equal(12, thorns.Count);
             Assert.Equal(mana - 30, h.stats.mana, 3);
             Assert.Equal(3f, Hit(thorns[5]), 3);
@@ -143,7 +143,7 @@ namespace Game.Tests
 
             Scene.Tap(KeyCode.Keypad7);
             Engine.Run(12);
-            GameObject bolt = Assert.Single(Spawned("Lightning"));
+            GameObject bolt = Assert.Single(InRoom("Lightning"));
             Assert.Equal(mana - 16, h.stats.mana, 3);
             Assert.Equal(16f, Hit(bolt), 3);
             Assert.Equal("100%", knight.ResistLightningText.text);
@@ -152,7 +152,7 @@ namespace Game.Tests
             mana = h.stats.mana;
             Scene.Tap(KeyCode.Keypad8);
             Engine.Run(12);
-            List<GameObject> chain = Spawned("ChainLightning");
+            List<GameObject> chain = InRoom("ChainLightning");
             Assert.Equal(5, chain.Count);                    // every bolt is held by the room, to go with it
             Assert.Equal(mana - 24, h.stats.mana, 3);
             Assert.Equal(7f, Hit(chain[4]), 3);
@@ -177,7 +177,7 @@ namespace Game.Tests
 
             Scene.Tap(KeyCode.Keypad7);
             Engine.Run(12);
-            GameObject boomerang = Assert.Single(Spawned("WindBoomerang"));
+            GameObject boomerang = Assert.Single(InRoom("WindBoomerang"));
             Assert.Equal(h.go, boomerang.GetComponent<SoundCycle>().Pelrinix);
             Assert.Equal(mana - 14, h.stats.mana, 3);
             Assert.Equal(14f, Hit(boomerang), 3);
@@ -188,7 +188,7 @@ namespace Game.Tests
             Scene.Tap(KeyCode.Keypad8);
             Assert.True(h.magic.WindSkill_2_Tornado.activeSelf);
             Engine.Run(20);
-            List<GameObject> blades = Spawned("WindBlade");
+            List<GameObject> blades = InRoom("WindBlade");
             Assert.True(blades.Count >= 2);
             Assert.True(h.stats.mana < mana);
             Assert.Equal(6f, Hit(blades[0]), 3);
@@ -201,7 +201,7 @@ namespace Game.Tests
             Input.Release(KeyCode.Keypad9);
             Engine.Run(2);
             Assert.False(h.magic.WindSkill_3_Use);
-            List<GameObject> tornadoes = Spawned("Tornado");
+            List<GameObject> tornadoes = InRoom("Tornado");
             Assert.Equal(2, tornadoes.Count);
             Assert.Equal(h.cam.transform.position.x - 27, tornadoes[0].transform.position.x, 3);
             Assert.Equal(h.cam.transform.position.x + 27, tornadoes[1].transform.position.x, 3);
@@ -216,7 +216,7 @@ namespace Game.Tests
 
             Scene.Tap(KeyCode.Keypad7);
             Engine.Run(12);
-            List<GameObject> boulders = Spawned("Boulder");
+            List<GameObject> boulders = InRoom("Boulder");
             Assert.Equal(4, boulders.Count);
             Assert.Equal(60f, System.Math.Abs(boulders[0].GetComponent<Rigidbody2D>().velocity.x));
             Assert.Equal(mana - 14, h.stats.mana, 3);
@@ -227,14 +227,14 @@ namespace Game.Tests
             mana = h.stats.mana;
             Scene.Tap(KeyCode.Keypad8);
             Engine.Run(14);
-            GameObject spikes = Assert.Single(Spawned("StoneSpikes"));
+            GameObject spikes = Assert.Single(InRoom("StoneSpikes"));
             Assert.Equal(mana - 22, h.stats.mana, 3);
             Assert.Equal(6f, Hit(spikes), 3);
             CoolsDown(h.magic.StoneSkill_2_CooldownImage, 25);
 
             mana = h.stats.mana;
             Scene.Tap(KeyCode.Keypad9);
-            List<GameObject> fists = Spawned("StoneFist");
+            List<GameObject> fists = InRoom("StoneFist");
             Assert.Equal(2, fists.Count);
             Assert.Equal(mana - 30, h.stats.mana, 3);
             Assert.Equal(3f, Hit(fists[1]), 3);
@@ -249,7 +249,7 @@ namespace Game.Tests
 
             Scene.Tap(KeyCode.Keypad7);
             Engine.Run(8);
-            GameObject ray = Assert.Single(Spawned("LightRay"));
+            GameObject ray = Assert.Single(InRoom("LightRay"));
             Assert.Equal(mana - 14, h.stats.mana, 3);
             Assert.Equal(14f, Hit(ray), 3);
             Assert.Equal("100%", knight.ResistLightText.text);
@@ -257,7 +257,7 @@ namespace Game.Tests
 
             mana = h.stats.mana;
             Scene.Tap(KeyCode.Keypad8);
-            GameObject healing = Assert.Single(Spawned("HealingLight"));
+            GameObject healing = Assert.Single(InRoom("HealingLight"));
             Assert.Equal(mana - 22, h.stats.mana, 3);
             Assert.Equal(6f, Hit(healing), 3);
             CoolsDown(h.magic.LightSkill_2_CooldownImage, 25);
@@ -265,7 +265,7 @@ namespace Game.Tests
             Input.Press(KeyCode.Keypad9);
             Engine.Run(20);
             Assert.True(h.magic.LightSkill_3_Sun.activeSelf);
-            List<GameObject> lightballs = Spawned("LightBall");
+            List<GameObject> lightballs = InRoom("LightBall");
             Assert.True(lightballs.Count >= 2);
             Assert.Equal(3f, Hit(lightballs[0]), 3);
             Input.Release(KeyCode.Keypad9);
@@ -281,7 +281,7 @@ namespace Game.Tests
 
             Scene.Tap(KeyCode.Keypad7);
             Engine.Run(18);
-            GameObject balls = Assert.Single(Spawned("DarkBalls"));
+            GameObject balls = Assert.Single(InRoom("DarkBalls"));
             Assert.Equal(h.go, balls.GetComponent<SoundCycle>().Pelrinix);
             Assert.Equal(mana - 14, h.stats.mana, 3);
             Assert.Equal(14f, Hit(balls.GetComponent<linkToSpheres>().sphere_2), 3);
@@ -291,7 +291,7 @@ namespace Game.Tests
             mana = h.stats.mana;
             Scene.Tap(KeyCode.Keypad8);
             Engine.Run(12);
-            GameObject sphere = Assert.Single(Spawned("DarkSphere"));
+            GameObject sphere = Assert.Single(InRoom("DarkSphere"));
             Assert.Equal(mana - 22, h.stats.mana, 3);
             Assert.Equal(6f, Hit(sphere), 3);
             CoolsDown(h.magic.DarkSkill_2_CooldownImage, 25);
@@ -299,7 +299,7 @@ namespace Game.Tests
             mana = h.stats.mana;
             Scene.Tap(KeyCode.Keypad9);
             Engine.Run(18);
-            List<GameObject> wrath = Spawned("DarkRain");
+            List<GameObject> wrath = InRoom("DarkRain");
             Assert.Equal(13, wrath.Count);
             Assert.Equal(mana - 30, h.stats.mana, 3);
             Assert.Equal(3f, Hit(wrath[12]), 3);
@@ -315,7 +315,7 @@ namespace Game.Tests
             Engine.Run(12);
             Assert.Equal(1, NoManaTexts());
             Assert.False(h.magic.FireSkill_1_Use);
-            Assert.Empty(Spawned("FireBall"));
+            Assert.Empty(InRoom("FireBall"));
             Assert.Equal(5f, h.stats.mana);
 
             // a fire rain held until the mana runs out stops with the same text
@@ -325,9 +325,9 @@ namespace Game.Tests
             Assert.False(h.magic.FireSkill_3_Use);
             Assert.False(h.ctl.UseUnMoveMagic);
             Assert.Equal(2, NoManaTexts());
-            int rain = Spawned("FireRain").Count;
+            int rain = InRoom("FireRain").Count;
             Engine.Run(10);
-            Assert.Equal(rain, Spawned("FireRain").Count);
+            Assert.Equal(rain, InRoom("FireRain").Count);
         }
 
         [Fact]
@@ -351,10 +351,8 @@ namespace Game.Tests
             Assert.True(b.Skill_3_Description.activeSelf);
             Assert.False(b.Skill_3_Closed.activeSelf);
 
-            // the save point's books: the seven books on places 0 to 6, book_1 first
-            SaveSpot s = Scene.BuildSavePoint(h, 1, 1, Vector2.zero);
-            s.point.books[0] = m.books[1];
-            s.point.save();
+            // a save point whose books hold book_1 saves its level
+            Scene.BuildSavePoint(h, 1, 1, Vector2.zero, m.Book(1)).save();
             Restart();
             Start(1, 1, 10000);
             b = m.Book(1);

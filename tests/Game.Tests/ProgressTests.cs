@@ -13,26 +13,37 @@ namespace Game.Tests
             Assert.True(Vector2.Distance(want, got) < 0.1f, "want " + want + ", got " + got);
         }
 
+        /// A save point (point 3 of scene 2) at `at` whose menu holds the hero's sword and a heal
+        /// potion, the sword's pickup lying in its room (item_1). Played: the hero has taken the
+        /// sword and wields it, and is at level 2 with 150 gold and the slide skill.
+        static SavePoint SwordRoom(Hero h, Vector2 at, out Enquipment sword, bool played)
+        {
+            sword = Scene.Gear(h, "Sword", 1, "MainWeapon", Enquipment.WeaponType.Stitching, damage: 5);
+            SavePoint s = Scene.BuildSavePoint(h, 3, 2, at, sword, Scene.Item(h, "HealPotion", itemScript.ItemType.healPotion));
+            s.item_1 = Scene.Pickup(sword, "sword_1", new Vector2(2, 0)).gameObject;
+            if (!played) return s;
+            Engine.Run(2);
+            Touch(h.body, s.item_1);
+            sword.enquip();
+            h.stats.level = 2; h.stats.gold = 150; h.ctl.SkillSlide = true;
+            return s;
+        }
+
         [Fact]
         public void SaveWritesTheHeroRefillsHimAndStopsTimeUntilTheMessageButton()
         {
             Hero h = Scene.BuildHero();
-            SaveSpot s = Scene.BuildSavePoint(h, 3, 2, Vector2.zero);
-            s.point.item_1 = Scene.BuildPickup(s.sword.gameObject, "sword_1", true, new Vector2(2, 0)).gameObject;
-            Engine.Run(2);
-            Engine.Touch(h.body, s.point.item_1.GetComponent<BoxCollider2D>());
-            s.sword.enquip();
-            h.stats.level = 2; h.stats.gold = 150;
+            SavePoint s = SwordRoom(h, Vector2.zero, out _, true);
             h.stats.health = 20; h.stats.mana = 5; h.stats.poison = true;
-            h.ctl.SkillSlide = true;
-            s.potion.open(); s.potion.number = 3;
+            itemScript potion = s.item[0].GetComponent<itemScript>();
+            potion.open(); potion.number = 3;
 
-            s.point.save();
+            s.save();
 
             Assert.Equal(h.stats.maxHealth, h.stats.health);
             Assert.Equal(h.stats.maxMana, h.stats.mana);
             Assert.False(h.stats.poison);
-            Assert.True(s.point.SaveMessage.activeSelf);
+            Assert.True(s.SaveMessage.activeSelf);
             Assert.Equal(0f, Time.timeScale);
             PlayerPrefs.Reload();
             Assert.Equal(2, PlayerPrefs.GetInt("Level"));
@@ -46,43 +57,35 @@ namespace Game.Tests
             Assert.Equal(3, PlayerPrefs.GetInt("LoadPosition"));
             Assert.Equal(2, PlayerPrefs.GetInt("LoadScene"));
 
-            Scene.Click(s.messageButton);
+            Scene.Click(s.SaveMessage.GetComponent<Button>());
             Assert.Equal(1f, Time.timeScale);
         }
 
         [Fact]
         public void SceneLoadPlacesTheHeroAtTheSavedPointAndEachPartTakesItsStateBack()
         {
-            Hero h = Scene.BuildHero();
-            SaveSpot s = Scene.BuildSavePoint(h, 3, 2, new Vector2(40, 6));
-            s.point.item_1 = Scene.BuildPickup(s.sword.gameObject, "sword_1", true, new Vector2(2, 0)).gameObject;
-            Engine.Run(2);
-            Engine.Touch(h.body, s.point.item_1.GetComponent<BoxCollider2D>());
-            s.sword.enquip();
-            h.stats.level = 2; h.stats.gold = 150; h.ctl.SkillSlide = true;
-            s.point.save();
+            SwordRoom(Scene.BuildHero(), new Vector2(40, 6), out _, true).save();
             Restart();
 
             Hero again = Scene.BuildHero();
-            SaveSpot other = Scene.BuildSavePoint(again, 1, 2, new Vector2(-20, 0));
-            SaveSpot back = Scene.BuildSavePoint(again, 3, 2, new Vector2(40, 6));
-            GetEnquip pickup = Scene.BuildPickup(back.sword.gameObject, "sword_1", true, new Vector2(2, 0));
+            SavePoint other = Scene.BuildSavePoint(again, 1, 2, new Vector2(-20, 0));
+            SavePoint back = SwordRoom(again, new Vector2(40, 6), out Enquipment sword, false);
             Engine.Run(1);
 
             Near(new Vector3(40, 6), again.go.transform.position);
             Near(new Vector3(40, 6), again.cam.transform.position);
-            Assert.True(back.point.background.activeSelf);
-            Assert.False(other.point.background.activeSelf);
+            Assert.True(back.background.activeSelf);
+            Assert.False(other.background.activeSelf);
             GameObject room = again.stats.nextRoomObjects;
             Assert.Equal("RoomObjects(Clone)", room.name);
             Assert.True(room.activeInHierarchy);
             Assert.Equal(2, again.stats.level);
             Assert.Equal(150, again.stats.gold);
             Assert.True(again.ctl.SkillSlide);
-            Assert.True(back.sword.isOpen);
-            Assert.Equal(1, back.sword.number);
-            Assert.False(pickup.gameObject.activeSelf);
-            Assert.Same(back.sword.gameObject, again.stats.MainWeapon);
+            Assert.True(sword.isOpen);
+            Assert.Equal(1, sword.number);
+            Assert.False(back.item_1.activeSelf);
+            Assert.Same(sword.gameObject, again.stats.MainWeapon);
         }
 
         [Fact]
@@ -91,7 +94,7 @@ namespace Game.Tests
             Hero h = Scene.BuildHero();
             LocatinTrans exit = Scene.BuildExit(h, new Vector2(2, 0), 5, 4, "loc_2");
             Engine.Run(1);
-            Engine.Touch(h.body, exit.GetComponent<BoxCollider2D>());
+            Touch(h.body, exit);
             Engine.Run(30);
             Assert.Equal(1, PlayerPrefs.GetInt("OpenLocloc_2"));
             Assert.Equal(5, PlayerPrefs.GetInt("LoadPosition"));
@@ -127,14 +130,14 @@ namespace Game.Tests
             GameObject oldBackground = Scene.Blank("RoomBackground");
             transRoom pass = Scene.BuildRoomPassage(new Vector2(5, 0), new Vector2(12, 3), new Vector2(14, 3), oldBackground);
             var zone = new GameObject("BackgroundZone");
-            zone.AddComponent<BoxCollider2D>().isTrigger = true;
+            zone.AddComponent<BoxCollider2D>();
             backgroundEnable bg = zone.AddComponent<backgroundEnable>();
             bg.background = Scene.Blank("FarBackground");
             bg.background.SetActive(false);
             GameObject oldRoom = h.rooms;
             Engine.Run(1);
 
-            Engine.Touch(h.body, pass.GetComponent<BoxCollider2D>());
+            Touch(h.body, pass);
             Engine.Run(1);
             Near(new Vector3(12, 3), h.go.transform.position);
             Near(new Vector3(14, 3), h.cam.transform.position);
@@ -144,9 +147,9 @@ namespace Game.Tests
             Assert.Equal("NextRoomTemplate(Clone)", h.stats.nextRoomObjects.name);
             Assert.True(h.stats.nextRoomObjects.activeSelf);
 
-            Engine.Touch(h.body, zone.GetComponent<BoxCollider2D>());
+            Touch(h.body, zone);
             Assert.True(bg.background.activeSelf);
-            Engine.Part(h.body, zone.GetComponent<BoxCollider2D>());
+            Part(h.body, zone);
             Assert.False(bg.background.activeSelf);
         }
 
@@ -154,28 +157,28 @@ namespace Game.Tests
         public void MapZonesRevealPiecesCountTheWholeMapAndComeBackAfterSave()
         {
             Hero h = Scene.BuildHero();
-            SaveSpot s = Scene.BuildSavePoint(h, 3, 2, Vector2.zero);
+            SavePoint s = Scene.BuildSavePoint(h, 3, 2, Vector2.zero);
             MapParts m = Scene.BuildMap(h, s, 1, 50);
             Engine.Run(1);
 
-            Engine.Touch(h.body, m.zones[0].GetComponent<BoxCollider2D>());
+            Touch(h.body, m.zones[0]);
             Assert.True(m.pieces[0].enabled);
             Assert.True(m.menuPieces[0].enabled);
             Assert.Equal("50%", m.allMap.TextPercentMap.text);
             Assert.Equal("50%", m.allMapMenu.TextPercentMap.text);
             Assert.Equal(0, h.statistics.Map);
-            Engine.Touch(h.body, m.zones[1].GetComponent<BoxCollider2D>());
+            Touch(h.body, m.zones[1]);
             Assert.Equal("100%", m.allMap.TextPercentMap.text);
             Assert.Equal(1, h.statistics.Map);
-            Engine.Part(h.body, m.zones[0].GetComponent<BoxCollider2D>());
-            Engine.Touch(h.body, m.zones[0].GetComponent<BoxCollider2D>());
+            Part(h.body, m.zones[0]);
+            Touch(h.body, m.zones[0]);
             Assert.Equal(100f, m.allMap.percentOpenMap);
             Assert.Equal(1, h.statistics.Map);
 
-            s.point.save();
+            s.save();
             Restart();
             Hero again = Scene.BuildHero();
-            SaveSpot s2 = Scene.BuildSavePoint(again, 3, 2, Vector2.zero);
+            SavePoint s2 = Scene.BuildSavePoint(again, 3, 2, Vector2.zero);
             MapParts m2 = Scene.BuildMap(again, s2, 1, 50);
             Engine.Run(1);
             Assert.True(m2.pieces[0].enabled && m2.pieces[1].enabled && m2.menuPieces[1].enabled);
@@ -188,7 +191,7 @@ namespace Game.Tests
         public void StatisticsCountKillsAndPlayTimeShowThemAndKeepThemOverASave()
         {
             Hero h = Scene.BuildHero();
-            SaveSpot s = Scene.BuildSavePoint(h, 3, 2, Vector2.zero);
+            SavePoint s = Scene.BuildSavePoint(h, 3, 2, Vector2.zero);
             KnightCont knight = Scene.BuildEnemy<KnightCont>(h, 37, new Vector2(3, 0), 5);
             Engine.Run(2);
             Scene.Hit(h, knight.gameObject);
@@ -199,7 +202,7 @@ namespace Game.Tests
             Assert.Equal("1/47", h.statistics.TextEnemiesFound.text);
             Assert.Equal("00 : 00 : 03", h.statistics.timeText.text);
 
-            s.point.save();
+            s.save();
             Restart();
             Hero again = Scene.BuildHero();
             Engine.Run(1);
@@ -213,10 +216,11 @@ namespace Game.Tests
         public void QuestGivenAndCompletedShowsInTheJournalAndComesBackAfterSave()
         {
             Hero h = Scene.BuildHero();
-            SaveSpot s = Scene.BuildSavePoint(h, 3, 2, Vector2.zero);
-            MayberStart mayber = Scene.BuildMayber(h, s, out MayberTalk talk);
+            SavePoint s = Scene.BuildSavePoint(h, 3, 2, Vector2.zero);
+            Quests q = s.quests.GetComponent<Quests>();
+            MayberTalk talk = Scene.BuildMayber(h, q, out MayberStart mayber);
+            talk.convalistScript.GetComponent<itemScript>().number = talk.IronOreScript.GetComponent<itemScript>().number = 4;
             Engine.Run(2);
-            Quests q = s.point.quests.GetComponent<Quests>();
 
             mayber.givQuest();
             Assert.True(q.MayberQuests_Button.interactable);
@@ -231,10 +235,10 @@ namespace Game.Tests
             Assert.True(q.may_quest_2_Button.interactable);
             Assert.Equal(1, h.statistics.QuestsCompleted);
 
-            s.point.save();
+            s.save();
             Restart();
             Hero again = Scene.BuildHero();
-            Quests q2 = Scene.BuildSavePoint(again, 3, 2, Vector2.zero).point.quests.GetComponent<Quests>();
+            Quests q2 = Scene.BuildSavePoint(again, 3, 2, Vector2.zero).quests.GetComponent<Quests>();
             Engine.Run(1);
             Assert.True(q2.MayberQuests_Button.interactable);
             Assert.True(q2.may_quest_1);
@@ -250,11 +254,11 @@ namespace Game.Tests
         public void KilledKnightsBestiaryEntryComesBackAfterSave()
         {
             Hero h = Scene.BuildHero();
-            SaveSpot s = Scene.BuildSavePoint(h, 3, 2, Vector2.zero);
+            SavePoint s = Scene.BuildSavePoint(h, 3, 2, Vector2.zero);
             KnightCont knight = Scene.BuildBestiaryKnight(h, new Vector2(3, 0));
             EnemyStats e = knight.GetComponent<EnemyStats>();
             e.ResistCol = 80;
-            s.point.enemy_1 = knight.gameObject;
+            s.enemy_1 = knight.gameObject;
             h.ctl.type = PelrinixController.AttackType.Stitching;
             Engine.Run(2);
             Scene.Hit(h, knight.gameObject);
@@ -265,13 +269,13 @@ namespace Game.Tests
             Assert.Equal("80%", e.ResistColText.text);
             Assert.Equal("Knight's helm", e.trophyText.text);
 
-            s.point.save();
+            s.save();
             Restart();
             Hero again = Scene.BuildHero();
-            SaveSpot s2 = Scene.BuildSavePoint(again, 3, 2, Vector2.zero);
+            SavePoint s2 = Scene.BuildSavePoint(again, 3, 2, Vector2.zero);
             EnemyStats e2 = Scene.BuildBestiaryKnight(again, new Vector2(3, 0)).GetComponent<EnemyStats>();
-            s2.point.loadEnemies = true;
-            s2.point.enemy_1 = e2.gameObject;
+            s2.loadEnemies = true;
+            s2.enemy_1 = e2.gameObject;
             Engine.Run(1);
             Assert.True(e2.bestiaryButton.interactable);
             Assert.Equal("Knight", e2.bestiaryButton.GetComponent<EnemyBestiary>().buttonText.text);
@@ -285,55 +289,58 @@ namespace Game.Tests
         public void TakenStoryGoldStaysTakenAfterSave()
         {
             Hero h = Scene.BuildHero();
-            SaveSpot s = Scene.BuildSavePoint(h, 3, 2, Vector2.zero);
-            GetGold gold = Scene.BuildStoryGold(new Vector2(4, 0), 50, "loc_1_gold_1");
-            GetGold other = Scene.BuildStoryGold(new Vector2(8, 0), 70, "loc_1_gold_2");
-            s.point.gold_1 = gold.gameObject;
-            s.point.gold_2 = other.gameObject;
+            SavePoint s = Scene.BuildSavePoint(h, 3, 2, Vector2.zero);
+            GetGold gold = Scene.GoldPickup(50, new Vector2(4, 0), "loc_1_gold_1");
+            GetGold other = Scene.GoldPickup(70, new Vector2(8, 0), "loc_1_gold_2");
+            s.gold_1 = gold.gameObject;
+            s.gold_2 = other.gameObject;
             Engine.Run(1);
-            Engine.Touch(h.body, gold.GetComponent<BoxCollider2D>());
+            Touch(h.body, gold);
             Assert.Equal(50, h.stats.gold);
             Assert.False(gold.gameObject.activeSelf);
 
-            s.point.save();
+            s.save();
             Restart();
             Hero again = Scene.BuildHero();
-            GetGold gold2 = Scene.BuildStoryGold(new Vector2(4, 0), 50, "loc_1_gold_1");
-            GetGold other2 = Scene.BuildStoryGold(new Vector2(8, 0), 70, "loc_1_gold_2");
+            GetGold gold2 = Scene.GoldPickup(50, new Vector2(4, 0), "loc_1_gold_1");
+            GetGold other2 = Scene.GoldPickup(70, new Vector2(8, 0), "loc_1_gold_2");
             Engine.Run(1);
             Assert.False(gold2.gameObject.activeSelf);
             Assert.True(other2.gameObject.activeSelf);
             Assert.Equal(50, again.stats.gold);
         }
 
+        /// A save point numbered 0, and a closed one (point 4) that the plot loc_1_gate opens.
+        static SavePoint Closed(Hero h, out SavePoint zero)
+        {
+            zero = Scene.BuildSavePoint(h, 0, 2, new Vector2(30, 0));
+            SavePoint closed = Scene.BuildSavePoint(h, 4, 2, new Vector2(50, 0));
+            closed.isOpen = false;
+            closed.nameOfOpenningPlot = "loc_1_gate";
+            closed.GetComponent<BoxCollider2D>().enabled = false;
+            return closed;
+        }
+
         [Fact]
         public void SavePointPlacesNobodyUnlessItsNumberIsSavedAndOpensWhenItsPlotIsDone()
         {
             Hero h = Scene.BuildHero(new Vector2(1, 1));
-            SaveSpot zero = Scene.BuildSavePoint(h, 0, 2, new Vector2(30, 0));
-            SaveSpot closed = Scene.BuildSavePoint(h, 4, 2, new Vector2(50, 0));
-            closed.point.isOpen = false;
-            closed.point.nameOfOpenningPlot = "loc_1_gate";
-            closed.point.GetComponent<BoxCollider2D>().enabled = false;
+            SavePoint closed = Closed(h, out SavePoint zero);
             Engine.Run(1);
             Near(new Vector3(1, 1), h.go.transform.position);
-            Assert.False(zero.point.background.activeSelf);
+            Assert.False(zero.background.activeSelf);
             Assert.Same(h.rooms, h.stats.nextRoomObjects);
-            Assert.False(closed.point.GetComponent<BoxCollider2D>().enabled);
+            Assert.False(closed.GetComponent<BoxCollider2D>().enabled);
 
             PlayerPrefs.SetInt("LoadPosition", 7);
             PlayerPrefs.SetInt("loc_1_gate", 1);
             Restart();
             Hero again = Scene.BuildHero(new Vector2(1, 1));
-            SaveSpot zero2 = Scene.BuildSavePoint(again, 0, 2, new Vector2(30, 0));
-            SaveSpot closed2 = Scene.BuildSavePoint(again, 4, 2, new Vector2(50, 0));
-            closed2.point.isOpen = false;
-            closed2.point.nameOfOpenningPlot = "loc_1_gate";
-            closed2.point.GetComponent<BoxCollider2D>().enabled = false;
+            SavePoint closed2 = Closed(again, out SavePoint zero2);
             Engine.Run(1);
             Near(new Vector3(1, 1), again.go.transform.position);
-            Assert.False(zero2.point.background.activeSelf);
-            Assert.True(closed2.point.GetComponent<BoxCollider2D>().enabled);
+            Assert.False(zero2.background.activeSelf);
+            Assert.True(closed2.GetComponent<BoxCollider2D>().enabled);
         }
 
         [Fact]
@@ -348,14 +355,14 @@ namespace Game.Tests
             pass.noRoom = new GameObject("NoRoom");
             pass.noRoom.SetActive(false);
             Engine.Run(1);
-            Engine.Touch(h.body, pass.GetComponent<BoxCollider2D>());
+            Touch(h.body, pass);
             Assert.True(pass.plotObject.activeSelf);
             Assert.Equal("NoRoom(Clone)", h.stats.nextRoomObjects.name);
             Assert.True(h.stats.nextRoomObjects.activeSelf);
 
             PlayerPrefs.SetInt("loc_1_boss", 1);
-            Engine.Part(h.body, pass.GetComponent<BoxCollider2D>());
-            Engine.Touch(h.body, pass.GetComponent<BoxCollider2D>());
+            Part(h.body, pass);
+            Touch(h.body, pass);
             Engine.Run(1);
             Assert.Equal("NextRoomTemplate(Clone)", h.stats.nextRoomObjects.name);
             Assert.DoesNotContain(Engine.Objects, o => o.name == "NoRoom(Clone)");

@@ -16,11 +16,6 @@ namespace Game.Tests
             return h;
         }
 
-        static void Meet(Hero h, GameObject trigger)
-        {
-            Engine.Touch(h.body, trigger.GetComponent<Collider2D>());
-        }
-
         [Fact]
         public void PrologueRunsItsStagesAndHandsControlBack()
         {
@@ -42,7 +37,7 @@ namespace Game.Tests
             p.Stage_3();
             Engine.Run(40);
             GameObject fb = Engine.Objects.Single(g => g.GetComponent<SkallagrimFireball>() != null);
-            Engine.Touch(fb.GetComponent<Collider2D>(), p.GetComponent<Collider2D>());
+            Touch(fb, p);
             Engine.Run(170);
             Assert.True(p.skallagrim_9_5.activeSelf);
             Assert.True(p.prologDarius.GetComponent<Animator>().GetBool("Down"));
@@ -67,15 +62,15 @@ namespace Game.Tests
         public void TofurMeetsGivesTheMageGearAndQuest11AndEndsItWithItsReward()
         {
             Hero h = Hero();
-            Quests q = Scene.StoryQuests();
+            SavePoint save = Scene.BuildSavePoint(h, 1, 1, Vector2.zero);
+            Quests q = save.quests.GetComponent<Quests>();
             TofurTalk t = Scene.StoryTofur(h, q, out TofurStart meeting);
-            SavePoint save = Scene.StorySavePoint(h, q, "SavePoint");
             save.plot_1 = meeting.gameObject;
             save.plot_2 = t.gameObject;
             dariusDemonPlot tavern = Scene.StoryDariusDemon(h, q, out Button startTavern);
             Engine.Run(2);
 
-            Meet(h, meeting.gameObject);
+            Touch(h.body, meeting.gameObject);
             Engine.Run(30);
             Assert.False(h.ctl.ControlOn);
             Assert.True(t.dialog_1.activeSelf);
@@ -103,7 +98,7 @@ namespace Game.Tests
             save.save();
             Restart();
             h = Hero();
-            q = Scene.StoryQuests();
+            q = Scene.BuildQuests();
             t = Scene.StoryTofur(h, q, out meeting);
             Engine.Run(2);
             Assert.False(meeting.gameObject.activeSelf);
@@ -124,7 +119,7 @@ namespace Game.Tests
         public void TofurArcherChoiceGivesTheBowArrowsAndHealing()
         {
             Hero h = Hero();
-            TofurTalk t = Scene.StoryTofur(h, Scene.StoryQuests(), out TofurStart meeting);
+            TofurTalk t = Scene.StoryTofur(h, Scene.BuildQuests(), out TofurStart meeting);
             Engine.Run(2);
             t.getArcher();
             Assert.True(t.bow_1.GetComponent<Enquipment>().isOpen);
@@ -138,20 +133,17 @@ namespace Game.Tests
         public void TofurSatyrFightEndsInTheMoveToTheNextLocation()
         {
             Hero h = Hero();
-            Quests q = Scene.StoryQuests();
             TofurSatyr satyr = Scene.BuildEnemy<TofurSatyr>(h, 1, new Vector2(0, 0), 5);
             var tofurGo = new GameObject("TofurFighter");
             tofurGo.transform.position = new Vector3(12, 0, 0);
             tofurGo.AddComponent<Animator>();
             TofurSatyr tofur = Scene.Fill(tofurGo.AddComponent<TofurSatyr>(), "thisDialog");
-            SavePoint next = Scene.StorySavePoint(h, q, "PathToLoc2");
-            LocatinTrans trans = Scene.Fill(next.gameObject.AddComponent<LocatinTrans>());
-            trans.sceneNumber = 2; trans.pointNumber = 1; trans.pathToNextLocName = "Loc2";
+            SavePoint next = Scene.BuildExit(h, Vector2.zero, 1, 2, "Loc2").GetComponent<SavePoint>();
             tofur.TOFUR = true; tofur.satyr = satyr.gameObject; tofur.Pelrinix = h.go;
             tofur.Control = h.ctl.control; tofur.nextLoc = next.gameObject;
             tofur.PLOT_OBJ = next.plot_1 = Scene.StoryTrigger("SatyrPlot", 0, "satyrPlot");
             satyr.SATYR = true; satyr.tofur = tofurGo; satyr.Pelrinix = h.go; satyr.Control = h.ctl.control;
-            satyr.expForKill = 30; satyr.dialog = tofur.dialog; satyr.fisrtDialog = Scene.StoryDialog("fisrtDialog");
+            satyr.expForKill = 30; satyr.dialog = tofur.dialog; satyr.fisrtDialog = Scene.Hidden("fisrtDialog");
             Engine.Run(20);
             Assert.True(satyr.transform.position.x > 0);
 
@@ -183,13 +175,13 @@ namespace Game.Tests
         public void DylanGivesQuestsOneToThreeAndEndsThemWithTheirRewards()
         {
             Hero h = Hero();
-            Quests q = Scene.StoryQuests();
+            Quests q = Scene.BuildQuests();
             Scene.StoryDylanScene d = Scene.StoryDylan(h, q);
             DylanTalk t = d.talk;
             Engine.Run(2);
             Assert.False(t.talkButton.interactable);
 
-            Meet(h, d.meeting.gameObject);
+            Touch(h.body, d.meeting.gameObject);
             Engine.Run(30);
             Assert.True(d.meeting.dialog_1.activeSelf);
             Assert.False(h.ctl.ControlOn);
@@ -198,7 +190,7 @@ namespace Game.Tests
             Assert.Equal(1, d.emptyFlask.number);
             Assert.False(d.meeting.gameObject.activeSelf);
 
-            Meet(h, d.capsule.gameObject);
+            Touch(h.body, d.capsule.gameObject);
             Assert.Equal(0, d.emptyFlask.number);
             Assert.True(d.capsule.shooter.activeSelf);
             Assert.True(d.capsule.gate.activeSelf);
@@ -255,11 +247,11 @@ namespace Game.Tests
         public void MayberTakesTheOreAndHerbsAndGivesGoldAndExperience()
         {
             Hero h = Hero();
-            Quests q = Scene.StoryQuests();
-            MayberTalk m = Scene.StoryMayber(h, q, out MayberStart meeting);
+            Quests q = Scene.BuildQuests();
+            MayberTalk m = Scene.BuildMayber(h, q, out MayberStart meeting);
             Engine.Run(2);
 
-            Meet(h, meeting.gameObject);
+            Touch(h.body, meeting.gameObject);
             Engine.Run(30);
             Assert.True(meeting.dialog_1.activeSelf);
             meeting.givQuest();
@@ -310,15 +302,15 @@ namespace Game.Tests
         public void TntBlowsUpTheStoneWallAndCompletesItsQuest()
         {
             Hero h = Hero();
-            Quests q = Scene.StoryQuests();
-            itemScript tntItem = Scene.StoryItem(h, "tnt");
+            Quests q = Scene.BuildQuests();
+            itemScript tntItem = Scene.Item(h, "tnt");
             GameObject wall = Scene.StoryTrigger("StoneWall", 10, "stoneWallDown");
             var bomb = new GameObject("TNT").AddComponent<tnt>();
             bomb.gameObject.SetActive(false);
-            bomb.destroyObject = Scene.StoryDialog("wallRubble");
+            bomb.destroyObject = Scene.Hidden("wallRubble");
             bomb.stoneWall = wall;
             bomb.questsScript = q.gameObject;
-            bomb.questMessage = Scene.StoryDialog("quest_4_3_message");
+            bomb.questMessage = Scene.Hidden("quest_4_3_message");
             bomb.Pelrinix = h.go;
             tnt place = Scene.StoryTrigger("TntPlace", 9).AddComponent<tnt>();
             place.tntObject = bomb.gameObject;
@@ -326,11 +318,11 @@ namespace Game.Tests
             place.stonesWall = wall;
             Engine.Run(2);
 
-            Meet(h, place.gameObject);
+            Touch(h.body, place.gameObject);
             Assert.False(bomb.gameObject.activeSelf);
             tntItem.number = 1;
-            Engine.Part(h.body, place.GetComponent<Collider2D>());
-            Meet(h, place.gameObject);
+            Part(h.body, place);
+            Touch(h.body, place.gameObject);
             Assert.True(bomb.gameObject.activeSelf);
             Assert.Equal(0, tntItem.number);
             Engine.Run(30);
@@ -349,38 +341,36 @@ namespace Game.Tests
             Assert.Equal(1, h.statistics.QuestsCompleted);
         }
 
-        static GameObject Arrow(Hero h, bool explosive)
+        /// The hero's arrow in flight, explosive or not.
+        static Arrow Shot(Hero h, bool explosive)
         {
-            var g = new GameObject("arrow");
-            g.tag = "Missle";
-            g.AddComponent<BoxCollider2D>();
-            Arrow a = g.AddComponent<Arrow>();
+            Arrow a = Object.Instantiate(Scene.Missile("arrow", "Missle", global::Arrow.DamageType.col, 100, 0));
             a.Pelrinix = h.go;
             a.explosiveArrow = explosive;
             a.type = explosive ? global::Arrow.Type.Explosive : global::Arrow.Type.normal;
-            return g;
+            return a;
         }
 
         [Fact]
         public void OnlyAnExplosiveArrowBreaksTheWoodenWallAndCompletesItsQuest()
         {
             Hero h = Hero();
-            Quests q = Scene.StoryQuests();
+            Quests q = Scene.BuildQuests();
             GameObject wall = Scene.StoryTrigger("WoodWall", 8, "woodWallBroken");
             wall.AddComponent<Animator>().enabled = false;
             woodWall w = wall.AddComponent<woodWall>();
             w.Pelrinix = h.go;
             w.QuestScript = q.gameObject;
-            w.quest_4_2_Completed = Scene.StoryDialog("quest_4_2_Completed");
+            w.quest_4_2_Completed = Scene.Hidden("quest_4_2_Completed");
             w.quest_4_2_trigger = Scene.StoryTrigger("quest_4_2_trigger", 5, "quest_4_2");
             Engine.Run(2);
 
-            Engine.Touch(Arrow(h, false).GetComponent<Collider2D>(), wall.GetComponent<Collider2D>());
+            Touch(Shot(h, false), wall);
             Engine.Run(1);
             Assert.False(q.oth_quest_2);
             Assert.False(wall.GetComponent<Animator>().enabled);
 
-            Engine.Touch(Arrow(h, true).GetComponent<Collider2D>(), wall.GetComponent<Collider2D>());
+            Touch(Shot(h, true), wall);
             Assert.True(q.oth_quest_2);
             Assert.Equal(500, h.stats.Exp);
             Assert.Equal(1, h.statistics.SecretsFound);
@@ -395,7 +385,7 @@ namespace Game.Tests
         public void PrayerAtTheDemonStatueNeedsDemonGearAndCompletesItsQuest()
         {
             Hero h = Hero();
-            Quests q = Scene.StoryQuests();
+            Quests q = Scene.BuildQuests();
             var statue = new GameObject("DemonStatue");
             statue.AddComponent<Animator>().enabled = false;
             Scene.StoryPlot(statue, "demonStatueOpen", false);
@@ -403,14 +393,14 @@ namespace Game.Tests
             d.Pelrinix = h.go;
             d.QuestScript = q.gameObject;
             d.statue = statue;
-            Enquipment voulge = Scene.StoryGear(h, "demonicVoulge", "MainWeapon", Enquipment.WeaponType.Chopping, 5);
+            Enquipment voulge = Scene.Gear(h, "demonicVoulge", 5, "MainWeapon", Enquipment.WeaponType.Chopping);
             d.demonicVoulge = voulge.gameObject;
             Scene.Fill(d);
             d.quest_4_4_Completed.SetActive(false);
             Engine.Run(2);
 
             Scene.Tap(KeyCode.RightArrow);
-            Meet(h, d.gameObject);
+            Touch(h.body, d.gameObject);
             Input.Press(KeyCode.DownArrow);
             Engine.Run(200);
             Assert.True(h.ctl.sneak);
@@ -443,8 +433,8 @@ namespace Game.Tests
             }
             l.Pelrinix = h.go;
             l.control = h.ctl.control;
-            l.dialog = Scene.StoryDialog("loc6Dialog");
-            l.Pelrinix_1 = Scene.StoryDialog("loc6Pelrinix_1");
+            l.dialog = Scene.Hidden("loc6Dialog");
+            l.Pelrinix_1 = Scene.Hidden("loc6Pelrinix_1");
             Scene.Fill(l);
             Engine.Run(2);
 
@@ -470,10 +460,10 @@ namespace Game.Tests
         public void DariusStandsInHisPlaceOnceHisBossFightIsSaved()
         {
             Hero h = Hero();
-            SavePoint save = Scene.StorySavePoint(h, Scene.StoryQuests(), "SavePoint");
+            SavePoint save = Scene.BuildSavePoint(h, 1, 1, Vector2.zero);
             save.plot_1 = Scene.StoryTrigger("DariusBossPlot", 30, "boss_8");
             darPlot d = new GameObject("darPlot").AddComponent<darPlot>();
-            d.darius = Scene.StoryDialog("Darius");
+            d.darius = Scene.Hidden("Darius");
             Engine.Run(1);
             Assert.False(d.darius.activeSelf);
 
@@ -481,7 +471,7 @@ namespace Game.Tests
             save.save();
             Restart();
             d = new GameObject("darPlot").AddComponent<darPlot>();
-            d.darius = Scene.StoryDialog("Darius");
+            d.darius = Scene.Hidden("Darius");
             Engine.Run(1);
             Assert.True(d.darius.activeSelf);
         }
@@ -503,20 +493,20 @@ namespace Game.Tests
         public void QuestPartsWaitForTheirConditions()
         {
             Hero h = Hero();
-            Quests q = Scene.StoryQuests();
+            Quests q = Scene.BuildQuests();
             Scene.StoryDylanScene d = Scene.StoryDylan(h, q);
             TofurTalk t = Scene.StoryTofur(h, q, out TofurStart meeting);
             Engine.Run(2);
 
             // The flask is taken only with an empty flask and Dylan's quest.
             d.emptyFlask.number = 1;
-            Meet(h, d.capsule.gameObject);
+            Touch(h.body, d.capsule.gameObject);
             Assert.True(d.capsule.gameObject.activeSelf);
             Assert.False(d.capsule.shooter.activeSelf);
             q.giveQuest(3, 1, 0);
             d.emptyFlask.number = 0;
-            Engine.Part(h.body, d.capsule.GetComponent<Collider2D>());
-            Meet(h, d.capsule.gameObject);
+            Part(h.body, d.capsule);
+            Touch(h.body, d.capsule.gameObject);
             Assert.False(d.capsule.shooter.activeSelf);
 
             // Tofur ends quest 1.1 only once the potion was brought and saved.
@@ -537,7 +527,7 @@ namespace Game.Tests
         [Fact]
         public void QuestBookComesBackAfterSaveAndRestart()
         {
-            Quests q = Scene.StoryQuests();
+            Quests q = Scene.BuildQuests();
             Engine.Run(1);
             q.giveQuest(2, 1, 1);
             q.giveQuest(2, 2, 0);
@@ -546,7 +536,7 @@ namespace Game.Tests
             q.giveQuest(4, 4, 0);
             q.saveQuests();
             Restart();
-            q = Scene.StoryQuests();
+            q = Scene.BuildQuests();
             Engine.Run(1);
             Assert.True(q.may_quest_1);
             Assert.True(q.may_quest_2_Button.interactable);
@@ -567,7 +557,7 @@ namespace Game.Tests
         public void DariusDemonCapsuleSceneWalksTalksAndGivesBackControlWithQuest()
         {
             Hero h = Hero();
-            Quests q = Scene.StoryQuests();
+            Quests q = Scene.BuildQuests();
             dariusDemonPlot p = Scene.StoryDariusDemon(h, q, out Button start);
             GameObject go = p.gameObject;
             GameObject stop = Scene.StoryTrigger("trigMoveOff", 10);
@@ -581,7 +571,7 @@ namespace Game.Tests
             Assert.False(p.trans_1.activeSelf);
             Engine.Run(20);
             Assert.True(h.go.transform.position.x > 0);
-            Meet(h, stop);
+            Touch(h.body, stop);
             Assert.False(h.ctl.dialogueRightMove);
             Engine.Run(260);
             Assert.True(p.dialog.activeSelf);
@@ -612,9 +602,9 @@ namespace Game.Tests
         {
             Hero h = Hero();
             enemyActive zone = Scene.StoryTrigger("enemyActive", 5).AddComponent<enemyActive>();
-            zone.Enemy = Scene.StoryDialog("Ambusher");
+            zone.Enemy = Scene.Hidden("Ambusher");
             Engine.Run(1);
-            Meet(h, zone.gameObject);
+            Touch(h.body, zone.gameObject);
             Engine.Run(1);
             Assert.True(zone.Enemy.activeSelf);
             Assert.True(zone == null);

@@ -8,26 +8,14 @@ namespace Game.Tests
 {
     public class WorldTests : TestScene
     {
+        /// A part of the location with its art's animator, a body and its collider.
         static T Part<T>(string name, string tag = "Untagged") where T : MonoBehaviour, new()
         {
-            var g = new GameObject(name);
+            GameObject g = Scene.Part<PolygonCollider2D>(name);
             g.tag = tag;
-            g.AddComponent<Animator>();
             g.AddComponent<Rigidbody2D>();
-            g.AddComponent<PolygonCollider2D>();
             return Scene.Fill(g.AddComponent<T>());
         }
-
-        static Collider2D Contact(string tag)
-        {
-            var g = new GameObject(tag);
-            g.tag = tag;
-            return g.AddComponent<BoxCollider2D>();
-        }
-
-        static Collider2D Body(Hero h) { return h.body; }
-        static Collider2D Weapon(Hero h) { return h.weaponCollider.GetComponent<Collider2D>(); }
-        static Collider2D Col(Component c) { return c.GetComponent<Collider2D>(); }
 
         static Hero HeroWithSound()
         {
@@ -49,7 +37,7 @@ namespace Game.Tests
             Col(lever).enabled = false;
             Engine.Frame();
 
-            Engine.Touch(Col(zone), Body(h));
+            Touch(zone, h.body);
             Assert.True(Col(lever).enabled);
             Scene.Hit(h, lever.gameObject);
 
@@ -70,9 +58,9 @@ namespace Game.Tests
             Assert.True(one.door.GetComponent<SoundCycle>().enabled);
             Assert.True(one.GetComponent<plotsObjects>().isTrue);
 
-            SaveSpot s = Scene.BuildSavePoint(h, 1, 1, Vector2.zero);
-            s.point.lever_1 = one.gameObject;
-            s.point.save();
+            SavePoint s = Scene.BuildSavePoint(h, 1, 1, Vector2.zero);
+            s.lever_1 = one.gameObject;
+            s.save();
             Restart();
             Scene.BuildHero();
             LeverOne again = Part<LeverOne>("LeverOne", "Lever");
@@ -95,7 +83,7 @@ namespace Game.Tests
             gate.shooter = guard.gameObject;
             Engine.Frame();
 
-            Engine.Touch(Col(arena), Body(h));
+            Touch(arena, h.body);
             Assert.True(arena.colliders_1.activeSelf);
             Assert.True(h.stats.bossBattle);
             Engine.Frame();
@@ -125,11 +113,11 @@ namespace Game.Tests
             {
                 Scene.Tap(KeyCode.Keypad4);
                 Engine.Run(3);
-                Engine.Touch(Weapon(h), Col(wall));
-                Engine.Part(Weapon(h), Col(wall));
+                Touch(h.weaponCollider, wall);
+                Part(h.weaponCollider, wall);
             }
             Swing();
-            Engine.Touch(Weapon(h), Col(wall));
+            Touch(h.weaponCollider, wall);
             Assert.Equal(1, wall.stage_destr);
             Engine.Run(40);
             Swing();
@@ -142,10 +130,10 @@ namespace Game.Tests
 
             secretFound secret = Part<secretFound>("Secret");
             secret.secretID = 3;
-            Engine.Touch(Col(secret), Body(h));
+            Touch(secret, h.body);
             Assert.Equal(2, h.statistics.SecretsFound);
 
-            SavePoint point = Scene.BuildSavePoint(h, 1, 1, Vector2.zero).point;
+            SavePoint point = Scene.BuildSavePoint(h, 1, 1, Vector2.zero);
             point.wall_1 = wall.gameObject;
             point.secret_1 = secret.gameObject;
             point.save();
@@ -159,7 +147,7 @@ namespace Game.Tests
             Engine.Frame();
             Assert.False(same.gameObject.activeSelf);
             Assert.Equal(2, again.statistics.SecretsFound);
-            Engine.Touch(Col(found), Body(again));
+            Touch(found, again.body);
             Assert.Equal(2, again.statistics.SecretsFound);
         }
 
@@ -175,10 +163,10 @@ namespace Game.Tests
             spike.destroyEffect = Scene.Prefab("spikeBreak");
             Engine.Frame();
 
-            Engine.Touch(Col(trigger), Body(h));
+            Touch(trigger, h.body);
             Assert.Equal(20, spike.GetComponent<Rigidbody2D>().gravityScale);
 
-            Engine.Touch(Col(spike), Contact("Ground"));
+            Touch(spike, Scene.Solid("Ground"));
             Engine.Frame();
             Assert.True(spike == null);
             Assert.Contains(Engine.Objects, g => g.name == "spikeBreak(Clone)");
@@ -207,7 +195,7 @@ namespace Game.Tests
             Engine.Run(50);
             Assert.Equal(2, Balls());
 
-            Engine.Touch(first.GetComponent<Collider2D>(), Contact("Respawn"));
+            Touch(first, Scene.Solid("Respawn"));
             Engine.Frame();
             Assert.Equal(1, Balls());
         }
@@ -233,10 +221,10 @@ namespace Game.Tests
             Engine.Run(10);
 
             Assert.True(ice.transform.position.y < 0);
-            Engine.Touch(Col(ice), Contact("Respawn"));
-            Engine.Touch(Col(smoke), Contact("Finish"));
-            Engine.Touch(Col(water), Body(h));
-            Engine.Part(Col(water), Body(h));
+            Touch(ice, Scene.Solid("Respawn"));
+            Touch(smoke, Scene.Solid("Finish"));
+            Touch(water, h.body);
+            Part(water, h.body);
             Engine.Frame();
             Assert.True(ice == null && smoke == null);
             Assert.Contains(Engine.Objects, g => g.name == "iceSpikes(Clone)");
@@ -247,7 +235,7 @@ namespace Game.Tests
             Assert.True(thorns.transform.position.x > 0);
             Engine.Run(50);
             Assert.Equal(2, Engine.Objects.Count(g => g.name == "thorn(Clone)"));
-            Engine.Touch(Col(thorns), Contact("Finish"));
+            Touch(thorns, Scene.Solid("Finish"));
             Engine.Frame();
             Assert.True(thorns == null);
         }
@@ -279,7 +267,7 @@ namespace Game.Tests
             Assert.True(Engine.Objects.Single(g => g.name == "destrEffect(Clone)" && g.transform.parent == null).activeSelf);
             Assert.Equal(timed.prologueSound_2, h.cam.GetComponent<AudioSource>().lastPlayed);
 
-            Engine.Touch(Col(bomb), Contact("Ground"));
+            Touch(bomb, Scene.Solid("Ground"));
             Engine.Frame();
             Assert.True(bomb == null);
             Arrow boom = Engine.Objects.Single(g => g.name == "boom(Clone)").GetComponent<Arrow>();
@@ -299,10 +287,10 @@ namespace Game.Tests
             once.canv.GetComponent<AudioSource>().lastPlayed = null;
             Engine.Frame();
             Assert.Equal(cycle.sound, h.cam.GetComponent<AudioSource>().lastPlayed);
-            Engine.Touch(Col(once), Contact("Ground"));
+            Touch(once, Scene.Solid("Ground"));
             Assert.Equal(once.sound, once.canv.GetComponent<AudioSource>().lastPlayed);
             once.canv.GetComponent<AudioSource>().lastPlayed = null;
-            Engine.Touch(Col(once), Contact("Ground"));
+            Touch(once, Scene.Solid("Ground"));
             Assert.Null(once.canv.GetComponent<AudioSource>().lastPlayed);
 
             var music = new GameObject("Location");
@@ -342,12 +330,12 @@ namespace Game.Tests
 
             Assert.Equal(1, hints.hint.Count(g => g.activeSelf));
             Assert.Equal("English", text.GetComponent<Text>().text);
-            Engine.Touch(Col(near), Body(h));
+            Touch(near, h.body);
             Assert.True(near.ui.GetComponent<Animator>().GetBool("UnHide"));
-            Engine.Part(Col(near), Body(h));
+            Part(near, h.body);
             Assert.True(near.ui.GetComponent<Animator>().GetBool("Hide"));
 
-            Engine.Touch(Col(help), Body(h));
+            Touch(help, h.body);
             Assert.True(help.UIMessage.activeSelf);
             Assert.Equal(0, Time.timeScale);
             Assert.False(help.gameObject.activeSelf);
@@ -369,14 +357,14 @@ namespace Game.Tests
             first.level = "1";
             first.ValuationObj.SetActive(false);
             Engine.Frame();
-            Engine.Touch(Col(first), Body(h));
+            Touch(first, h.body);
             Assert.True(first.ValuationObj.activeSelf);
             Assert.Equal(0, Time.timeScale);
             Assert.Equal(1, PlayerPrefs.GetInt("valu1"));
 
             first.ValuationObj.SetActive(false);
-            Engine.Part(Col(first), Body(h));
-            Engine.Touch(Col(first), Body(h));
+            Part(first, h.body);
+            Touch(first, h.body);
             Assert.False(first.ValuationObj.activeSelf);
 
             first.googlePlayLink();
@@ -387,7 +375,7 @@ namespace Game.Tests
             second.level = "2";
             second.ValuationObj.SetActive(false);
             Engine.Frame();
-            Engine.Touch(Col(second), Body(again));
+            Touch(second, again.body);
             Assert.False(second.ValuationObj.activeSelf);
         }
     }
