@@ -17,21 +17,38 @@ namespace Example
             return g;
         }
 
+        /// A boss as its arena holds it, on BuildEnemy's parts: the plot object its death marks, the
+        /// cooldown ranges of its four stages, each shorter than the last, and its health bar, hidden
+        /// until the fight.
+        static T Boss<T>(Hero h, int enemyID, Vector2 position, float health) where T : MonoBehaviour, new()
+        {
+            T b = BuildEnemy<T>(h, enemyID, position, health);
+            Type t = typeof(T);
+            t.GetField("plot")?.SetValue(b, Part<plotsObjects>("plot"));
+            float[] min = { 1, 0.8f, 0.6f, 0.4f }, max = { 2, 1.5f, 1.2f, 0.8f };
+            t.GetField("cooldownMinDuration")?.SetValue(b, min[0]);
+            t.GetField("cooldownMaxDuration")?.SetValue(b, max[0]);
+            for (int i = 2; i <= 4; i++)
+            {
+                t.GetField("cd_Min_Stage_" + i)?.SetValue(b, min[i - 1]);
+                t.GetField("cd_Max_Stage_" + i)?.SetValue(b, max[i - 1]);
+            }
+            (t.GetField("barObject")?.GetValue(b) as GameObject)?.SetActive(false);
+            return b;
+        }
+
         public static TreantaurController BuildTreantaur(Hero h, Vector2 position, float health = 300)
         {
-            var b = BuildEnemy<TreantaurController>(h, 9, position, health);
-            b.plot = Part<plotsObjects>("plot");
+            var b = Boss<TreantaurController>(h, 9, position, health);
             b.coll_1 = Part<PolygonCollider2D>("coll_1");
             b.coll_2 = Part<PolygonCollider2D>("coll_2");
             b.lanceObj = Missile("lance");
             b.Thorn = Missile("thorn");
             b.walkSpeed = 5; b.walkDuration = 2; b.runSpeed = 20;
             b.DamageTakenTime = 0.3f; b.expForKill = 500;
-            Stages(b);
             b.pointLeft.position = position + new Vector2(-30, 0);
             b.pointRight.position = position + new Vector2(30, 0);
             b.trohpy.SetActive(false);
-            b.barObject.SetActive(false);
             return b;
         }
 
@@ -54,46 +71,26 @@ namespace Example
             foreach (string f in fields) ((GameObject)boss.GetType().GetField(f).GetValue(boss)).AddComponent<C>();
         }
 
-        /// The cooldown ranges of the four stages, each shorter than the last.
-        static void Stages(Component boss)
-        {
-            Type t = boss.GetType();
-            float[] min = { 1, 0.8f, 0.6f, 0.4f }, max = { 2, 1.5f, 1.2f, 0.8f };
-            t.GetField("cooldownMinDuration").SetValue(boss, min[0]);
-            t.GetField("cooldownMaxDuration").SetValue(boss, max[0]);
-            for (int i = 2; i <= 4; i++)
-            {
-                t.GetField("cd_Min_Stage_" + i)?.SetValue(boss, min[i - 1]);
-                t.GetField("cd_Max_Stage_" + i)?.SetValue(boss, max[i - 1]);
-            }
-        }
-
         public static KatsuroCont BuildKatsuro(Hero h, Vector2 position, float health = 300)
         {
-            var b = BuildEnemy<KatsuroCont>(h, 24, position, health);
-            b.plot = Part<plotsObjects>("plot");
+            var b = Boss<KatsuroCont>(h, 24, position, health);
             Colliders<BoxCollider2D>(b, "coll_1", "coll_2", "coll_3", "coll_4", "coll_5");
             b.knifeObj = Missile("knife", typeof(KatsuroKnife));
             b.FumaSuriken = Linked("fumaSuriken", new[] { typeof(SoundCycle) }, typeof(Arrow));
             b.suriken = Missile("suriken");
             b.smokeBombObj = Missile("smokeBomb");
             b.runSpeed = 15; b.DamageTakenTime = 0.3f; b.expForKill = 700;
-            Stages(b);
             b.Trophy.SetActive(false);
-            b.barObject.SetActive(false);
             return b;
         }
 
         public static GrokorCont BuildGrokor(Hero h, Vector2 position, float health = 300)
         {
-            var b = BuildEnemy<GrokorCont>(h, 25, position, health);
-            b.plot = Part<plotsObjects>("plot");
+            var b = Boss<GrokorCont>(h, 25, position, health);
             Colliders<BoxCollider2D>(b, "coll_1", "coll_2", "coll_3");
             for (int i = 1; i <= 7; i++) typeof(GrokorCont).GetField("collapse_" + i).SetValue(b, Missile("collapse_" + i));
             b.ball = Missile("ball");
             b.expForKill = 900;
-            Stages(b);
-            b.barObject.SetActive(false);
             return b;
         }
 
@@ -102,9 +99,8 @@ namespace Example
         /// arena that each cast copies.
         public static DariusCont BuildDarius(Hero h, Vector2 position, float health = 300)
         {
-            var b = BuildEnemy<DariusCont>(h, 43, position, health);
+            var b = Boss<DariusCont>(h, 43, position, health);
             b.gameObject.AddComponent<CapsuleCollider2D>().enabled = false;
-            b.plot = Part<plotsObjects>("plot");
             for (int i = 1; i <= 5; i++) typeof(DariusCont).GetField("destrBoulder_" + i).SetValue(b, Missile("destrBoulder_" + i));
             b.iceRainMissile = Missile("iceRain");
             b.thorn = Prefab("iceThorns", typeof(iceThornsDarius));
@@ -120,12 +116,9 @@ namespace Example
             b.diveStartPoint.position = position + new Vector2(-20, 0);
             b.rightLimit.position = position + new Vector2(20, 0);
             b.minSpeed = 10; b.maxSpeed = 20; b.iceRainSpawnCycle = 0.2f; b.expForKill = 1200;
-            Stages(b);
-            Button reply = b.Pelrinix_1.GetComponent<Button>();
-            reply.onClick.AddListener(() => b.di(b.Pelrinix_1));
-            reply.onClick.AddListener(b.startBattle);
-            b._2_Pelrinix_1.GetComponent<Button>().onClick.AddListener(b.endDialogue_2);
-            foreach (GameObject g in new[] { b.Dialogue, b.Pelrinix_1, b.Dialogue_2, b._2_Pelrinix_1, b.Trophy, b.barObject, b.boulderCollider })
+            Clicks(b.Pelrinix_1, () => b.di(b.Pelrinix_1), b.startBattle);
+            Clicks(b._2_Pelrinix_1, b.endDialogue_2);
+            foreach (GameObject g in new[] { b.Dialogue, b.Pelrinix_1, b.Dialogue_2, b._2_Pelrinix_1, b.Trophy, b.boulderCollider })
                 g.SetActive(false);
             return b;
         }
@@ -134,9 +127,8 @@ namespace Example
         /// hero's items, the potion in his hand, its flight to Darius and the room after.
         public static DariusGolemCont BuildDariusGolem(Hero h, Vector2 position, float health = 300, int potions = 1)
         {
-            var b = BuildEnemy<DariusGolemCont>(h, 44, position, health);
+            var b = Boss<DariusGolemCont>(h, 44, position, health);
             b.gameObject.AddComponent<CapsuleCollider2D>().enabled = false;
-            b.plot = Part<plotsObjects>("plot");
             b.axeMissile = Missile("axe", typeof(DariusAxe), typeof(SoundCycle));
             b.spikeObject = Missile("spike", typeof(SoundCycle));
             b.head = Part<SpriteRenderer>("head");
@@ -150,40 +142,32 @@ namespace Example
             b.noRoom = Room("noRoom");
             b.noRoom.SetActive(false);
             b.runSpeed = 8; b.DamageTakenTime = 0.3f; b.expForKill = 1500;
-            Stages(b);
-            b.Darius_1.GetComponent<Button>().onClick.AddListener(() => b.di(b.Darius_1));
-            b.Darius_1.GetComponent<Button>().onClick.AddListener(b.startBattle);
-            b.Pelrinix_1.GetComponent<Button>().onClick.AddListener(b.Dialogue_2_End);
-            foreach (GameObject g in new[] { b.Dialogue, b.Darius_1, b.newDialogue, b.Pelrinix_1, b.Trophy, b.barObject, b.potion, b.potionMissile, b.antiD, b.dariusNotDead.gameObject })
+            Clicks(b.Darius_1, () => b.di(b.Darius_1), b.startBattle);
+            Clicks(b.Pelrinix_1, b.Dialogue_2_End);
+            foreach (GameObject g in new[] { b.Dialogue, b.Darius_1, b.newDialogue, b.Pelrinix_1, b.Trophy, b.potion, b.potionMissile, b.antiD, b.dariusNotDead.gameObject })
                 g.SetActive(false);
             return b;
         }
 
         public static DakhagCont BuildDakhag(Hero h, Vector2 position, float health = 300)
         {
-            var b = BuildEnemy<DakhagCont>(h, 34, position, health);
-            b.plot = Part<plotsObjects>("plot");
+            var b = Boss<DakhagCont>(h, 34, position, health);
             b.LShakePoint.transform.position = position + new Vector2(-25, 0);
             b.RShakePoint.transform.position = position + new Vector2(25, 0);
             b.snowball = Missile("snowball");
             b.spikesMissile = Prefab("spikesMissile", typeof(spikesMissile));
             b.missile = Missile("dakhagMissile");
             b.minSpikeSpawn = 0.2f; b.maxSpikeSpawn = 0.4f; b.expForKill = 1300;
-            Stages(b);
-            b.barObject.SetActive(false);
             return b;
         }
 
         public static varmacCont BuildVarmac(Hero h, Vector2 position, float health = 300)
         {
-            var b = BuildEnemy<varmacCont>(h, 16, position, health);
-            b.plot = Part<plotsObjects>("plot");
+            var b = Boss<varmacCont>(h, 16, position, health);
             Colliders<PolygonCollider2D>(b, "coll_1");
             Colliders<BoxCollider2D>(b, "coll_2", "coll_3", "coll_4");
             b.bubbleMissile = Missile("bubble");
             b.runSpeed = 10; b.expForKill = 600;
-            Stages(b);
-            b.barObject.SetActive(false);
             return b;
         }
 
@@ -192,13 +176,12 @@ namespace Example
         /// arena's two sides, each an aircraftTriggerRotate.
         public static MechoTrioCont BuildMechoTrio(Hero h, Vector2 position, float health = 300)
         {
-            var b = BuildEnemy<MechoTrioCont>(h, 38, position, health);
+            var b = Boss<MechoTrioCont>(h, 38, position, health);
             b.gameObject.AddComponent<CapsuleCollider2D>().enabled = false;
             b.jetpack = BuildEnemy<linkToScripts>(h, 39, position + new Vector2(-5, 8), health).gameObject;
             b.Aircraft = BuildEnemy<linkToScripts>(h, 40, position + new Vector2(0, 15), health).gameObject;
             b.jetpack.AddComponent<PolygonCollider2D>().enabled = false;
             b.Aircraft.AddComponent<PolygonCollider2D>().enabled = false;
-            b.plot = Part<plotsObjects>("plot");
             b.jetpackParentObject = Blank("jetpackParent").transform;
             b.jetpackParentObject.position = position + new Vector2(-5, 8);
             b.jetpackMoveObject.SetParent(b.jetpackParentObject, false);
@@ -226,7 +209,7 @@ namespace Example
         /// first clear gives. The staff message's button leaves for the menu.
         public static GaramonCont BuildGaramon(Hero h, Vector2 position, float health = 300)
         {
-            var b = BuildEnemy<GaramonCont>(h, 45, position, health);
+            var b = Boss<GaramonCont>(h, 45, position, health);
             b.gameObject.AddComponent<CapsuleCollider2D>().enabled = false;
             b.eightCenter.transform.position = position;
             b.sphere_1 = Linked("blueSphere", new Type[0], typeof(Arrow), typeof(CircleCollider2D));
@@ -239,12 +222,10 @@ namespace Example
             b.fireball.GetComponent<GaramonFireball>().flame.GetComponent<iceThornsDarius>().thorn = Missile("flameThorn");
             b.staff_8 = Gear(h, "staff_8", 8, "MainWeapon", Enquipment.WeaponType.Staff).gameObject;
             b.Speed = 20; b.pilliarSoundCycle = 0.3f; b.expForKill = 3000;
-            Stages(b);
-            b.Pelrinix_1.GetComponent<Button>().onClick.AddListener(() => b.di(b.Pelrinix_1));
-            b.Pelrinix_1.GetComponent<Button>().onClick.AddListener(b.startBattle);
-            b.dialogue_1.GetComponent<Button>().onClick.AddListener(() => b.endDialogue(true));
-            b.staffMessage.GetComponent<Button>().onClick.AddListener(b.ld);
-            foreach (GameObject g in new[] { b.Dialogue, b.Pelrinix_1, b.barObject, b.whiteObj, b.dialogueObject, b.dialogue_1, b.staffMessage, b.contEnd, b.bb, b.Trophy })
+            Clicks(b.Pelrinix_1, () => b.di(b.Pelrinix_1), b.startBattle);
+            Clicks(b.dialogue_1, () => b.endDialogue(true));
+            Clicks(b.staffMessage, b.ld);
+            foreach (GameObject g in new[] { b.Dialogue, b.Pelrinix_1, b.whiteObj, b.dialogueObject, b.dialogue_1, b.staffMessage, b.contEnd, b.bb, b.Trophy })
                 g.SetActive(false);
             return b;
         }

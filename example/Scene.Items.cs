@@ -2,8 +2,10 @@
 // and item entries (Enquipment, itemScript) with their buttons, the shop, forge and alchemy
 // entries (ShopScript, ForgeItem, EnquipDescrip), the pages that refresh them (updEquipments) and
 // the menu's spare entries. UI is blank placeholders wired as the scene wires it.
+using System;
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
 
 namespace Example
@@ -37,17 +39,9 @@ namespace Example
             e.enquipName = name; e.enquipNubmer = number; e.slotName = slot; e.weaponType = type;
             e.damage = damage; e.armor = armor; e.magicArmor = magicArmor;
             e.NameInSlotENG = name; e.NameInSlotRU = name;
-            e.ButtonInEnquipment = g.GetComponent<Button>();
-            e.ButtonInEnquipment.interactable = false;
-            e.Icon = Hidden(name + "Icon", g.transform).GetComponent<Image>();
-            e.LockIcon = Blank(name + "Lock", g.transform).GetComponent<Image>();
-            e.TextOfNumber = Hidden(name + "Number", g.transform).GetComponent<Text>();
+            EntryParts(e, Clicks(Blank(name + "Equip", g.transform), e.enquip));
             e.SlotName = SlotText(slot);
-            e.EnquipButton = Blank(name + "Equip", g.transform).GetComponent<Button>();
-            e.EnquipButton.interactable = false;
-            e.EnquipButton.onClick.AddListener(e.enquip);
-            e.UnEnquipButton = Hidden(name + "Unequip", g.transform).GetComponent<Button>();
-            e.UnEnquipButton.onClick.AddListener(e.UnEnquip);
+            e.UnEnquipButton = Clicks(Hidden(name + "Unequip", g.transform), e.UnEnquip);
             if (type != Enquipment.WeaponType.none)
             {
                 e.Object_1 = new GameObject(name + "InHand");
@@ -61,6 +55,22 @@ namespace Example
             return e;
         }
 
+        /// What gear and item entries have alike: the entry's button in the menu, closed until
+        /// found, its icon and number, hidden till then, its lock, and its action button (Equip or
+        /// Use), closed until the page is opened.
+        static void EntryParts(Component entry, Button action)
+        {
+            GameObject g = entry.gameObject;
+            Type t = entry.GetType();
+            Button b = g.GetComponent<Button>();
+            b.interactable = action.interactable = false;
+            t.GetField("ButtonInEnquipment").SetValue(entry, b);
+            t.GetField("Icon").SetValue(entry, Hidden(g.name + "Icon", g.transform).GetComponent<Image>());
+            t.GetField("LockIcon").SetValue(entry, Blank(g.name + "Lock", g.transform).GetComponent<Image>());
+            t.GetField("TextOfNumber").SetValue(entry, Hidden(g.name + "Number", g.transform).GetComponent<Text>());
+            t.GetField(entry is Enquipment ? "EnquipButton" : "UseButton").SetValue(entry, action);
+        }
+
         /// An item entry of the hero's menu; its Use button calls useItem. A teleport item saves
         /// at the point given and closes the hero's menu.
         public static itemScript Item(Hero h, string name, itemScript.ItemType type = itemScript.ItemType.Unused, Transform parent = null)
@@ -69,14 +79,7 @@ namespace Example
             var i = g.AddComponent<itemScript>();
             i.Pelrinix = h.go;
             i.itemName = name; i.itemType = type;
-            i.ButtonInEnquipment = g.GetComponent<Button>();
-            i.ButtonInEnquipment.interactable = false;
-            i.Icon = Hidden(name + "Icon", g.transform).GetComponent<Image>();
-            i.LockIcon = Blank(name + "Lock", g.transform).GetComponent<Image>();
-            i.TextOfNumber = Hidden(name + "Number", g.transform).GetComponent<Text>();
-            i.UseButton = Blank(name + "Use", g.transform).GetComponent<Button>();
-            i.UseButton.interactable = false;
-            i.UseButton.onClick.AddListener(i.useItem);
+            EntryParts(i, Clicks(Blank(name + "Use", g.transform), i.useItem));
             i.buffTextStatus = h.stats.buffTextStatus;
             i.buffTextENG = i.buffTextRU = name;
             i.potionUse = new AudioClip { name = "potionUse" };
@@ -191,16 +194,13 @@ namespace Example
             s.ItemScript = entry.gameObject;
             s.currentGold = Hidden("currentGold", panel.transform).GetComponent<Text>();
             s.number = Blank("shopNumber", panel.transform).GetComponent<Text>();
-            s.BuyButton = Blank("Buy", panel.transform).GetComponent<Button>();
+            s.BuyButton = Clicks(Blank("Buy", panel.transform), s.buy);
             s.buyText = s.BuyButton.GetComponent<Text>();
-            s.BuyButton.onClick.AddListener(s.buy);
-            s.SellButton = Blank("Sell", panel.transform).GetComponent<Button>();
+            s.SellButton = Clicks(Blank("Sell", panel.transform), s.sell);
             s.sellText = s.SellButton.GetComponent<Text>();
-            s.SellButton.onClick.AddListener(s.sell);
             var d = panel.AddComponent<EnquipDescrip>();
             d.Pelrinix = h.go;
-            listButton = Blank("shopList_" + entry.name).GetComponent<Button>();
-            listButton.onClick.AddListener(d.shopItemDescrip);
+            listButton = Clicks(Blank("shopList_" + entry.name), d.shopItemDescrip);
             return s;
         }
 
@@ -223,13 +223,10 @@ namespace Example
                 typeof(ForgeItem).GetField("material_" + (k + 1) + "_needNumber").SetValue(f, materials[k].need);
                 typeof(ForgeItem).GetField("material_" + (k + 1) + "_text").SetValue(f, t);
             }
-            f.createButton = Blank("Create", panel.transform).GetComponent<Button>();
-            f.createButton.onClick.AddListener(f.create);
+            f.createButton = Clicks(Blank("Create", panel.transform), f.create);
             var d = panel.AddComponent<EnquipDescrip>();
             d.Pelrinix = h.go;
-            listButton = Blank("list_" + panel.name).GetComponent<Button>();
-            if (alchemy) listButton.onClick.AddListener(d.alchItemDescrip);
-            else listButton.onClick.AddListener(d.forgeItemDescrip);
+            listButton = Clicks(Blank("list_" + panel.name), alchemy ? (UnityAction)d.alchItemDescrip : d.forgeItemDescrip);
             return f;
         }
 
@@ -242,11 +239,9 @@ namespace Example
             var u = g.AddComponent<updEquipments>();
             u.equip = kind == "gear";
             u.items = Shelf(h, kind, size, entries);
-            openButton = Blank("open_" + kind).GetComponent<Button>();
-            if (kind == "gear" || kind == "items") openButton.onClick.AddListener(u.upd);
-            if (kind == "shop") { openButton.onClick.AddListener(u.shop_1_upd); openButton.onClick.AddListener(u.shop_3_upd); }
-            if (kind == "forge") { openButton.onClick.AddListener(u.forge_1_upd); openButton.onClick.AddListener(u.forge_2_upd); }
-            if (kind == "alch") { openButton.onClick.AddListener(u.alch_1_upd); openButton.onClick.AddListener(u.alch_2_upd); }
+            openButton = Clicks(Blank("open_" + kind), kind == "gear" || kind == "items" ? new UnityAction[] { u.upd }
+                : kind == "shop" ? new UnityAction[] { u.shop_1_upd, u.shop_3_upd }
+                : kind == "forge" ? new UnityAction[] { u.forge_1_upd, u.forge_2_upd } : new UnityAction[] { u.alch_1_upd, u.alch_2_upd });
             return u;
         }
     }

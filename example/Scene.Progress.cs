@@ -42,7 +42,7 @@ namespace Example
             s.roomObjects = Room("RoomObjects");
             s.roomObjects.SetActive(false);
             s.SaveMessage = Hidden("SaveMessage");
-            s.SaveMessage.GetComponent<Button>().onClick.AddListener(() => h.ctl.time(1f));
+            Clicks(s.SaveMessage, () => h.ctl.time(1f));
             s.quests = BuildQuests().gameObject;
             s.enquipmnets = Shelf(h, "gear", 80, entries.Where(e => e is Enquipment && e.GetComponent<book>() == null && e.GetComponent<Familiar>() == null).ToArray());
             s.books = Shelf(h, "book", 8, entries.Where(e => e.GetComponent<book>() != null).ToArray());

@@ -80,9 +80,8 @@ namespace Example
             t.Pelrinix = h.go;
             t.Control = h.ctl.control;
             t.questsScript = q.gameObject;
-            t.buttonTalk = Blank("TofurTalkButton").GetComponent<Button>();
+            t.buttonTalk = Clicks(Blank("TofurTalkButton"), t.talk);
             t.buttonTalk.interactable = false;
-            t.buttonTalk.onClick.AddListener(t.talk);
             foreach (string n in new[] { "dialogWindow", "dialog_1", "quest_1_1_message", "dialog_1_afterQuest_1_1", "dialog_1_skipButton" })
                 typeof(TofurTalk).GetField(n).SetValue(t, Hidden(n));
             t.staff_1 = Gear(h, "staff_1", 1, "MainWeapon", Enquipment.WeaponType.Staff).gameObject;
@@ -118,8 +117,7 @@ namespace Example
             d.talk = go.AddComponent<DylanTalk>();
             d.talk.Pelrinix = h.go;
             d.talk.questScript = q.gameObject;
-            d.talk.talkButton = Blank("DylanTalkButton").GetComponent<Button>();
-            d.talk.talkButton.onClick.AddListener(d.talk.talk);
+            d.talk.talkButton = Clicks(Blank("DylanTalkButton"), d.talk.talk);
             foreach (string n in new[] { "dialogWindow_q_1", "dialog_1", "dialogWindow_q_2", "dialog_1_2", "dialogWindow_q_3", "dialog_1_3" })
                 typeof(DylanTalk).GetField(n).SetValue(d.talk, Hidden(n));
             d.talk.flaskLiquid = Item(h, "flaskLiquid").gameObject;
@@ -178,11 +176,10 @@ namespace Example
             foreach (string n in new[] { "giveQ_1_1_Message", "dialog", "Pelrinix_1", "Pelrinix_3" })
                 typeof(dariusDemonPlot).GetField(n).SetValue(p, Hidden(n));
             Fill(p, "thisDialog");
-            p.Pelrinix_1.GetComponent<Button>().onClick.AddListener(p.STAGE_2);
-            p.Pelrinix_3.GetComponent<Button>().onClick.AddListener(p.EndDialogue);
+            Clicks(p.Pelrinix_1, p.STAGE_2);
+            Clicks(p.Pelrinix_3, p.EndDialogue);
             go.SetActive(false);
-            start = Blank("DariusDemonPlotButton").GetComponent<Button>();
-            start.onClick.AddListener(p.startPlot);
+            start = Clicks(Blank("DariusDemonPlotButton"), p.startPlot);
             return p;
         }
 
@@ -194,8 +191,7 @@ namespace Example
             var m = go.AddComponent<MayberTalk>();
             m.Pelrinix = h.go;
             m.questScript = q.gameObject;
-            m.talkButton = Blank("MayberTalkButton").GetComponent<Button>();
-            m.talkButton.onClick.AddListener(m.talk);
+            m.talkButton = Clicks(Blank("MayberTalkButton"), m.talk);
             foreach (string n in new[] { "dialogWindow_q_1_1", "dialog_1", "quest_1_2_message", "dialogWindow_q_2_1", "dialog_1_2",
                 "quest_2_2_message", "dialogWindow_q_3_1", "dialog_1_3", "quest_3_2_message" })
                 typeof(MayberTalk).GetField(n).SetValue(m, Hidden(n));

@@ -4,6 +4,7 @@
 using System;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
 
 namespace Example
@@ -120,6 +121,14 @@ namespace Example
             return c;
         }
 
+        /// The button of a scene object, wired as the scene wires it: a click calls the handlers given.
+        public static Button Clicks(GameObject g, params UnityAction[] calls)
+        {
+            Button b = g.GetComponent<Button>();
+            foreach (UnityAction call in calls) b.onClick.AddListener(call);
+            return b;
+        }
+
         /// Clicks a button as the player would: its onClick listeners run only while it is
         /// interactable and active in the hierarchy.
         public static void Click(Button b) { if (b.interactable && b.isActiveAndEnabled) b.onClick.Invoke(); }
@@ -153,17 +162,13 @@ namespace Example
             menu.AddComponent<AudioSource>();
             m.load = menu.AddComponent<loadLocation>();
             m.sound = Fill(menu.AddComponent<soundChange>());
-            m.newGame = Blank("NewGame").GetComponent<Button>();
-            m.newGame.onClick.AddListener(m.load.NEWGAME);
-            m.newGame.onClick.AddListener(m.load.loadLoc);
-            m.continueGame = Blank("Continue").GetComponent<Button>();
-            m.continueGame.onClick.AddListener(m.load.loadLoc);
+            m.newGame = Clicks(Blank("NewGame"), m.load.NEWGAME, m.load.loadLoc);
+            m.continueGame = Clicks(Blank("Continue"), m.load.loadLoc);
             GameObject br = Blank("BossRushButton");
-            m.bossRushButton = br.GetComponent<Button>();
-            m.bossRushButton.interactable = false;
             m.bossRush = br.AddComponent<BossRush>();
             m.bossRush.brText = br.GetComponent<Text>();
-            m.bossRushButton.onClick.AddListener(m.bossRush.loadBR);
+            m.bossRushButton = Clicks(br, m.bossRush.loadBR);
+            m.bossRushButton.interactable = false;
             return m;
         }
 

@@ -15,122 +15,68 @@ public class EnemyKills : MonoBehaviour
         {
             if (PlayerPrefs.HasKey("enemy_" + id + "_kills"))
             {
-                setKills(id, PlayerPrefs.GetInt("enemy_" + id + "_kills"));
+                addKills(id, PlayerPrefs.GetInt("enemy_" + id + "_kills"));
             }
         }
     }
 
     public void plusKills(int enemyID)
     {
-        setKills(enemyID, getKills(enemyID) + 1);
+        addKills(enemyID, 1);
     }
 
-    int getKills(int enemyID)
+    // прибавляет убийства к счётчику врага (при загрузке - к нулю)
+    void addKills(int enemyID, int kills)
     {
         switch (enemyID)
         {
-            case 1: return crorosatyrKills;
-            case 2: return batkills;
-            case 3: return spikedDinosaurKills;
-            case 4: return killerFishKills;
-            case 5: return livingRoseKills;
-            case 6: return evilTulip;
-            case 7: return forestDragonKills;
-            case 8: return hungryBoarKills;
-            case 9: return TreantaurKills;
-            case 10: return demonSword;
-            case 11: return demonArcher;
-            case 12: return demonMage;
-            case 13: return soaringDemon;
-            case 14: return demonBomb;
-            case 15: return dogDemon;
-            case 16: return varmac;
-            case 17: return medusa;
-            case 18: return zing;
-            case 19: return moray;
-            case 20: return demon_merman;
-            case 21: return macropus;
-            case 22: return wingedDemon;
-            case 23: return goon;
-            case 24: return katsuro;
-            case 25: return grokor;
-            case 26: return snake;
-            case 27: return sorceress;
-            case 28: return batrider;
-            case 29: return stoneGolem;
-            case 30: return iceGun;
-            case 31: return scout;
-            case 32: return rider;
-            case 33: return archmage;
-            case 34: return dakhag;
-            case 35: return alchemist;
-            case 36: return sorcerer;
-            case 37: return knight;
-            case 38: return Robot;
-            case 39: return Jetpack;
-            case 40: return Aircraft;
-            case 41: return archdemon;
-            case 42: return shooter;
-            case 43: return darius;
-            case 44: return dariusGolem;
-            case 45: return garamon;
-            case 46: return spearman;
-            case 47: return mDragon;
-        }
-        return 0;
-    }
-
-    void setKills(int enemyID, int kills)
-    {
-        switch (enemyID)
-        {
-            case 1: crorosatyrKills = kills; break;
-            case 2: batkills = kills; break;
-            case 3: spikedDinosaurKills = kills; break;
-            case 4: killerFishKills = kills; break;
-            case 5: livingRoseKills = kills; break;
-            case 6: evilTulip = kills; break;
-            case 7: forestDragonKills = kills; break;
-            case 8: hungryBoarKills = kills; break;
-            case 9: TreantaurKills = kills; break;
-            case 10: demonSword = kills; break;
-            case 11: demonArcher = kills; break;
-            case 12: demonMage = kills; break;
-            case 13: soaringDemon = kills; break;
-            case 14: demonBomb = kills; break;
-            case 15: dogDemon = kills; break;
-            case 16: varmac = kills; break;
-            case 17: medusa = kills; break;
-            case 18: zing = kills; break;
-            case 19: moray = kills; break;
-            case 20: demon_merman = kills; break;
-            case 21: macropus = kills; break;
-            case 22: wingedDemon = kills; break;
-            case 23: goon = kills; break;
-            case 24: katsuro = kills; break;
-            case 25: grokor = kills; break;
-            case 26: snake = kills; break;
-            case 27: sorceress = kills; break;
-            case 28: batrider = kills; break;
-            case 29: stoneGolem = kills; break;
-            case 30: iceGun = kills; break;
-            case 31: scout = kills; break;
-            case 32: rider = kills; break;
-            case 33: archmage = kills; break;
-            case 34: dakhag = kills; break;
-            case 35: alchemist = kills; break;
-            case 36: sorcerer = kills; break;
-            case 37: knight = kills; break;
-            case 38: Robot = kills; break;
-            case 39: Jetpack = kills; break;
-            case 40: Aircraft = kills; break;
-            case 41: archdemon = kills; break;
-            case 42: shooter = kills; break;
-            case 43: darius = kills; break;
-            case 44: dariusGolem = kills; break;
-            case 45: garamon = kills; break;
-            case 46: spearman = kills; break;
-            case 47: mDragon = kills; break;
+            case 1: crorosatyrKills += kills; break;
+            case 2: batkills += kills; break;
+            case 3: spikedDinosaurKills += kills; break;
+            case 4: killerFishKills += kills; break;
+            case 5: livingRoseKills += kills; break;
+            case 6: evilTulip += kills; break;
+            case 7: forestDragonKills += kills; break;
+            case 8: hungryBoarKills += kills; break;
+            case 9: TreantaurKills += kills; break;
+            case 10: demonSword += kills; break;
+            case 11: demonArcher += kills; break;
+            case 12: demonMage += kills; break;
+            case 13: soaringDemon += kills; break;
+            case 14: demonBomb += kills; break;
+            case 15: dogDemon += kills; break;
+            case 16: varmac += kills; break;
+            case 17: medusa += kills; break;
+            case 18: zing += kills; break;
+            case 19: moray += kills; break;
+            case 20: demon_merman += kills; break;
+            case 21: macropus += kills; break;
+            case 22: wingedDemon += kills; break;
+            case 23: goon += kills; break;
+            case 24: katsuro += kills; break;
+            case 25: grokor += kills; break;
+            case 26: snake += kills; break;
+            case 27: sorceress += kills; break;
+            case 28: batrider += kills; break;
+            case 29: stoneGolem += kills; break;
+            case 30: iceGun += kills; break;
+            case 31: scout += kills; break;
+            case 32: rider += kills; break;
+            case 33: archmage += kills; break;
+            case 34: dakhag += kills; break;
+            case 35: alchemist += kills; break;
+            case 36: sorcerer += kills; break;
+            case 37: knight += kills; break;
+            case 38: Robot += kills; break;
+            case 39: Jetpack += kills; break;
+            case 40: Aircraft += kills; break;
+            case 41: archdemon += kills; break;
+            case 42: shooter += kills; break;
+            case 43: darius += kills; break;
+            case 44: dariusGolem += kills; break;
+            case 45: garamon += kills; break;
+            case 46: spearman += kills; break;
+            case 47: mDragon += kills; break;
         }
     }
 }

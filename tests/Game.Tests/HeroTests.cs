@@ -14,11 +14,19 @@ namespace Game.Tests
         static float X(Hero h) { return h.go.transform.position.x; }
         static float Y(Hero h) { return h.go.transform.position.y; }
 
+        /// The hero with the skill a save gave him (null: none), standing on the ground.
+        static Hero OnGround(string skill, out BoxCollider2D ground)
+        {
+            if (skill != null) PlayerPrefs.SetInt(skill, 1);
+            Hero h = Scene.BuildHero();
+            ground = Scene.Ground(h.groundCheck);
+            return h;
+        }
+
         [Fact]
         public void WalkLeftAndRightWithArrowsAxisAndButtons()
         {
-            Hero h = Scene.BuildHero();
-            Scene.Ground(h.groundCheck);
+            Hero h = OnGround(null, out _);
 
             Input.Press(KeyCode.RightArrow);
             Engine.Run(10);
@@ -56,9 +64,7 @@ namespace Game.Tests
         [Fact]
         public void JumpReleaseEndsItAndDoubleJumpOnlyWithSkill()
         {
-            PlayerPrefs.SetInt("DoubleJump", 1);
-            Hero h = Scene.BuildHero();
-            BoxCollider2D ground = Scene.Ground(h.groundCheck);
+            Hero h = OnGround("DoubleJump", out BoxCollider2D ground);
 
             Input.Press(KeyCode.Keypad1);
             Engine.Run(2);
@@ -91,9 +97,7 @@ namespace Game.Tests
         [Fact]
         public void CrouchSlideWallAndLowPassage()
         {
-            PlayerPrefs.SetInt("Slide", 1);
-            Hero h = Scene.BuildHero();
-            Scene.Ground(h.groundCheck);
+            Hero h = OnGround("Slide", out _);
 
             Input.Press(KeyCode.DownArrow);
             Engine.Run(2);
@@ -139,9 +143,7 @@ namespace Game.Tests
         [Fact]
         public void BackDashOnGroundAndKickDownInAir()
         {
-            PlayerPrefs.SetInt("DashDown", 1);
-            Hero h = Scene.BuildHero();
-            BoxCollider2D ground = Scene.Ground(h.groundCheck);
+            Hero h = OnGround("DashDown", out BoxCollider2D ground);
             Scene.Tap(KeyCode.RightArrow);
 
             float x = X(h);
@@ -386,8 +388,7 @@ namespace Game.Tests
         [Fact]
         public void CameraFollowsTheHeroAndShakesWhenABossAsks()
         {
-            Hero h = Scene.BuildHero();
-            Scene.Ground(h.groundCheck);
+            Hero h = OnGround(null, out _);
             Input.Press(KeyCode.RightArrow);
             Engine.Run(50);
             Input.Release(KeyCode.RightArrow);

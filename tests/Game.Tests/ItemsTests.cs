@@ -14,6 +14,19 @@ namespace Game.Tests
 
         static void Has(string name, int number) { PlayerPrefs.SetInt(name + "Open", 1); PlayerPrefs.SetInt(name + "Number", number); }
 
+        /// The hero's potions as a save holds them, on the items page its button opens: two heal
+        /// potions (30 health), a strength potion, an antidote and a teleport scroll.
+        static itemScript[] Potions(Hero h, out Button openItems)
+        {
+            Has("healPotion", 2); Has("strength", 1); Has("antidote", 1); Has("scroll", 1);
+            itemScript heal = Scene.Item(h, "healPotion", itemScript.ItemType.healPotion);
+            heal.healing = 30;
+            itemScript[] p = { heal, Scene.Item(h, "strength", itemScript.ItemType.buffPotion),
+                Scene.Item(h, "antidote", itemScript.ItemType.antipoison), Scene.Item(h, "scroll", itemScript.ItemType.teleport) };
+            Scene.ItemsPage(h, "items", out openItems, p);
+            return p;
+        }
+
         [Fact]
         public void GoldAndHeartPickedUp()
         {
@@ -145,17 +158,12 @@ namespace Game.Tests
         [Fact]
         public void PotionsChangeHeroAndTeleportAsksForItsScene()
         {
-            Has("healPotion", 2); Has("strength", 1); Has("antidote", 1); Has("scroll", 1);
             Hero h = Scene.BuildHero();
-            itemScript heal = Scene.Item(h, "healPotion", itemScript.ItemType.healPotion);
-            heal.healing = 30;
-            itemScript buff = Scene.Item(h, "strength", itemScript.ItemType.buffPotion);
+            itemScript[] potions = Potions(h, out Button openItems);
+            itemScript heal = potions[0], buff = potions[1], cure = potions[2], scroll = potions[3];
             buff.buffDamage = 6; buff.buffTime = 10;
-            itemScript cure = Scene.Item(h, "antidote", itemScript.ItemType.antipoison);
-            itemScript scroll = Scene.Item(h, "scroll", itemScript.ItemType.teleport);
             scroll.sceneNumber = 4; scroll.pointNumber = 2;
-            scroll.savePoint = Scene.BuildSavePoint(h, 1, 3, Vector2.zero, heal, buff, cure, scroll).gameObject;
-            Scene.ItemsPage(h, "items", out Button openItems, heal, buff, cure, scroll);
+            scroll.savePoint = Scene.BuildSavePoint(h, 1, 3, Vector2.zero, potions).gameObject;
             Engine.Run(2);
 
             Scene.Click(openItems);
@@ -342,15 +350,10 @@ namespace Game.Tests
         [Fact]
         public void ItemRules_NothingWastedAndBuffWearsOff()
         {
-            Has("healPotion", 2); Has("antidote", 1); Has("strength", 1); Has("scroll", 1);
             Hero h = Scene.BuildHero();
-            itemScript heal = Scene.Item(h, "healPotion", itemScript.ItemType.healPotion);
-            heal.healing = 30;
-            itemScript cure = Scene.Item(h, "antidote", itemScript.ItemType.antipoison);
-            itemScript buff = Scene.Item(h, "strength", itemScript.ItemType.buffPotion);
+            itemScript[] potions = Potions(h, out Button openItems);
+            itemScript heal = potions[0], buff = potions[1], cure = potions[2], scroll = potions[3];
             buff.buffArmor = 10; buff.buffTime = 1;
-            itemScript scroll = Scene.Item(h, "scroll", itemScript.ItemType.teleport);
-            Scene.ItemsPage(h, "items", out Button openItems, heal, cure, buff, scroll);
             Engine.Run(2);
 
             Scene.Click(openItems);

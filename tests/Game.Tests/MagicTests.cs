@@ -42,6 +42,17 @@ namespace Game.Tests
             return Spawned(prefab).Where(g => g.transform.parent == holder).ToList();
         }
 
+        /// The spell's key tapped and `frames` frames run: the cast took `cost` mana; the spells
+        /// the game spawned under the room's holder, by prefab name.
+        List<GameObject> Cast(KeyCode key, int frames, string prefab, float cost)
+        {
+            float mana = h.stats.mana;
+            Scene.Tap(key);
+            Engine.Run(frames);
+            Assert.Equal(mana - cost, h.stats.mana, 3);
+            return InRoom(prefab);
+        }
+
         /// The spell touches the knight; what he lost.
         float Hit(GameObject spell)
         {
@@ -65,19 +76,15 @@ namespace Game.Tests
         public void FireBookCastsFireballShieldAndFireRain()
         {
             Start(1, 4);
-            float mana = h.stats.mana;
 
-            Scene.Tap(KeyCode.Keypad7);
-            Engine.Run(12);
-            GameObject ball = Assert.Single(InRoom("FireBall"));
+            GameObject ball = Assert.Single(Cast(KeyCode.Keypad7, 12, "FireBall", 14));
             Assert.Equal(Arrow.DamageType.fire, ball.GetComponent<Arrow>().damageType);
-            Assert.Equal(mana - 14, h.stats.mana, 3);
             Assert.Equal(14f, Hit(ball), 3);                 // 10 damage x 140 %
             Assert.Equal("100%", knight.ResistFireText.text);
             Assert.Equal(14f, m.Book(1).Exp, 3);
             CoolsDown(h.magic.FireSkill_1_CooldownImage, 60);
 
-            mana = h.stats.mana;
+            float mana = h.stats.mana;
             Scene.Tap(KeyCode.Keypad8);
             Engine.Run(20);
             Assert.True(h.magic.FireShield_lvl_4.activeSelf);
@@ -97,7 +104,8 @@ namespace Game.Tests
             Assert.True(h.stats.mana <= mana - 3 * 3);          // 3 mana each 0.1 s
             Assert.Equal(3f, Hit(rain[0]), 3);               // 10 x 30 %
         }
-            [Fact]
+
+        [Fact]
         public void IceBookSwingsHammerShootsIceAndRaisesThorns()
         {
             Start(2, 4);
@@ -125,12 +133,8 @@ namespace Game.Tests
             Assert.Equal(2, balls.Count);
             Assert.Equal(6f, Hit(balls[0]), 3);
 
-            mana = h.stats.mana;
-            Scene.Tap(KeyCode.Keypad9);
-            Engine.Run(15);
-            List<GameObject> thorns = InRoom("IceThorn");
+            List<GameObject> thorns = Cast(KeyCode.Keypad9, 15, "IceThorn", 30);
             Assert.Equal(12, thorns.Count);
-            Assert.Equal(mana - 30, h.stats.mana, 3);
             Assert.Equal(3f, Hit(thorns[5]), 3);
             CoolsDown(h.magic.IceSkill_3_CooldownImage, 50);
         }
@@ -139,22 +143,14 @@ namespace Game.Tests
         public void LightningBookStrikesChainsAllBoltsInTheRoomAndCallsBallLightning()
         {
             Start(3, 5);
-            float mana = h.stats.mana;
 
-            Scene.Tap(KeyCode.Keypad7);
-            Engine.Run(12);
-            GameObject bolt = Assert.Single(InRoom("Lightning"));
-            Assert.Equal(mana - 16, h.stats.mana, 3);
+            GameObject bolt = Assert.Single(Cast(KeyCode.Keypad7, 12, "Lightning", 16));
             Assert.Equal(16f, Hit(bolt), 3);
             Assert.Equal("100%", knight.ResistLightningText.text);
             CoolsDown(h.magic.LightningSkill_1_CooldownImage, 50);
 
-            mana = h.stats.mana;
-            Scene.Tap(KeyCode.Keypad8);
-            Engine.Run(12);
-            List<GameObject> chain = InRoom("ChainLightning");
+            List<GameObject> chain = Cast(KeyCode.Keypad8, 12, "ChainLightning", 24);
             Assert.Equal(5, chain.Count);                    // every bolt is held by the room, to go with it
-            Assert.Equal(mana - 24, h.stats.mana, 3);
             Assert.Equal(7f, Hit(chain[4]), 3);
             Assert.True(h.magic.LightningSkill_2_CooldownImage.gameObject.activeSelf);
             Engine.Run(12);
@@ -173,18 +169,14 @@ namespace Game.Tests
         public void WindBookThrowsBoomerangSpinsBladesAndSendsTornadoes()
         {
             Start(4, 4);
-            float mana = h.stats.mana;
 
-            Scene.Tap(KeyCode.Keypad7);
-            Engine.Run(12);
-            GameObject boomerang = Assert.Single(InRoom("WindBoomerang"));
+            GameObject boomerang = Assert.Single(Cast(KeyCode.Keypad7, 12, "WindBoomerang", 14));
             Assert.Equal(h.go, boomerang.GetComponent<SoundCycle>().Pelrinix);
-            Assert.Equal(mana - 14, h.stats.mana, 3);
             Assert.Equal(14f, Hit(boomerang), 3);
             Assert.Equal("100%", knight.ResistWindText.text);
             CoolsDown(h.magic.WindSkill_1_CooldownImage, 50);
 
-            mana = h.stats.mana;
+            float mana = h.stats.mana;
             Scene.Tap(KeyCode.Keypad8);
             Assert.True(h.magic.WindSkill_2_Tornado.activeSelf);
             Engine.Run(20);
@@ -212,31 +204,20 @@ namespace Game.Tests
         public void StoneBookThrowsBouldersRaisesSpikesAndSummonsFists()
         {
             Start(5, 4);
-            float mana = h.stats.mana;
 
-            Scene.Tap(KeyCode.Keypad7);
-            Engine.Run(12);
-            List<GameObject> boulders = InRoom("Boulder");
+            List<GameObject> boulders = Cast(KeyCode.Keypad7, 12, "Boulder", 14);
             Assert.Equal(4, boulders.Count);
             Assert.Equal(60f, System.Math.Abs(boulders[0].GetComponent<Rigidbody2D>().velocity.x));
-            Assert.Equal(mana - 14, h.stats.mana, 3);
             Assert.Equal(14f, Hit(boulders[3]), 3);
             Assert.Equal("100%", knight.ResistStoneText.text);
             CoolsDown(h.magic.StoneSkill_1_CooldownImage, 50);
 
-            mana = h.stats.mana;
-            Scene.Tap(KeyCode.Keypad8);
-            Engine.Run(14);
-            GameObject spikes = Assert.Single(InRoom("StoneSpikes"));
-            Assert.Equal(mana - 22, h.stats.mana, 3);
+            GameObject spikes = Assert.Single(Cast(KeyCode.Keypad8, 14, "StoneSpikes", 22));
             Assert.Equal(6f, Hit(spikes), 3);
             CoolsDown(h.magic.StoneSkill_2_CooldownImage, 25);
 
-            mana = h.stats.mana;
-            Scene.Tap(KeyCode.Keypad9);
-            List<GameObject> fists = InRoom("StoneFist");
+            List<GameObject> fists = Cast(KeyCode.Keypad9, 0, "StoneFist", 30);
             Assert.Equal(2, fists.Count);
-            Assert.Equal(mana - 30, h.stats.mana, 3);
             Assert.Equal(3f, Hit(fists[1]), 3);
             CoolsDown(h.magic.StoneSkill_3_CooldownImage, 50);
         }
@@ -245,20 +226,13 @@ namespace Game.Tests
         public void LightBookCastsRayHealingLightAndSun()
         {
             Start(6, 4);
-            float mana = h.stats.mana;
 
-            Scene.Tap(KeyCode.Keypad7);
-            Engine.Run(8);
-            GameObject ray = Assert.Single(InRoom("LightRay"));
-            Assert.Equal(mana - 14, h.stats.mana, 3);
+            GameObject ray = Assert.Single(Cast(KeyCode.Keypad7, 8, "LightRay", 14));
             Assert.Equal(14f, Hit(ray), 3);
             Assert.Equal("100%", knight.ResistLightText.text);
             CoolsDown(h.magic.LightSkill_1_CooldownImage, 50);
 
-            mana = h.stats.mana;
-            Scene.Tap(KeyCode.Keypad8);
-            GameObject healing = Assert.Single(InRoom("HealingLight"));
-            Assert.Equal(mana - 22, h.stats.mana, 3);
+            GameObject healing = Assert.Single(Cast(KeyCode.Keypad8, 0, "HealingLight", 22));
             Assert.Equal(6f, Hit(healing), 3);
             CoolsDown(h.magic.LightSkill_2_CooldownImage, 25);
 
@@ -277,31 +251,19 @@ namespace Game.Tests
         public void DarkBookCallsSpheresSealAndWrath()
         {
             Start(7, 4);
-            float mana = h.stats.mana;
 
-            Scene.Tap(KeyCode.Keypad7);
-            Engine.Run(18);
-            GameObject balls = Assert.Single(InRoom("DarkBalls"));
+            GameObject balls = Assert.Single(Cast(KeyCode.Keypad7, 18, "DarkBalls", 14));
             Assert.Equal(h.go, balls.GetComponent<SoundCycle>().Pelrinix);
-            Assert.Equal(mana - 14, h.stats.mana, 3);
             Assert.Equal(14f, Hit(balls.GetComponent<linkToSpheres>().sphere_2), 3);
             Assert.Equal("100%", knight.ResistDarkText.text);
             CoolsDown(h.magic.DarkSkill_1_CooldownImage, 50);
 
-            mana = h.stats.mana;
-            Scene.Tap(KeyCode.Keypad8);
-            Engine.Run(12);
-            GameObject sphere = Assert.Single(InRoom("DarkSphere"));
-            Assert.Equal(mana - 22, h.stats.mana, 3);
+            GameObject sphere = Assert.Single(Cast(KeyCode.Keypad8, 12, "DarkSphere", 22));
             Assert.Equal(6f, Hit(sphere), 3);
             CoolsDown(h.magic.DarkSkill_2_CooldownImage, 25);
 
-            mana = h.stats.mana;
-            Scene.Tap(KeyCode.Keypad9);
-            Engine.Run(18);
-            List<GameObject> wrath = InRoom("DarkRain");
+            List<GameObject> wrath = Cast(KeyCode.Keypad9, 18, "DarkRain", 30);
             Assert.Equal(13, wrath.Count);
-            Assert.Equal(mana - 30, h.stats.mana, 3);
             Assert.Equal(3f, Hit(wrath[12]), 3);
             CoolsDown(h.magic.DarkSkill_3_CooldownImage, 50);
         }

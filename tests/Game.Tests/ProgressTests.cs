@@ -250,6 +250,17 @@ namespace Game.Tests
             Assert.Equal(1, again.statistics.QuestsCompleted);
         }
 
+        /// The knight's bestiary entry as the hero learnt it: opened, one kill, the resistance that
+        /// struck him and his trophy.
+        static void Known(EnemyStats e)
+        {
+            Assert.True(e.bestiaryButton.interactable);
+            Assert.Equal("Knight", e.bestiaryButton.GetComponent<EnemyBestiary>().buttonText.text);
+            Assert.Equal("1", e.killsText.text);
+            Assert.Equal("80%", e.ResistColText.text);
+            Assert.Equal("Knight's helm", e.trophyText.text);
+        }
+
         [Fact]
         public void KilledKnightsBestiaryEntryComesBackAfterSave()
         {
@@ -263,11 +274,7 @@ namespace Game.Tests
             Engine.Run(2);
             Scene.Hit(h, knight.gameObject);
             Engine.Run(2);
-            Assert.True(e.bestiaryButton.interactable);
-            Assert.Equal("Knight", e.bestiaryButton.GetComponent<EnemyBestiary>().buttonText.text);
-            Assert.Equal("1", e.killsText.text);
-            Assert.Equal("80%", e.ResistColText.text);
-            Assert.Equal("Knight's helm", e.trophyText.text);
+            Known(e);
 
             s.save();
             Restart();
@@ -277,12 +284,14 @@ namespace Game.Tests
             s2.loadEnemies = true;
             s2.enemy_1 = e2.gameObject;
             Engine.Run(1);
-            Assert.True(e2.bestiaryButton.interactable);
-            Assert.Equal("Knight", e2.bestiaryButton.GetComponent<EnemyBestiary>().buttonText.text);
-            Assert.Equal("1", e2.killsText.text);
-            Assert.Equal("80%", e2.ResistColText.text);
+            Known(e2);
             Assert.Equal("", e2.ResistFireText.text);
-            Assert.Equal("Knight's helm", e2.trophyText.text);
+        }
+
+        /// The location's two story golds (50 and 70).
+        static GetGold[] Golds()
+        {
+            return new[] { Scene.GoldPickup(50, new Vector2(4, 0), "loc_1_gold_1"), Scene.GoldPickup(70, new Vector2(8, 0), "loc_1_gold_2") };
         }
 
         [Fact]
@@ -290,10 +299,10 @@ namespace Game.Tests
         {
             Hero h = Scene.BuildHero();
             SavePoint s = Scene.BuildSavePoint(h, 3, 2, Vector2.zero);
-            GetGold gold = Scene.GoldPickup(50, new Vector2(4, 0), "loc_1_gold_1");
-            GetGold other = Scene.GoldPickup(70, new Vector2(8, 0), "loc_1_gold_2");
+            GetGold[] golds = Golds();
+            GetGold gold = golds[0];
             s.gold_1 = gold.gameObject;
-            s.gold_2 = other.gameObject;
+            s.gold_2 = golds[1].gameObject;
             Engine.Run(1);
             Touch(h.body, gold);
             Assert.Equal(50, h.stats.gold);
@@ -302,11 +311,10 @@ namespace Game.Tests
             s.save();
             Restart();
             Hero again = Scene.BuildHero();
-            GetGold gold2 = Scene.GoldPickup(50, new Vector2(4, 0), "loc_1_gold_1");
-            GetGold other2 = Scene.GoldPickup(70, new Vector2(8, 0), "loc_1_gold_2");
+            golds = Golds();
             Engine.Run(1);
-            Assert.False(gold2.gameObject.activeSelf);
-            Assert.True(other2.gameObject.activeSelf);
+            Assert.False(golds[0].gameObject.activeSelf);
+            Assert.True(golds[1].gameObject.activeSelf);
             Assert.Equal(50, again.stats.gold);
         }
 

@@ -16,6 +16,25 @@ namespace Game.Tests
             return h;
         }
 
+        /// The hero walks into a questman's meeting trigger: his dialogue shows and takes control.
+        static void Meets(Hero h, Component meeting, GameObject dialog)
+        {
+            Touch(h.body, meeting);
+            Engine.Run(30);
+            Assert.True(dialog.activeSelf);
+            Assert.False(h.ctl.ControlOn);
+        }
+
+        /// The hero talks to a questman through his talk button, which the game has opened: the
+        /// quest's dialogue shows.
+        static void Talks(Button talk, GameObject dialog)
+        {
+            Engine.Run(1);
+            Scene.Click(talk);
+            Engine.Run(30);
+            Assert.True(dialog.activeSelf);
+        }
+
         [Fact]
         public void PrologueRunsItsStagesAndHandsControlBack()
         {
@@ -70,10 +89,7 @@ namespace Game.Tests
             dariusDemonPlot tavern = Scene.StoryDariusDemon(h, q, out Button startTavern);
             Engine.Run(2);
 
-            Touch(h.body, meeting.gameObject);
-            Engine.Run(30);
-            Assert.False(h.ctl.ControlOn);
-            Assert.True(t.dialog_1.activeSelf);
+            Meets(h, meeting, t.dialog_1);
 
             t.getMage();
             t.EndDialog();
@@ -102,11 +118,7 @@ namespace Game.Tests
             t = Scene.StoryTofur(h, q, out meeting);
             Engine.Run(2);
             Assert.False(meeting.gameObject.activeSelf);
-            Assert.True(t.buttonTalk.interactable);
-
-            Scene.Click(t.buttonTalk);
-            Engine.Run(30);
-            Assert.True(t.dialog_1_afterQuest_1_1.activeSelf);
+            Talks(t.buttonTalk, t.dialog_1_afterQuest_1_1);
             Assert.True(q.tof_quest_1_comp);
             t.q_1_end();
             Assert.Equal(2, t.potion_2.GetComponent<itemScript>().number);
@@ -181,10 +193,7 @@ namespace Game.Tests
             Engine.Run(2);
             Assert.False(t.talkButton.interactable);
 
-            Touch(h.body, d.meeting.gameObject);
-            Engine.Run(30);
-            Assert.True(d.meeting.dialog_1.activeSelf);
-            Assert.False(h.ctl.ControlOn);
+            Meets(h, d.meeting, d.meeting.dialog_1);
             d.meeting.givQuest();
             Assert.True(q.dyl_quest_1_Button.interactable);
             Assert.Equal(1, d.emptyFlask.number);
@@ -195,10 +204,7 @@ namespace Game.Tests
             Assert.True(d.capsule.shooter.activeSelf);
             Assert.True(d.capsule.gate.activeSelf);
             Assert.True(h.stats.bossBattle);
-            Engine.Run(1);
-            Scene.Click(t.talkButton);
-            Engine.Run(30);
-            Assert.True(t.dialog_1.activeSelf);
+            Talks(t.talkButton, t.dialog_1);
             t.q_1_end();
             Assert.True(q.dyl_quest_1);
             Assert.True(q.dyl_quest_2_Button.interactable);
@@ -209,10 +215,7 @@ namespace Game.Tests
             Assert.False(t.talkButton.interactable);
             foreach (GameObject i in new[] { t.ingr_1, t.ingr_2, t.ingr_3, t.ingr_4, t.ingr_5, t.ingr_6 })
                 i.GetComponent<itemScript>().number = 12;
-            Engine.Run(1);
-            Scene.Click(t.talkButton);
-            Engine.Run(30);
-            Assert.True(t.dialog_1_2.activeSelf);
+            Talks(t.talkButton, t.dialog_1_2);
             t.q_2_end();
             Assert.True(q.dyl_quest_2);
             Assert.Equal(1, t.antidemon.GetComponent<itemScript>().number);
@@ -231,9 +234,7 @@ namespace Game.Tests
             Engine.Run(1);
             Assert.True(t.archPlot.GetComponent<plotsObjects>().isTrue);
             float exp = h.stats.Exp;
-            Scene.Click(t.talkButton);
-            Engine.Run(30);
-            Assert.True(t.dialog_1_3.activeSelf);
+            Talks(t.talkButton, t.dialog_1_3);
             t.q_3_end();
             Engine.Run(1);
             Assert.True(q.dyl_quest_3);
@@ -251,9 +252,7 @@ namespace Game.Tests
             MayberTalk m = Scene.BuildMayber(h, q, out MayberStart meeting);
             Engine.Run(2);
 
-            Touch(h.body, meeting.gameObject);
-            Engine.Run(30);
-            Assert.True(meeting.dialog_1.activeSelf);
+            Meets(h, meeting, meeting.dialog_1);
             meeting.givQuest();
             Assert.True(q.may_quest_1_Button.interactable);
             Assert.True(meeting.quest_2_1_message.activeSelf);
@@ -262,11 +261,7 @@ namespace Game.Tests
 
             m.convalistScript.GetComponent<itemScript>().number = 5;
             m.IronOreScript.GetComponent<itemScript>().number = 4;
-            Engine.Run(1);
-            Assert.True(m.talkButton.interactable);
-            Scene.Click(m.talkButton);
-            Engine.Run(30);
-            Assert.True(m.dialog_1.activeSelf);
+            Talks(m.talkButton, m.dialog_1);
             m.q_1_end();
             Assert.Equal(1, m.convalistScript.GetComponent<itemScript>().number);
             Assert.Equal(0, m.IronOreScript.GetComponent<itemScript>().number);
@@ -275,20 +270,13 @@ namespace Game.Tests
             Assert.Equal(100, h.stats.Exp);
 
             h.kills.livingRoseKills = 60;
-            Engine.Run(1);
-            Assert.True(m.talkButton.interactable);
-            Scene.Click(m.talkButton);
-            Engine.Run(30);
-            Assert.True(m.dialog_1_2.activeSelf);
+            Talks(m.talkButton, m.dialog_1_2);
             m.q_2_end();
             Assert.Equal(2000, h.stats.gold);
             Assert.True(q.may_quest_3_Button.interactable);
 
             h.kills.mDragon = 1;
-            Engine.Run(1);
-            Scene.Click(m.talkButton);
-            Engine.Run(30);
-            Assert.True(m.dialog_1_3.activeSelf);
+            Talks(m.talkButton, m.dialog_1_3);
             m.q_3_end();
             Engine.Run(1);
             Assert.Equal(6000, h.stats.gold);
