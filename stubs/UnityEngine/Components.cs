@@ -11,7 +11,6 @@ namespace UnityEngine
         public void SetBool(string name, bool value) { parameters[name] = value; }
         public void SetFloat(string name, float value) { parameters[name] = value; }
         public bool GetBool(string name) { return parameters.TryGetValue(name, out object v) && v is bool b && b; }
-        public float GetFloat(string name) { return parameters.TryGetValue(name, out object v) && v is float f ? f : 0f; }
     }
 
     public class AudioClip : Object { }
@@ -45,10 +44,7 @@ namespace UnityEngine
         }
     }
 
-    public class Collider2D : Behaviour
-    {
-        public bool isTrigger = true;
-    }
+    public class Collider2D : Behaviour { }
     public class BoxCollider2D : Collider2D { }
     public class CircleCollider2D : Collider2D { }
     public class CapsuleCollider2D : Collider2D { }
@@ -65,13 +61,13 @@ namespace UnityEngine
 namespace UnityEngine.Audio
 {
     /// Stand-in: the namespace's mixer; src/ names the namespace only.
-    public class AudioMixer : Object { }
+    internal class AudioMixer : Object { }
 }
 
 namespace UnityEngine.EventSystems
 {
     /// Stand-in: the namespace's event system; src/ names the namespace only.
-    public class EventSystem : MonoBehaviour { }
+    internal class EventSystem : MonoBehaviour { }
 }
 
 namespace UnityEngine.Advertisements

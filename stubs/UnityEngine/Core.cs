@@ -99,8 +99,8 @@ namespace UnityEngine
         public static void Release(KeyCode key) { if (held.Remove(key)) up.Add(key); }
         /// Stand-in host API.
         public static void SetAxis(string axisName, float value) { axes[axisName] = value; }
-        /// Stand-in host API: lets go of every key and axis.
-        public static void Clear() { held.Clear(); down.Clear(); up.Clear(); axes.Clear(); }
+        /// Lets go of every key and axis (a new scene).
+        internal static void Clear() { held.Clear(); down.Clear(); up.Clear(); axes.Clear(); }
 
         internal static void EndFrame() { down.Clear(); up.Clear(); }
     }
