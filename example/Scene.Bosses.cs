@@ -3,7 +3,6 @@
 // the plot object), and the boss-rush room that hands the hero from one boss to the next.
 using System;
 using UnityEngine;
-using UnityEngine.UI;
 
 namespace Example
 {

@@ -2,7 +2,6 @@
 // Enquipment with its book and its skills' UI), and the spells as the scene and its prefabs hold
 // them (projectiles with Arrow and a collider, the shields, tornado, sun and ice hammer that live
 // on the hero). Art and sound are blank placeholders.
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 

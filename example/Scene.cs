@@ -142,17 +142,6 @@ namespace Example
             Engine.Frame();
         }
 
-        /// The hero swings: the attack key, then the weapon's contact with the target.
-        public static void Hit(Hero h, GameObject target)
-        {
-            Input.Press(KeyCode.Keypad4);
-            Engine.Frame();
-            Input.Release(KeyCode.Keypad4);
-            Engine.Touch(h.weaponCollider.GetComponent<BoxCollider2D>(), target.GetComponent<Collider2D>());
-            Engine.Part(h.weaponCollider.GetComponent<BoxCollider2D>(), target.GetComponent<Collider2D>());
-            Engine.Frame();
-        }
-
         /// The main menu, the game's first scene: loadLocation and soundChange on the menu object,
         /// the boss-rush button; New game runs NEWGAME then loadLoc, Continue runs loadLoc.
         public static Menu BuildMenu()

@@ -34,7 +34,7 @@ namespace Game.Tests
         static void HitUntilDead(Hero h, GameObject boss)
         {
             var s = boss.GetComponent<EnemyStats>();
-            for (int n = 0; s.Health > 0 && n < 60; n++) { Scene.Hit(h, boss); Engine.Run(25); }
+            for (int n = 0; s.Health > 0 && n < 60; n++) { Hit(h, boss); Engine.Run(25); }
         }
 
         /// The hero, hurt, strikes the boss down from 100 health: by then it fights at its last

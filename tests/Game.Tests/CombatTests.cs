@@ -20,7 +20,7 @@ namespace Game.Tests
             decorDestr pot = Scene.Decor(h, new Vector2(-2, 0), Scene.Item(h, "herb"), Scene.Item(h, "ore"), Scene.Item(h, "flask"));
             Engine.Run(2);
 
-            Scene.Hit(h, knight.gameObject);
+            Hit(h, knight.gameObject);
             Assert.Equal(30 - 15 * 0.5f, enemy.Health);
             Assert.Equal("-8", Spawned("enemyDamageText").Single().GetComponent<Text>().text);
             Assert.Equal("50%", enemy.ResistColText.text);
@@ -28,7 +28,7 @@ namespace Game.Tests
             Assert.True(knight.DamageTaken);
             Assert.Equal(8, knight.GetComponent<Rigidbody2D>().velocity.x);
 
-            Scene.Hit(h, knight.gameObject);
+            Hit(h, knight.gameObject);
             Assert.Equal(22.5f, enemy.Health);
 
             Touch(h.weaponCollider, pot.gameObject);
@@ -36,7 +36,7 @@ namespace Game.Tests
             Assert.False(pot);
             Assert.Equal(1, h.statistics.DecorationBroken);
 
-            Scene.Hit(h, knight.gameObject);
+            Hit(h, knight.gameObject);
             Assert.Equal(15, enemy.Health);
         }
     
@@ -220,7 +220,7 @@ namespace Game.Tests
             knight.expForKill = 120;
             Engine.Run(2);
 
-            Scene.Hit(h, knight.gameObject);
+            Hit(h, knight.gameObject);
             Engine.Run(2);
             PelrinixStats s = h.stats;
             Assert.Equal(2, s.level);
@@ -305,14 +305,14 @@ namespace Game.Tests
             enemy.ResistCol = 0; enemy.ResistRub = 40;
             Engine.Run(2);
 
-            Scene.Hit(h, knight.gameObject);
+            Hit(h, knight.gameObject);
             Assert.Equal(100 - 20 * 0.4f, enemy.Health, 3);
             Assert.Equal("40%", enemy.ResistRubText.text);
 
             Engine.Run(40);
             axe.UnEnquip();
             Assert.Equal(PelrinixController.AttackType.Punch, h.ctl.type);
-            Scene.Hit(h, knight.gameObject);
+            Hit(h, knight.gameObject);
             Assert.Equal(92 - 10, enemy.Health, 3);
         }
 

@@ -24,7 +24,7 @@ namespace Game.Tests
         {
             Bat bat = Scene.BuildBat(h, 2, new Vector2(6, 0));
             Engine.Run(2);
-            Scene.Hit(h, bat.gameObject);
+            Hit(h, bat.gameObject);
             Assert.True(bat.GetComponent<EnemyStats>().Health < 15);
             Assert.True(bat.move);
             Engine.Run(10);
@@ -242,7 +242,7 @@ namespace Game.Tests
             foreach (MovingEnemy e in flyers.Take(10))
             {
                 e.GetComponent<EnemyStats>().Health = 1;
-                Scene.Hit(h, e.gameObject);
+                Hit(h, e.gameObject);
                 Engine.Run(25);
             }
             Assert.Equal(10, zone.numberkills);
@@ -265,7 +265,7 @@ namespace Game.Tests
             h.stats.health = 20;
             flyer.Health = 1;
             Random.InitState(7);
-            Scene.Hit(h, flyer.gameObject);
+            Hit(h, flyer.gameObject);
             Engine.Run(25);
             Assert.Equal(1, id == 7 ? h.kills.forestDragonKills : h.kills.zing);
             Assert.Equal("1", flyer.killsText.text);
@@ -288,7 +288,7 @@ namespace Game.Tests
         {
             var c = (MonoBehaviour)typeof(Scene).GetMethod("BuildEnemy").MakeGenericMethod(cont).Invoke(null, new object[] { h, id, new Vector2(30, 0), 30f });
             Engine.Run(2);
-            Scene.Hit(h, c.gameObject);
+            Hit(h, c.gameObject);
             Engine.Run(1);
             Assert.True((bool)cont.GetField("agr").GetValue(c));
             Assert.True(c.GetComponent<EnemyStats>().Health < 30);
@@ -321,7 +321,7 @@ namespace Game.Tests
                 s.bestiaryButton = first.bestiaryButton; s.killsText = first.killsText; s.trophyText = first.trophyText;
                 s.Health = 1;
                 Engine.Run(25);
-                Scene.Hit(h, c.gameObject);
+                Hit(h, c.gameObject);
                 Engine.Run(5);
                 Assert.Equal(i == 2 ? 1 : 0, Spawned("trophy").Count);
             }

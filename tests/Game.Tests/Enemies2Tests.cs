@@ -2,7 +2,6 @@ using System;
 using Example;
 using UnityEngine;
 using Xunit;
-using Random = UnityEngine.Random;
 
 namespace Game.Tests
 {

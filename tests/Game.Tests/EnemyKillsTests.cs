@@ -16,7 +16,7 @@ namespace Game.Tests
             Engine.Run(2);
 
             knight.GetComponent<EnemyStats>().Health = 5;
-            Scene.Hit(h, knight.gameObject);
+            Hit(h, knight.gameObject);
             Engine.Run(2);
 
             Assert.Equal(1, h.kills.knight);

@@ -96,7 +96,7 @@ namespace Game.Tests
             Engine.Run(2);
 
             Random.InitState(8);
-            Scene.Hit(h, pot.gameObject);
+            Hit(h, pot.gameObject);
 
             Assert.True(pot == null);
             Assert.Equal(1, h.statistics.DecorationBroken);

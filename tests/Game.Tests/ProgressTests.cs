@@ -194,7 +194,7 @@ namespace Game.Tests
             SavePoint s = Scene.BuildSavePoint(h, 3, 2, Vector2.zero);
             KnightCont knight = Scene.BuildEnemy<KnightCont>(h, 37, new Vector2(3, 0), 5);
             Engine.Run(2);
-            Scene.Hit(h, knight.gameObject);
+            Hit(h, knight.gameObject);
             Engine.Run(150);
 
             h.statistics.UpdateStats();
@@ -272,7 +272,7 @@ namespace Game.Tests
             s.enemy_1 = knight.gameObject;
             h.ctl.type = PelrinixController.AttackType.Stitching;
             Engine.Run(2);
-            Scene.Hit(h, knight.gameObject);
+            Hit(h, knight.gameObject);
             Engine.Run(2);
             Known(e);
 

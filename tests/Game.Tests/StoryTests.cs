@@ -159,7 +159,7 @@ namespace Game.Tests
             Engine.Run(20);
             Assert.True(satyr.transform.position.x > 0);
 
-            Scene.Hit(h, satyr.gameObject);
+            Hit(h, satyr.gameObject);
             Engine.Run(70);
             Assert.Equal(30, h.stats.Exp);
             Assert.True(satyr.fisrtDialog.activeSelf);
@@ -230,7 +230,7 @@ namespace Game.Tests
             Assert.False(t.dialog_1_3.activeSelf);
             h.ctl.contOn(true);   // the dialogue's close button
             lair.archDemon.GetComponent<EnemyStats>().Health = 1;
-            Scene.Hit(h, lair.archDemon);
+            Hit(h, lair.archDemon);
             Engine.Run(1);
             Assert.True(t.archPlot.GetComponent<plotsObjects>().isTrue);
             float exp = h.stats.Exp;
@@ -426,9 +426,9 @@ namespace Game.Tests
             Scene.Fill(l);
             Engine.Run(2);
 
-            for (int i = 0; i < 5; i++) { Scene.Hit(h, knights[i].gameObject); Engine.Run(25); }
+            for (int i = 0; i < 5; i++) { Hit(h, knights[i].gameObject); Engine.Run(25); }
             Assert.True(h.ctl.ControlOn);
-            Scene.Hit(h, knights[5].gameObject);
+            Hit(h, knights[5].gameObject);
             Engine.Run(60);
             Assert.False(h.ctl.ControlOn);
             Assert.False(h.ctl.control.activeSelf);

@@ -49,6 +49,17 @@ namespace Game.Tests
         /// Two objects' colliders part.
         protected static void Part(Object a, Object b) { Engine.Part(Col(a), Col(b)); }
 
+        /// The hero swings: the attack key, then the weapon's contact with the target.
+        protected static void Hit(Hero h, GameObject target)
+        {
+            Input.Press(KeyCode.Keypad4);
+            Engine.Frame();
+            Input.Release(KeyCode.Keypad4);
+            Touch(h.weaponCollider, target);
+            Part(h.weaponCollider, target);
+            Engine.Frame();
+        }
+
         /// Frames run until the game makes the condition true (false if it never does).
         protected static bool Until(Func<bool> cond, int frames = 200)
         {
@@ -70,12 +81,12 @@ namespace Game.Tests
         {
             EnemyStats s = enemy.GetComponent<EnemyStats>();
             s.Health = 15;
-            Scene.Hit(h, enemy.gameObject);
+            Hit(h, enemy.gameObject);
             Assert.Equal(5f, s.Health);
             Engine.Run(40);
             h.stats.health = 10;
             Random.InitState(3);
-            Scene.Hit(h, enemy.gameObject);
+            Hit(h, enemy.gameObject);
             Engine.Run(10);
             Assert.Equal(25f, h.stats.Exp);
             Assert.Equal(1, h.statistics.EnemiesKilled);

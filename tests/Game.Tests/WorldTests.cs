@@ -39,7 +39,7 @@ namespace Game.Tests
 
             Touch(zone, h.body);
             Assert.True(Col(lever).enabled);
-            Scene.Hit(h, lever.gameObject);
+            Hit(h, lever.gameObject);
 
             Assert.True(lever.leverIsActive);
             Assert.False(lever.gate.activeSelf);
@@ -53,7 +53,7 @@ namespace Game.Tests
             one.door.GetComponent<Animator>().enabled = false;
             one.door.GetComponent<SoundCycle>().enabled = false;
             Engine.Frame();
-            Scene.Hit(h, one.gameObject);
+            Hit(h, one.gameObject);
             Assert.True(one.door.GetComponent<Animator>().enabled);
             Assert.True(one.door.GetComponent<SoundCycle>().enabled);
             Assert.True(one.GetComponent<plotsObjects>().isTrue);
@@ -90,7 +90,7 @@ namespace Game.Tests
             Assert.False(gate.GetComponent<Animator>().GetBool("Open"));
 
             guard.GetComponent<EnemyStats>().Health = 5;
-            Scene.Hit(h, guard.gameObject);
+            Hit(h, guard.gameObject);
             Engine.Frame();
             Assert.True(gate.GetComponent<Animator>().GetBool("Open"));
             Assert.False(h.stats.bossBattle);
