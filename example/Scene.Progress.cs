@@ -23,7 +23,8 @@ namespace Example
         /// A save point at `at`, numbered pointNumber in scene sceneNumber, with its room template,
         /// background, save message (its button lets time run on) and what save() goes through: the
         /// quest journal and the hero's menu, whose 80 gear, 8 books, 4 familiars and 49 items hold
-        /// the entries given first (each in its own list, in order) and spares on a closed page.
+        /// the entries given first (gear as its Enquipment, a book as its book, a familiar as its
+        /// Familiar, an item as its itemScript; in order) and spares on a closed page.
         public static SavePoint BuildSavePoint(Hero h, int pointNumber, int sceneNumber, Vector2 at, params Component[] entries)
         {
             var g = new GameObject("SavePoint" + pointNumber);
@@ -44,9 +45,9 @@ namespace Example
             s.SaveMessage = Hidden("SaveMessage");
             Clicks(s.SaveMessage, () => h.ctl.time(1f));
             s.quests = BuildQuests().gameObject;
-            s.enquipmnets = Shelf(h, "gear", 80, entries.Where(e => e is Enquipment && e.GetComponent<book>() == null && e.GetComponent<Familiar>() == null).ToArray());
-            s.books = Shelf(h, "book", 8, entries.Where(e => e.GetComponent<book>() != null).ToArray());
-            s.familiars = Shelf(h, "familiar", 4, entries.Where(e => e.GetComponent<Familiar>() != null).ToArray());
+            s.enquipmnets = Shelf(h, "gear", 80, entries.OfType<Enquipment>().ToArray());
+            s.books = Shelf(h, "book", 8, entries.OfType<book>().ToArray());
+            s.familiars = Shelf(h, "familiar", 4, entries.OfType<Familiar>().ToArray());
             s.item = Shelf(h, "items", 49, entries.OfType<itemScript>().ToArray());
             return s;
         }

@@ -221,7 +221,7 @@ namespace Game.Tests
             for (int i = 0; i < 9000 && showers < 6; i++)
             {
                 Engine.Frame();
-                var fresh = Engine.Objects.Where(g => g.name == "snowball(Clone)" && g.transform.position.y >= h.cam.transform.position.y + 17.9f).ToList();
+                var fresh = Spawned("snowball").Where(g => g.transform.position.y >= h.cam.transform.position.y + 17.9f).ToList();
                 if (fresh.Count < 10) continue;
                 float cam = h.cam.transform.position.x;
                 Assert.Equal(10, fresh.Count);
@@ -258,7 +258,7 @@ namespace Game.Tests
             b.jetpack.GetComponent<EnemyStats>().Health = b.Aircraft.GetComponent<EnemyStats>().Health = 30;
             HitUntilDead(h, b.jetpack);
             Engine.Run(200);
-            Assert.Contains(Engine.Objects, g => g.name == "dron(Clone)");
+            Assert.NotEmpty(Spawned("dron"));
             HitUntilDead(h, b.Aircraft);
             Engine.Run(5);
             Assert.True(b.dead && !h.stats.bossBattle && b.plot.GetComponent<plotsObjects>().isTrue);

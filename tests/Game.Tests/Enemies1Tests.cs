@@ -220,7 +220,7 @@ namespace Game.Tests
         {
             Touch(zone, h.body);
             Engine.Run(80);
-            return Engine.Objects.Select(g => g.GetComponent<MovingEnemy>()).Where(e => e != null).ToArray();
+            return Spawned("MovingEnemy").Select(g => g.GetComponent<MovingEnemy>()).ToArray();
         }
 
         [Fact]
@@ -251,7 +251,7 @@ namespace Game.Tests
             Assert.Equal(250f, h.stats.Exp);
             Assert.Equal(10, Spawned("trophy").Count);
             Assert.NotEmpty(Spawned("heart"));
-            Assert.Contains(Engine.Objects, g => g.name == "motherDragon(Clone)");
+            Assert.NotEmpty(Spawned("motherDragon"));
         }
 
         /// The forest dragon (7) and the zing (18) count on their own counters and, unlike the

@@ -312,9 +312,8 @@ namespace Game.Tests
         [Fact]
         public void CurseWeaknessAndShacklesTakeHoldAndEndAfterTheirTime()
         {
-            Hero h = Scene.BuildHero();
+            Hero h = OnGround(null, out _);
             BoxCollider2D hurt = Scene.HurtBox(h);
-            Scene.Ground(h.groundCheck);
             Engine.Frame();
             float damage = h.stats.damage, resist = h.stats.damageResist;
 
@@ -359,9 +358,8 @@ namespace Game.Tests
         public void DeathShowsGameOverStopsTimeAndItsButtonsLoadScenes()
         {
             PlayerPrefs.SetInt("LoadScene", 4);
-            Hero h = Scene.BuildHero();
+            Hero h = OnGround(null, out _);
             BoxCollider2D hurt = Scene.HurtBox(h);
-            Scene.Ground(h.groundCheck);
             h.ctl.GameOverMessage.SetActive(false);
             h.ctl.loadscreen.SetActive(false);
 
@@ -423,9 +421,8 @@ namespace Game.Tests
         {
             PlayerPrefs.SetInt("sound", 1);
             Random.InitState(3);
-            Hero h = Scene.BuildHero();
+            Hero h = OnGround(null, out BoxCollider2D ground);
             GameObject foot = Scene.Foot(h);
-            BoxCollider2D ground = Scene.Ground(h.groundCheck);
             AudioSource audio = h.cam.GetComponent<AudioSource>();
             PelrinixSteps s = foot.GetComponent<PelrinixSteps>();
             BoxCollider2D mark = Scene.Solid("step");

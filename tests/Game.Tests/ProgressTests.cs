@@ -373,7 +373,7 @@ namespace Game.Tests
             Touch(h.body, pass);
             Engine.Run(1);
             Assert.Equal("NextRoomTemplate(Clone)", h.stats.nextRoomObjects.name);
-            Assert.DoesNotContain(Engine.Objects, o => o.name == "NoRoom(Clone)");
+            Assert.Empty(Spawned("NoRoom"));
         }
     }
 }

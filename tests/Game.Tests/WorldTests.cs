@@ -169,7 +169,7 @@ namespace Game.Tests
             Touch(spike, Scene.Solid("Ground"));
             Engine.Frame();
             Assert.True(spike == null);
-            Assert.Contains(Engine.Objects, g => g.name == "spikeBreak(Clone)");
+            Assert.NotEmpty(Spawned("spikeBreak"));
             Assert.Equal(spike.destroySound, h.cam.GetComponent<AudioSource>().lastPlayed);
         }
 
@@ -188,9 +188,9 @@ namespace Game.Tests
             spawner.Pelrinix = h.go;
             Engine.Frame();
 
-            int Balls() => Engine.Objects.Count(g => g.name == "Snowball(Clone)");
+            int Balls() => Spawned("Snowball").Count;
             Assert.Equal(1, Balls());
-            GameObject first = Engine.Objects.First(g => g.name == "Snowball(Clone)");
+            GameObject first = Spawned("Snowball")[0];
             Assert.Equal(h.go, first.GetComponent<Arrow>().Pelrinix);
             Engine.Run(50);
             Assert.Equal(2, Balls());
@@ -227,14 +227,14 @@ namespace Game.Tests
             Part(water, h.body);
             Engine.Frame();
             Assert.True(ice == null && smoke == null);
-            Assert.Contains(Engine.Objects, g => g.name == "iceSpikes(Clone)");
-            Assert.Equal(h.go, Engine.Objects.First(g => g.name == "poisonCloud(Clone)").GetComponent<Arrow>().Pelrinix);
-            Assert.Equal(2, Engine.Objects.Count(g => g.name == "splash(Clone)"));
+            Assert.NotEmpty(Spawned("iceSpikes"));
+            Assert.Equal(h.go, Spawned("poisonCloud")[0].GetComponent<Arrow>().Pelrinix);
+            Assert.Equal(2, Spawned("splash").Count);
 
-            Assert.Equal(1, Engine.Objects.Count(g => g.name == "thorn(Clone)"));
+            Assert.Equal(1, Spawned("thorn").Count);
             Assert.True(thorns.transform.position.x > 0);
             Engine.Run(50);
-            Assert.Equal(2, Engine.Objects.Count(g => g.name == "thorn(Clone)"));
+            Assert.Equal(2, Spawned("thorn").Count);
             Touch(thorns, Scene.Solid("Finish"));
             Engine.Frame();
             Assert.True(thorns == null);
@@ -264,16 +264,16 @@ namespace Game.Tests
             Assert.Equal(5f, mover.transform.position.x, 1);
             Assert.Equal(5f, mover.transform.position.y, 1);
             Assert.True(timed == null);
-            Assert.True(Engine.Objects.Single(g => g.name == "destrEffect(Clone)" && g.transform.parent == null).activeSelf);
+            Assert.True(Spawned("destrEffect").Single(g => g.transform.parent == null).activeSelf);
             Assert.Equal(timed.prologueSound_2, h.cam.GetComponent<AudioSource>().lastPlayed);
 
             Touch(bomb, Scene.Solid("Ground"));
             Engine.Frame();
             Assert.True(bomb == null);
-            Arrow boom = Engine.Objects.Single(g => g.name == "boom(Clone)").GetComponent<Arrow>();
+            Arrow boom = Assert.Single(Spawned("boom")).GetComponent<Arrow>();
             Assert.Equal(150, boom.damagePercent);
             Assert.Equal(h.go, boom.Pelrinix);
-            Assert.Contains(Engine.Objects, g => g.name == "bombBreak(Clone)");
+            Assert.NotEmpty(Spawned("bombBreak"));
         }
 
         [Fact]
