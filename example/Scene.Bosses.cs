@@ -229,10 +229,12 @@ namespace Example
             return b;
         }
 
-        /// Garamon's save point (save_4, point 4 of scene 9) at `at`, its menu listing the staff he gives.
+        /// Garamon's save point (save_4, point 4 of scene 9) at `at`, its menu listing the staff he
+        /// gives, its enemies Garamon.
         public static SavePoint BuildGaramonSave(Hero h, GaramonCont b, Vector2 at)
         {
             SavePoint s = BuildSavePoint(h, 4, 9, at, b.staff_8.GetComponent<Enquipment>());
+            s.enemy_1 = b.gameObject;
             b.save_4 = s.gameObject;
             return s;
         }

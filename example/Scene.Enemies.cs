@@ -25,7 +25,7 @@ namespace Example
         }
 
         /// A trigger of the enemy's room (its aggro zone, ground sensor or a ledge): a trigger
-        /// collider carrying the script, whose enemy field points at the enemy.
+        /// collider carrying the script, whose enemy field (a turret's zone: gun) points at the enemy.
         public static T Sensor<T>(GameObject enemy, Vector2 position = default(Vector2)) where T : MonoBehaviour, new()
         {
             var g = new GameObject(typeof(T).Name);
@@ -33,7 +33,7 @@ namespace Example
             g.AddComponent<BoxCollider2D>();
             T s = g.AddComponent<T>();
             foreach (FieldInfo f in typeof(T).GetFields())
-                if (f.FieldType == typeof(GameObject) && f.Name.ToLower() == "enemy") f.SetValue(s, enemy);
+                if (f.FieldType == typeof(GameObject) && (f.Name.ToLower() == "enemy" || f.Name == "gun")) f.SetValue(s, enemy);
             return Fill(s);
         }
 
@@ -50,10 +50,10 @@ namespace Example
             return Fill(a, "Pelrinix", "ExplosiveEffect", "DestroyEffect");
         }
 
-        /// An enemy's or a boss's missile prefab, its damage set by who fires it.
+        /// An enemy's or a boss's missile prefab, with the damage its prefab carries (a firer may set its own).
         public static GameObject Missile(string name, params Type[] more)
         {
-            return Missile(name, "EnemyMissile", Arrow.DamageType.col, 0, 0, more).gameObject;
+            return Missile(name, "EnemyMissile", Arrow.DamageType.col, 20, 0, more).gameObject;
         }
 
         /// A bat: the bat and the object it flies after (movingObj) start at the same place.

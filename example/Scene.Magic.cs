@@ -22,8 +22,9 @@ namespace Example
             Arrow.DamageType.wind, Arrow.DamageType.stone, Arrow.DamageType.light, Arrow.DamageType.dark };
 
         /// Gives the hero a staff and the seven books, book number equipped (0: none) and standing
-        /// on the ground. A level above 1 is put in PlayerPrefs as a save point stores it, so the
-        /// book climbs to it through its own loading in the first frames.
+        /// on the ground. The staff and the book are equipped, and a level above 1 is put, in
+        /// PlayerPrefs as a save point stores them, so the gear equips itself and the book climbs
+        /// to its level through their own loading in the first frames.
         public static Magic BuildMagic(Hero h, int equipped, int level = 1)
         {
             var m = new Magic();
@@ -31,16 +32,13 @@ namespace Example
             Ground(h.groundCheck);
             h.stats.maxMana = h.stats.mana = 300;
 
-            Enquipment staff = Gear(h, "staff", 1, "MainWeapon", Enquipment.WeaponType.Staff);
-            staff.Object_1.SetActive(true);
-            staff.Enquip = true;
-            m.staff = h.stats.MainWeapon = staff.gameObject;
+            m.staff = Gear(h, "staff", 1, "MainWeapon", Enquipment.WeaponType.Staff).gameObject;
+            PlayerPrefs.SetInt("MainWeaponEnquip", 1);
 
             for (int n = 1; n <= 7; n++)
             {
                 Enquipment e = Gear(h, "book_" + n, 8 + n, "AdditionalWeapon", Enquipment.WeaponType.book);
                 e.isOpen = true;
-                e.Enquip = n == equipped;
                 GameObject g = e.gameObject;
                 book b = g.AddComponent<book>();
                 b.level = 1;
@@ -63,12 +61,16 @@ namespace Example
                 m.books[n] = g;
                 typeof(PelrinixMagic).GetField(bookObjects[n]).SetValue(pm, g);
             }
-            if (equipped > 0) h.stats.AdditionalWeapon = m.books[equipped];
+            if (equipped > 0) PlayerPrefs.SetInt("AdditionalWeaponEnquip", 8 + equipped);
 
             MagicBalls balls = h.go.AddComponent<MagicBalls>();
             balls.ballSpawn = new GameObject("ballSpawn").transform;
             balls.ballSpawn.SetParent(h.go.transform, false);
             balls.IceBall = Missile("IceBall", "Missle", bookTypes[2], 0, 0).gameObject;
+
+            // The fire shields carry their fire damage, which stays on a hit.
+            foreach (string n in new[] { "FireShield_lvl_3", "FireShield_lvl_4", "FireShield_lvl_5" })
+                typeof(PelrinixMagic).GetField(n).SetValue(pm, UnityEngine.Object.Instantiate(Missile(n, "Missle", bookTypes[1], 50, 0).gameObject, h.go.transform));
 
             // Cooldown pictures and the spells that live on the hero start hidden.
             foreach (var f in typeof(PelrinixMagic).GetFields())

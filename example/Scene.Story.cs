@@ -71,6 +71,8 @@ namespace Example
         }
 
         /// Tofur at his place with his talk button and the class gear; the meeting trigger on the way.
+        /// His first dialogue's two replies (the mage's, then the archer's) give the class gear and
+        /// end it; the dialogue after quest 1.1 ends it.
         public static TofurTalk StoryTofur(Hero h, Quests q, out TofurStart meeting)
         {
             var go = new GameObject("Tofur");
@@ -84,6 +86,9 @@ namespace Example
             t.buttonTalk.interactable = false;
             foreach (string n in new[] { "dialogWindow", "dialog_1", "quest_1_1_message", "dialog_1_afterQuest_1_1", "dialog_1_skipButton" })
                 typeof(TofurTalk).GetField(n).SetValue(t, Hidden(n));
+            Clicks(Blank("Mage", t.dialog_1.transform), t.getMage, t.EndDialog);
+            Clicks(Blank("Archer", t.dialog_1.transform), t.getArcher, t.EndDialog);
+            Clicks(t.dialog_1_afterQuest_1_1, t.q_1_end);
             t.staff_1 = Gear(h, "staff_1", 1, "MainWeapon", Enquipment.WeaponType.Staff).gameObject;
             t.fireBook = Gear(h, "fireBook", 1, "AdditionalWeapon", Enquipment.WeaponType.book).gameObject;
             t.bow_1 = Gear(h, "bow_1", 2, "MainWeapon", Enquipment.WeaponType.Bow).gameObject;
@@ -100,7 +105,9 @@ namespace Example
         }
 
         /// Dylan with his talk button, the meeting trigger, the flask capsule in the lab and the
-        /// archdemon's lair, with the items his quests ask for and give.
+        /// archdemon's lair, with the items his quests ask for and give. Each dialogue's button
+        /// gives or ends its quest; those that end quest 2 (giving quest 3) and quest 3 also hand
+        /// control back to the hero.
         public class StoryDylanScene
         {
             public DylanStart meeting;
@@ -126,6 +133,9 @@ namespace Example
             d.talk.antidemon = Item(h, "antidemon").gameObject;
             d.talk.superPotion = Item(h, "superPotion").gameObject;
             d.talk.archPlot = StoryTrigger("ArchdemonPlot", 40, "archdemonDead", false);
+            Clicks(d.talk.dialog_1, d.talk.q_1_end);
+            Clicks(d.talk.dialog_1_2, d.talk.q_2_end, () => h.ctl.contOn(true));
+            Clicks(d.talk.dialog_1_3, d.talk.q_3_end, () => h.ctl.contOn(true));
             d.emptyFlask = Item(h, "emptyFlask");
 
             GameObject meet = StoryTrigger("DylanStart", -2, "DylanMet");
@@ -134,6 +144,7 @@ namespace Example
             d.meeting.questsScript = q.gameObject;
             d.meeting.dialogWindow = Hidden("DylanDialogWindow");
             d.meeting.dialog_1 = Hidden("DylanDialog_1");
+            Clicks(d.meeting.dialog_1, d.meeting.givQuest);
             d.meeting.emptyFlask = d.emptyFlask.gameObject;
 
             GameObject caps = StoryTrigger("FlaskCapsule", 20, "flaskTaken");
@@ -183,7 +194,8 @@ namespace Example
             return p;
         }
 
-        /// Mayber with his talk button, the meeting trigger and the items his quests ask for and give.
+        /// Mayber with his talk button, the meeting trigger and the items his quests ask for and give;
+        /// each dialogue's button gives or ends its quest.
         public static MayberTalk BuildMayber(Hero h, Quests q, out MayberStart meeting)
         {
             var go = new GameObject("Mayber");
@@ -195,6 +207,9 @@ namespace Example
             foreach (string n in new[] { "dialogWindow_q_1_1", "dialog_1", "quest_1_2_message", "dialogWindow_q_2_1", "dialog_1_2",
                 "quest_2_2_message", "dialogWindow_q_3_1", "dialog_1_3", "quest_3_2_message" })
                 typeof(MayberTalk).GetField(n).SetValue(m, Hidden(n));
+            Clicks(m.dialog_1, m.q_1_end);
+            Clicks(m.dialog_1_2, m.q_2_end);
+            Clicks(m.dialog_1_3, m.q_3_end);
             m.convalistScript = Item(h, "convalist").gameObject;
             m.IronOreScript = Item(h, "ironOre").gameObject;
             m.potion_1 = Item(h, "potion_1").gameObject;
@@ -207,6 +222,7 @@ namespace Example
             meeting.questsScript = q.gameObject;
             meeting.dialogWindow = Hidden("MayberDialogWindow");
             meeting.dialog_1 = Hidden("MayberDialog_1");
+            Clicks(meeting.dialog_1, meeting.givQuest);
             meeting.quest_2_1_message = Hidden("quest_2_1_message");
             return m;
         }

@@ -204,6 +204,7 @@ namespace Example
             h.ctl.slideSpeed = 25; h.ctl.slideDuration = 0.5f;
             h.ctl.BackDashDuration = 0.2f; h.ctl.BackDashVelocity = 20;
             h.ctl.attackSpeed = 4; h.ctl.cooldownAttack = 0.3f;
+            h.ctl.type = PelrinixController.AttackType.Punch;
             h.ctl.dashDownVelocity = new Vector2(0, -75);
             h.ctl.canvas = Blank("HeroCanvas").AddComponent<Canvas>();
             h.ctl.textSpawn = new GameObject("textSpawn").transform;
@@ -264,10 +265,16 @@ namespace Example
             Fill(s);
             T cont = g.AddComponent<T>();
             Fill(cont);
-            // A prefab's weapon colliders start off; the enemy's code switches them on.
+            // A prefab's weapon colliders are the enemy's children with a trigger collider, off at
+            // start; the enemy's code switches them on.
             foreach (FieldInfo f in typeof(T).GetFields())
                 if (f.FieldType == typeof(GameObject) && (f.Name.ToLower().Contains("weapcoll") || f.Name.ToLower().Contains("weaponcollider")))
-                    ((GameObject)f.GetValue(cont)).SetActive(false);
+                {
+                    var w = (GameObject)f.GetValue(cont);
+                    w.transform.SetParent(g.transform, false);
+                    w.AddComponent<BoxCollider2D>();
+                    w.SetActive(false);
+                }
             return cont;
         }
 

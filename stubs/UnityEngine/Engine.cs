@@ -72,7 +72,7 @@ namespace UnityEngine
         /// Runs n frames.
         public static void Run(int n) { for (int i = 0; i < n; i++) Frame(); }
 
-        /// Says that two colliders touch: both objects' behaviours get OnTriggerEnter2D with the
+        /// Says that two colliders touch: both sides get OnTriggerEnter2D (see Message) with the
         /// other, then OnTriggerStay2D each fixed step until they part. False if one can't touch.
         public static bool Touch(Collider2D a, Collider2D b)
         {
@@ -97,8 +97,18 @@ namespace UnityEngine
 
         static void Trigger(Collider2D a, Collider2D b, string message)
         {
-            SendAll(a.gameObject, message, b);
-            SendAll(b.gameObject, message, a);
+            Message(a, b, message);
+            Message(b, a, message);
+        }
+
+        /// The message goes to the collider's object and, when that is another object, to the
+        /// object of the Rigidbody2D the collider belongs to (its own, else its nearest parent's).
+        static void Message(Collider2D c, Collider2D other, string message)
+        {
+            SendAll(c.gameObject, message, other);
+            Transform t = c.transform;
+            while (t != null && t.GetComponent<Rigidbody2D>() == null) t = t.parent;
+            if (t != null && t.gameObject != c.gameObject) SendAll(t.gameObject, message, other);
         }
 
         static void Stays()
@@ -107,8 +117,8 @@ namespace UnityEngine
             {
                 if (Live(c.Key) && Live(c.Value)) { Trigger(c.Key, c.Value, "OnTriggerStay2D"); continue; }
                 contacts.Remove(c);
-                if (c.Key != null && c.Key.gameObject.activeInHierarchy) SendAll(c.Key.gameObject, "OnTriggerExit2D", c.Value);
-                if (c.Value != null && c.Value.gameObject.activeInHierarchy) SendAll(c.Value.gameObject, "OnTriggerExit2D", c.Key);
+                if (c.Key != null && c.Key.gameObject.activeInHierarchy) Message(c.Key, c.Value, "OnTriggerExit2D");
+                if (c.Value != null && c.Value.gameObject.activeInHierarchy) Message(c.Value, c.Key, "OnTriggerExit2D");
             }
         }
 

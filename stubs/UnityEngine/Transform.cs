@@ -30,6 +30,8 @@ namespace UnityEngine
             set { SetParent(value, true); }
         }
 
+        public Transform GetChild(int index) { return children[index]; }
+
         public void SetParent(Transform p) { SetParent(p, true); }
         public void SetParent(Transform p, bool worldPositionStays)
         {

@@ -325,6 +325,7 @@ namespace Game.Tests
             Assert.True(Vector2.Distance(new Vector2(-20, 0), again.go.transform.position) < 0.1f);
             Assert.Equal(9, PlayerPrefs.GetInt("LoadScene"));
             Assert.Equal(3000, again.stats.Exp);
+            Assert.Equal(1, again.kills.garamon);
             Assert.Equal(1, again.statistics.BossesKilled);
             Assert.Equal(1, PlayerPrefs.GetInt("BossRush"));
         }

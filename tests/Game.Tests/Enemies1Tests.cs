@@ -56,16 +56,23 @@ namespace Game.Tests
             KillPaysOut(h, b, k => k.hungryBoarKills);
         }
 
+        /// Its bite is its weapon, not its body: it hurts the hero only while the attack has it on.
         [Fact]
         public void CrocoSatyrBitesLungingAtHeroAndDies()
         {
             var c = Scene.Enemy<crocoCont>(h, 1, new Vector2(5, 0));
             c.agrSpeed = 5; c.cooldownDuration = 0.2f; c.OnGround = false;
             Scene.Ground(Scene.Sensor<crocoGroundCheck>(c.gameObject));
+            Assert.False(Touch(c.weaponCollider, h.body));
             Touch(Scene.Sensor<crocoAgr>(c.gameObject), h.body);
             Engine.Run(40);
             Assert.True(c.attack_1 && c.weaponCollider.activeSelf);
             Assert.Equal(-25, c.GetComponent<Rigidbody2D>().velocity.x);
+            Assert.Equal(100, h.stats.health);
+            Touch(c.weaponCollider, h.body);
+            Engine.Run(1);
+            Part(c.weaponCollider, h.body);
+            Assert.True(h.stats.health < 100);
             KillPaysOut(h, c, k => k.crorosatyrKills);
         }
 
@@ -166,6 +173,11 @@ namespace Game.Tests
             Engine.Run(35);
             Arrow ball = Engine.Objects.Select(g => g.GetComponent<Arrow>()).Single(a => a != null);
             Assert.Same(h.go, ball.Pelrinix);
+            BoxCollider2D hurt = Scene.HurtBox(h);
+            Touch(ball, hurt);
+            Engine.Run(1);
+            Part(ball, hurt);
+            Assert.True(h.stats.health < 100);
             KillPaysOut(h, m, k => k.demonMage);
         }
 

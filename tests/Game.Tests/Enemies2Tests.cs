@@ -228,7 +228,6 @@ namespace Game.Tests
         {
             gunCont gun = Scene.Enemy2Gun(h, new Vector2(10, 0), 0.3f);
             gunAgr zone = Scene.Sensor<gunAgr>(gun.gameObject);
-            zone.gun = gun.gameObject;
             Engine.Run(60);
             Assert.Empty(Spawned("gunMissile"));
             Touch(h.body, zone);

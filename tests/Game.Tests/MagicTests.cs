@@ -89,6 +89,8 @@ namespace Game.Tests
             Engine.Run(20);
             Assert.True(h.magic.FireShield_lvl_4.activeSelf);
             Assert.True(h.stats.mana < mana);
+            Assert.Equal(5f, Hit(h.magic.FireShield_lvl_4), 3);   // 10 x 50 %
+            Assert.Equal(5f, Hit(h.magic.FireShield_lvl_4), 3);   // the shield stays on a hit
             Scene.Tap(KeyCode.Keypad8);
             Assert.False(h.magic.FireShield_lvl_4.activeSelf);
             Assert.False(h.magic.FireSkill_2_Use);
@@ -111,6 +113,7 @@ namespace Game.Tests
             Start(2, 4);
             float mana = h.stats.mana;
 
+            Assert.Equal(PelrinixController.AttackType.Staff, h.ctl.type);
             Scene.Tap(KeyCode.Keypad7);
             Assert.True(h.magic.IceHammer.activeSelf);
             Assert.False(m.staff.GetComponent<Enquipment>().Object_1.activeSelf);

@@ -222,14 +222,17 @@ namespace Game.Tests
             talk.convalistScript.GetComponent<itemScript>().number = talk.IronOreScript.GetComponent<itemScript>().number = 4;
             Engine.Run(2);
 
-            mayber.givQuest();
+            Touch(h.body, mayber);
+            Engine.Run(30);
+            Scene.Click(mayber.dialog_1.GetComponent<Button>());
             Assert.True(q.MayberQuests_Button.interactable);
             Assert.Equal("Mayber", q.MayberQuests_nameText.text);
             Assert.True(q.may_quest_1_Button.interactable);
             Assert.Equal("In progress", q.may_quest_1_StatusText.text);
             Engine.Run(1);
             Scene.Click(talk.talkButton);
-            talk.q_1_end();
+            Engine.Run(30);
+            Scene.Click(talk.dialog_1.GetComponent<Button>());
             Assert.True(q.may_quest_1);
             Assert.Equal("Completed", q.may_quest_1_StatusText.text);
             Assert.True(q.may_quest_2_Button.interactable);
@@ -270,7 +273,7 @@ namespace Game.Tests
             EnemyStats e = knight.GetComponent<EnemyStats>();
             e.ResistCol = 80;
             s.enemy_1 = knight.gameObject;
-            h.ctl.type = PelrinixController.AttackType.Stitching;
+            Scene.Gear(h, "Sword", 3, "MainWeapon", Enquipment.WeaponType.Stitching).enquip();
             Engine.Run(2);
             Hit(h, knight.gameObject);
             Engine.Run(2);

@@ -91,8 +91,7 @@ namespace Game.Tests
 
             Meets(h, meeting, t.dialog_1);
 
-            t.getMage();
-            t.EndDialog();
+            Scene.Click(t.dialog_1.transform.GetChild(0).GetComponent<Button>());   // the mage's reply
             Assert.True(t.staff_1.GetComponent<Enquipment>().isOpen);
             Assert.Equal(1, t.fireBook.GetComponent<Enquipment>().number);
             Assert.Equal(1, t.manaPotion.GetComponent<itemScript>().number);
@@ -120,7 +119,7 @@ namespace Game.Tests
             Assert.False(meeting.gameObject.activeSelf);
             Talks(t.buttonTalk, t.dialog_1_afterQuest_1_1);
             Assert.True(q.tof_quest_1_comp);
-            t.q_1_end();
+            Scene.Click(t.dialog_1_afterQuest_1_1.GetComponent<Button>());
             Assert.Equal(2, t.potion_2.GetComponent<itemScript>().number);
             Assert.Equal(200, h.stats.Exp);
             Assert.Equal(1, h.statistics.QuestsCompleted);
@@ -133,7 +132,8 @@ namespace Game.Tests
             Hero h = Hero();
             TofurTalk t = Scene.StoryTofur(h, Scene.BuildQuests(), out TofurStart meeting);
             Engine.Run(2);
-            t.getArcher();
+            Meets(h, meeting, t.dialog_1);
+            Scene.Click(t.dialog_1.transform.GetChild(1).GetComponent<Button>());   // the archer's reply
             Assert.True(t.bow_1.GetComponent<Enquipment>().isOpen);
             Assert.Equal(1, t.arrow_1.GetComponent<Enquipment>().number);
             Assert.Equal(1, t.healPotion.GetComponent<itemScript>().number);
@@ -194,7 +194,7 @@ namespace Game.Tests
             Assert.False(t.talkButton.interactable);
 
             Meets(h, d.meeting, d.meeting.dialog_1);
-            d.meeting.givQuest();
+            Scene.Click(d.meeting.dialog_1.GetComponent<Button>());
             Assert.True(q.dyl_quest_1_Button.interactable);
             Assert.Equal(1, d.emptyFlask.number);
             Assert.False(d.meeting.gameObject.activeSelf);
@@ -205,7 +205,7 @@ namespace Game.Tests
             Assert.True(d.capsule.gate.activeSelf);
             Assert.True(h.stats.bossBattle);
             Talks(t.talkButton, t.dialog_1);
-            t.q_1_end();
+            Scene.Click(t.dialog_1.GetComponent<Button>());
             Assert.True(q.dyl_quest_1);
             Assert.True(q.dyl_quest_2_Button.interactable);
             Assert.Equal(0, t.flaskLiquid.GetComponent<itemScript>().number);
@@ -216,7 +216,7 @@ namespace Game.Tests
             foreach (GameObject i in new[] { t.ingr_1, t.ingr_2, t.ingr_3, t.ingr_4, t.ingr_5, t.ingr_6 })
                 i.GetComponent<itemScript>().number = 12;
             Talks(t.talkButton, t.dialog_1_2);
-            t.q_2_end();
+            Scene.Click(t.dialog_1_2.GetComponent<Button>());
             Assert.True(q.dyl_quest_2);
             Assert.Equal(1, t.antidemon.GetComponent<itemScript>().number);
             Assert.Equal(2, t.ingr_6.GetComponent<itemScript>().number);
@@ -228,14 +228,13 @@ namespace Game.Tests
             Scene.Click(t.talkButton);
             Engine.Run(30);
             Assert.False(t.dialog_1_3.activeSelf);
-            h.ctl.contOn(true);   // the dialogue's close button
             lair.archDemon.GetComponent<EnemyStats>().Health = 1;
             Hit(h, lair.archDemon);
             Engine.Run(1);
             Assert.True(t.archPlot.GetComponent<plotsObjects>().isTrue);
             float exp = h.stats.Exp;
             Talks(t.talkButton, t.dialog_1_3);
-            t.q_3_end();
+            Scene.Click(t.dialog_1_3.GetComponent<Button>());
             Engine.Run(1);
             Assert.True(q.dyl_quest_3);
             Assert.Equal(1, t.superPotion.GetComponent<itemScript>().number);
@@ -253,7 +252,7 @@ namespace Game.Tests
             Engine.Run(2);
 
             Meets(h, meeting, meeting.dialog_1);
-            meeting.givQuest();
+            Scene.Click(meeting.dialog_1.GetComponent<Button>());
             Assert.True(q.may_quest_1_Button.interactable);
             Assert.True(meeting.quest_2_1_message.activeSelf);
             Engine.Run(1);
@@ -262,7 +261,7 @@ namespace Game.Tests
             m.convalistScript.GetComponent<itemScript>().number = 5;
             m.IronOreScript.GetComponent<itemScript>().number = 4;
             Talks(m.talkButton, m.dialog_1);
-            m.q_1_end();
+            Scene.Click(m.dialog_1.GetComponent<Button>());
             Assert.Equal(1, m.convalistScript.GetComponent<itemScript>().number);
             Assert.Equal(0, m.IronOreScript.GetComponent<itemScript>().number);
             Assert.Equal(4, m.potion_1.GetComponent<itemScript>().number);
@@ -271,13 +270,13 @@ namespace Game.Tests
 
             h.kills.livingRoseKills = 60;
             Talks(m.talkButton, m.dialog_1_2);
-            m.q_2_end();
+            Scene.Click(m.dialog_1_2.GetComponent<Button>());
             Assert.Equal(2000, h.stats.gold);
             Assert.True(q.may_quest_3_Button.interactable);
 
             h.kills.mDragon = 1;
             Talks(m.talkButton, m.dialog_1_3);
-            m.q_3_end();
+            Scene.Click(m.dialog_1_3.GetComponent<Button>());
             Engine.Run(1);
             Assert.Equal(6000, h.stats.gold);
             Assert.Equal(675, h.stats.Exp);
