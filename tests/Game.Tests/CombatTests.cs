@@ -299,21 +299,24 @@ namespace Game.Tests
         {
             Hero h = Scene.BuildHero();
             Enquipment axe = Scene.Gear(h, "Axe", 7, "MainWeapon", Enquipment.WeaponType.Chopping, damage: 10);
-            axe.enquip();
             KnightCont knight = Scene.BuildEnemy<KnightCont>(h, 37, new Vector2(3, 0), 100);
             EnemyStats enemy = knight.GetComponent<EnemyStats>();
             enemy.ResistCol = 0; enemy.ResistRub = 40;
             Engine.Run(2);
 
+            Hit(h, knight.gameObject);                      // bare hands from the start
+            Assert.Equal(100 - 10, enemy.Health, 3);
+            Engine.Run(40);
+            axe.enquip();
             Hit(h, knight.gameObject);
-            Assert.Equal(100 - 20 * 0.4f, enemy.Health, 3);
+            Assert.Equal(90 - 20 * 0.4f, enemy.Health, 3);
             Assert.Equal("40%", enemy.ResistRubText.text);
 
             Engine.Run(40);
             axe.UnEnquip();
             Assert.Equal(PelrinixController.AttackType.Punch, h.ctl.type);
             Hit(h, knight.gameObject);
-            Assert.Equal(92 - 10, enemy.Health, 3);
+            Assert.Equal(82 - 10, enemy.Health, 3);
         }
 
         [Fact]

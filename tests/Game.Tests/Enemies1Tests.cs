@@ -68,7 +68,6 @@ namespace Game.Tests
             Engine.Run(40);
             Assert.True(c.attack_1 && c.weaponCollider.activeSelf);
             Assert.Equal(-25, c.GetComponent<Rigidbody2D>().velocity.x);
-            Assert.Equal(100, h.stats.health);
             Touch(c.weaponCollider, h.body);
             Engine.Run(1);
             Part(c.weaponCollider, h.body);

@@ -241,6 +241,7 @@ namespace Game.Tests
             Assert.Equal(exp + 2000, h.stats.Exp);
             Assert.Equal(3, h.statistics.QuestsCompleted);
             Assert.False(t.talkButton.gameObject.activeSelf);
+            Assert.True(h.ctl.ControlOn);
         }
 
         [Fact]
