@@ -112,5 +112,6 @@ public class Bat : MonoBehaviour
             }
         }
         oneDead = true;
+        move = false;
     }
 }
