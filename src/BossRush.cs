@@ -423,6 +423,11 @@ public class BossRush : MonoBehaviour
         whiteBack.GetComponent<Animator>().SetBool("On", true);
         bTimer = 0;
         bossRushTime = false;
+        if (Mathf.RoundToInt(brSec) >= 60)
+        {
+            brSec = 0;
+            brMin += 1;
+        }
 
         
         if(brMin<10 && Mathf.RoundToInt(brSec)<10)
