@@ -498,6 +498,7 @@ public class DariusCont : MonoBehaviour
                         if (randomAttack == 1)
                         {
                             boulder = true;
+                            GetComponent<EnemyStats>().hero.GetComponent<PelrinixController>().play(boulderInst);
                         }
                         if (randomAttack == 2)
                         {
@@ -588,7 +589,7 @@ public class DariusCont : MonoBehaviour
         /* ПЕРЕМЕЩЕНИЕ В БОЮ */
         if (rightMove || leftMove && !oneDead)
         {
-            timerSpeed += Time.fixedDeltaTime;
+            timerSpeed += Time.deltaTime;
             if (timerSpeed >= 0.5f)
             {
                 speed = speed - 5;
