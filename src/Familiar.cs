@@ -83,8 +83,10 @@ public class Familiar : MonoBehaviour {
 			MaxExp += addExp;
 
 			
-			Instantiate(GetComponent<Enquipment>().Pelrinix.GetComponent<PelrinixStats>().FamUpText, GetComponent<Enquipment>().Pelrinix.GetComponent<PelrinixController>().textSpawn.transform.position, Quaternion.identity, GetComponent<Enquipment>().Pelrinix.GetComponent<PelrinixController>().textSpawn.transform.parent);
-			GetComponent<Enquipment>().Pelrinix.GetComponent<PelrinixController>().play(GetComponent<Enquipment>().Pelrinix.GetComponent<PelrinixStats>().lvlUpSound);
+			if (level < 10) {
+				Instantiate(GetComponent<Enquipment>().Pelrinix.GetComponent<PelrinixStats>().FamUpText, GetComponent<Enquipment>().Pelrinix.GetComponent<PelrinixController>().textSpawn.transform.position, Quaternion.identity, GetComponent<Enquipment>().Pelrinix.GetComponent<PelrinixController>().textSpawn.transform.parent);
+				GetComponent<Enquipment>().Pelrinix.GetComponent<PelrinixController>().play(GetComponent<Enquipment>().Pelrinix.GetComponent<PelrinixStats>().lvlUpSound);
+			}
 		}
 
 		// The one flag limits this block to a single run per instance. Setting Exp to MaxExp keeps
