@@ -195,8 +195,8 @@ public class GrokorCont : MonoBehaviour
                 s = true;
             }
         }
-        // oneDead is set at the end of Dead and BRDead, so the fight logic stops from the next
-        // frame. The rest of the current frame still runs.
+        // oneDead is set at the end of Dead and BRDead, and Update returns right after them, so
+        // the fight logic stops at once.
         if (agr && !oneDead)
         {
             // The bar and text follow health every frame while the fight is on.
@@ -206,10 +206,12 @@ public class GrokorCont : MonoBehaviour
             if (GetComponent<EnemyStats>().Health <= 0 && !bossRush)
             {
                 Dead();
+                return;
             }
             if (GetComponent<EnemyStats>().Health <= 0 && bossRush)
             {
                 BRDead();
+                return;
             }
 
             //STAGE_2
