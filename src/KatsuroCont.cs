@@ -663,6 +663,8 @@ public class KatsuroCont : MonoBehaviour
 				slide = false;
 				knife = false;
 				blink = false;
+				tpOne = false;
+				tpShotOne = false;
 				bigSuriken = false;
 				flip = false;
 				smokeBomb = false;
@@ -688,7 +690,7 @@ public class KatsuroCont : MonoBehaviour
 		{
 			base.transform.position += base.transform.right * runSpeed * Time.fixedDeltaTime;
 		}
-		if (cooldown && (rangeToPelrinix < -22f || rangeToPelrinix > 22f))
+		if (cooldown && !oneDead && (rangeToPelrinix < -22f || rangeToPelrinix > 22f))
 		{
 			base.transform.position += base.transform.right * runSpeed * Time.fixedDeltaTime;
 		}
@@ -710,6 +712,7 @@ public class KatsuroCont : MonoBehaviour
 		plot.GetComponent<plotsObjects>().isTrue = true;
 		barObject.SetActive(false);
 		WeapColl.SetActive(false);
+		slideWeapColl.SetActive(false);
 		GetComponent<EnemyStats>().hero.GetComponent<PelrinixController>().play(deadSound);
 		musicObj.SetActive(false);
 		musicObj.GetComponent<AudioSource>().clip = locMusic;
@@ -757,6 +760,7 @@ public class KatsuroCont : MonoBehaviour
 		GetComponent<Animator>().SetBool("Dead", true);
 		barObject.SetActive(false);
 		WeapColl.SetActive(false);
+		slideWeapColl.SetActive(false);
 		GetComponent<EnemyStats>().hero.GetComponent<PelrinixController>().play(deadSound);
 		brObj.GetComponent<BossRush>().startB_4();
 		oneDead = true;
