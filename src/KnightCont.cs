@@ -110,10 +110,11 @@ public class KnightCont : MonoBehaviour
         if (oneDead == false)
         {
             // Death is found by polling EnemyStats health each frame. oneDead was checked before
-            // this call, so the rest of this frame's logic still runs once after dead returns.
+            // this call, so the rest of this frame's logic is skipped once dead returns.
             if (GetComponent<EnemyStats>().Health <= 0)
             {
                 dead();
+                return;
             }
 
 
