@@ -181,12 +181,12 @@ public class MovingEnemy : MonoBehaviour
             {
                 GetComponent<EnemyStats>().hero.GetComponent<PelrinixStats>().StatisticsScript.GetComponent<Statistics>().ItemsDropped += 1;
             }
-            // Only Russian gets stateText. Every other language gets EngStateText.
-            if (Application.systemLanguage == SystemLanguage.Russian)
+            // Russian, Ukrainian and Belarusian get stateText. Every other language gets EngStateText.
+            if (Application.systemLanguage == SystemLanguage.Russian || Application.systemLanguage == SystemLanguage.Ukrainian || Application.systemLanguage == SystemLanguage.Belarusian)
             {
                 GetComponent<EnemyStats>().trophyText.text = GetComponent<EnemyStats>().trophyText.GetComponent<EnemyBestiary>().stateText;
             }
-            if (Application.systemLanguage != SystemLanguage.Russian)
+            if (Application.systemLanguage != SystemLanguage.Russian && Application.systemLanguage != SystemLanguage.Ukrainian && Application.systemLanguage != SystemLanguage.Belarusian)
             {
                 GetComponent<EnemyStats>().trophyText.text = GetComponent<EnemyStats>().trophyText.GetComponent<EnemyBestiary>().EngStateText;
             }
