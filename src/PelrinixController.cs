@@ -1083,7 +1083,7 @@ public class PelrinixController : MonoBehaviour {
             }
         }
 
-        if(Input.GetKeyDown(KeyCode.M))
+        if(Application.isEditor && Input.GetKeyDown(KeyCode.M))
         {
             deleteSaves();
         }
@@ -1400,8 +1400,11 @@ public class PelrinixController : MonoBehaviour {
 
     public void ShieldOff()
     {
+        if (shield == true)
+        {
+            shieldOff = true;
+        }
         shield = false;
-        shieldOff = true;
     }
 
     public void Sneak()

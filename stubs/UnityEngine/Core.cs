@@ -111,6 +111,8 @@ namespace UnityEngine
     {
         /// The host may set it; English by default.
         public static SystemLanguage systemLanguage = SystemLanguage.English;
+        /// A built game, not the editor.
+        public static bool isEditor { get { return false; } }
         /// Stand-in host API: the last link asked for, and whether Quit was asked.
         public static string openedURL;
         public static bool quitRequested;
