@@ -90,7 +90,7 @@ public partial class PelrinixMagic : MonoBehaviour
                         {
                             IceSkill_2_Off();
                         }
-                        if (Input.GetKeyUp(KeyCode.Keypad9) || r2 <= -0.5)
+                        if (Input.GetKeyDown(KeyCode.Keypad9) || r2 <= -0.5)
                         {
                             UseIceSkill_3();
                         }
@@ -1095,7 +1095,7 @@ public partial class PelrinixMagic : MonoBehaviour
 
         if (LightningSkill_2_Cooldown == true)
         {
-            LightningSkill_2_CooldownImage.fillAmount -= Time.deltaTime / 8;
+            LightningSkill_2_CooldownImage.fillAmount -= Time.deltaTime / LightningSkills.GetComponent<book>().Skill_2_Cooldown_LVL_3;
 
 
             LightningSkill_2_CooldownImage.gameObject.SetActive(true);
