@@ -306,6 +306,7 @@ public partial class SavePoint : MonoBehaviour
 		// The key prefix comes from Enquipment.enquipName while the values come from book. Both
 		// components on one object must describe the same book for the saved pair to line up.
 		if (books[6].GetComponent<Enquipment>().isOpen) { PlayerPrefs.SetInt(books[6].GetComponent<Enquipment>().enquipName + "level", books[6].GetComponent<book>().level); PlayerPrefs.SetFloat(books[6].GetComponent<Enquipment>().enquipName + "Exp", books[6].GetComponent<book>().Exp); }
+		if (books[7].GetComponent<Enquipment>().isOpen) { PlayerPrefs.SetInt(books[7].GetComponent<Enquipment>().enquipName + "level", books[7].GetComponent<book>().level); PlayerPrefs.SetFloat(books[7].GetComponent<Enquipment>().enquipName + "Exp", books[7].GetComponent<book>().Exp); }
 
 		// Companions: the familiars entries at indices 0 to 3 each write the standard Open and
 		// Number pair through their Enquipment component when unlocked.
