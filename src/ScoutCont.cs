@@ -416,11 +416,11 @@ public class ScoutCont : MonoBehaviour {
 
                 gameObject.GetComponent<EnemyStats>().hero.GetComponent<PelrinixStats>().StatisticsScript.GetComponent<Statistics>().EquipmentsDropped++;
 
-                if (Application.systemLanguage == SystemLanguage.Russian)
+                if (Application.systemLanguage == SystemLanguage.Russian || Application.systemLanguage == SystemLanguage.Ukrainian || Application.systemLanguage == SystemLanguage.Belarusian)
                 {
                     gameObject.GetComponent<EnemyStats>().trophyText.text = gameObject.GetComponent<EnemyStats>().trophyText.GetComponent<EnemyBestiary>().stateText;
                 }
-                if (Application.systemLanguage != SystemLanguage.Russian)
+                else
                 {
                     gameObject.GetComponent<EnemyStats>().trophyText.text = gameObject.GetComponent<EnemyStats>().trophyText.GetComponent<EnemyBestiary>().EngStateText;
                 }
@@ -436,7 +436,7 @@ public class ScoutCont : MonoBehaviour {
         if (oneDead == false)
         {
             //передвижение автонома и агра
-            if (cooldown == true)
+            if (cooldown == true && !DamageTaken && dash == false)
             {
                 if (rangeToPelrinix < -11f || rangeToPelrinix > 11)
                 {
