@@ -42,6 +42,7 @@ public class SorceressCont : MonoBehaviour
 			if (this.GetComponent<EnemyStats>().Health <= 0)
 			{
 				dead();
+				return;
 			}
 
 
