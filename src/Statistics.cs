@@ -131,13 +131,13 @@ public class Statistics : MonoBehaviour
             m = "" + Mathf.RoundToInt(minutes);
         }
 
-        if (Mathf.RoundToInt(seconds) < 10)
+        if (Mathf.FloorToInt(seconds) < 10)
         {
-            s = "0" + Mathf.RoundToInt(seconds);
+            s = "0" + Mathf.FloorToInt(seconds);
         }
         else
         {
-            s = "" + Mathf.RoundToInt(seconds);
+            s = "" + Mathf.FloorToInt(seconds);
         }
 
         timeText.text = h + " : " + m + " : " + s;

@@ -189,6 +189,7 @@ namespace UnityEngine
     public static class Mathf
     {
         public static int RoundToInt(float f) { return (int)Math.Round(f); }
+        public static int FloorToInt(float f) { return (int)Math.Floor(f); }
         internal static float Clamp01(float v) { return v < 0 ? 0 : v > 1 ? 1 : v; }
     }
 
