@@ -474,6 +474,9 @@ public class TreantaurController : MonoBehaviour
                 actionTimer = 0;
                 lanceIsSpawn = false;
                 spikesSoundShot = false;
+                spikesdel = false;
+                runDelay = false;
+                spikesObj.GetComponent<Animator>().SetBool("Up", false);
                 dmgTimer += Time.deltaTime;
                 if (dmgTimer >= DamageTakenTime)
                 {
