@@ -45,8 +45,10 @@ public class arhcerCont : MonoBehaviour {
 	
 	void Update () {
 		if (!oneDead) {
-			if (enemyStat.Health <= 0)
+			if (enemyStat.Health <= 0) {
 				dead();
+				return;
+			}
 
 			if (attack_1) {
 				attackTimer += Time.deltaTime;
