@@ -88,11 +88,12 @@ public class boarCont : MonoBehaviour
     {
         if (oneDead == false)
         {
-            // This runs before the rest of the frame's logic, but dead() only sets oneDead at its
-            // end, so the remaining attack and chase code still runs once on the death frame.
+            // This runs before the rest of the frame's logic, and Update returns right after
+            // dead(), so no attack or chase code runs on the death frame.
             if (GetComponent<EnemyStats>().Health <= 0)
             {
                 dead();
+                return;
             }
             if (rotateReady == false)
             {
