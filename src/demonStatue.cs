@@ -21,6 +21,10 @@ public class demonStatue : MonoBehaviour
                 {
 					mainWeap = true;
                 }
+				else
+                {
+					mainWeap = false;
+                }
             }
 			else
             {
@@ -32,6 +36,10 @@ public class demonStatue : MonoBehaviour
 				if (Pelrinix.GetComponent<PelrinixStats>().AdditionalWeapon == demonShield || Pelrinix.GetComponent<PelrinixStats>().AdditionalWeapon == darkBook || Pelrinix.GetComponent<PelrinixStats>().AdditionalWeapon == archdemon)
                 {
 					addWeap = true;
+                }
+				else
+                {
+					addWeap = false;
                 }
             }
 			else
@@ -45,6 +53,10 @@ public class demonStatue : MonoBehaviour
                 {
 					torsWeap = true;
                 }
+				else
+                {
+					torsWeap = false;
+                }
             }
 			else
             {
@@ -56,6 +68,10 @@ public class demonStatue : MonoBehaviour
 				if (Pelrinix.GetComponent<PelrinixStats>().Head == demonHelmet || Pelrinix.GetComponent<PelrinixStats>().Head == demonHat)
                 {
 					helmWeap = true;
+                }
+				else
+                {
+					helmWeap = false;
                 }
             }
 			else
