@@ -250,7 +250,7 @@ public class mDragonCont : MonoBehaviour
             }
             if (rangeToPelrinix >= -14 && rangeToPelrinix <= 14)
             {
-                if(heightToPelrinix < -4 || heightToPelrinix > 11)
+                if(heightToPelrinix < -4 || heightToPelrinix > 12)
                 {
                     transform.position += transform.right * agrSpeed * Time.fixedDeltaTime;
                 }
@@ -324,11 +324,11 @@ public class mDragonCont : MonoBehaviour
                 GetComponent<EnemyStats>().hero.GetComponent<PelrinixStats>().StatisticsScript.GetComponent<Statistics>().EquipmentsDropped += 1;
 
                 // язык
-                if (Application.systemLanguage == SystemLanguage.Russian)
+                if (Application.systemLanguage == SystemLanguage.Russian || Application.systemLanguage == SystemLanguage.Ukrainian || Application.systemLanguage == SystemLanguage.Belarusian)
                 {
                     GetComponent<EnemyStats>().trophyText.text = GetComponent<EnemyStats>().trophyText.GetComponent<EnemyBestiary>().stateText;
                 }
-                if (Application.systemLanguage != SystemLanguage.Russian)
+                if (Application.systemLanguage != SystemLanguage.Russian && Application.systemLanguage != SystemLanguage.Ukrainian && Application.systemLanguage != SystemLanguage.Belarusian)
                 {
                     GetComponent<EnemyStats>().trophyText.text = GetComponent<EnemyStats>().trophyText.GetComponent<EnemyBestiary>().EngStateText;
                 }
