@@ -73,11 +73,11 @@ public class morayCont : MonoBehaviour
         {
             if (GetComponent<EnemyStats>().Health <= 0f)
             {
-                // dead() sets oneDead, but the missile logic below still runs once this frame.
+                // dead() sets oneDead, so the missile logic below is skipped this frame.
                 dead();
             }
 
-            if (agr == true)
+            if (agr == true && oneDead == false)
             {
                 missileSpawnTimer += Time.deltaTime;
 
