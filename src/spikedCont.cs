@@ -39,6 +39,7 @@ public class spikedCont : MonoBehaviour
             if(GetComponent<EnemyStats>().Health <= 0)
             {
                 dead();
+                return;
             }
             //анимация поворота
             if(!rotateReady)
@@ -202,11 +203,11 @@ public class spikedCont : MonoBehaviour
         GetComponent<EnemyStats>().hero.GetComponent<PelrinixStats>().StatisticsScript.GetComponent<Statistics>().EquipmentsDropped++;//стата
 
         //Текст о найденом предмете
-        if(Application.systemLanguage == SystemLanguage.Russian)
+        if(Application.systemLanguage == SystemLanguage.Russian || Application.systemLanguage == SystemLanguage.Ukrainian || Application.systemLanguage == SystemLanguage.Belarusian)
         {
         GetComponent<EnemyStats>().trophyText.text = GetComponent<EnemyStats>().trophyText.GetComponent<EnemyBestiary>().stateText;
         }
-        if(Application.systemLanguage != SystemLanguage.Russian)
+        else
         {
         GetComponent<EnemyStats>().trophyText.text = GetComponent<EnemyStats>().trophyText.GetComponent<EnemyBestiary>().EngStateText;
         }
