@@ -386,7 +386,7 @@ public class varmacCont : MonoBehaviour {
                 }
             }
         }
-        if(dash){
+        if(dash && !oneDead){
             if(heightToPelrinix < 6f){
                 transform.position -= transform.up * 30f * Time.deltaTime; //Если выше - вниз
             }
@@ -397,7 +397,7 @@ public class varmacCont : MonoBehaviour {
                 transform.position += transform.right * 30f * Time.deltaTime;
             }
         }
-        if(dashMove){
+        if(dashMove && !oneDead){
             transform.position += transform.right * dashSpeed * Time.deltaTime;
         }
         if(oneDead){
