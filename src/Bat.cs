@@ -100,11 +100,11 @@ public class Bat : MonoBehaviour
                 GameObject trop = Instantiate(trophy, bat.transform.position, Quaternion.identity, bat.GetComponent<EnemyStats>().hero.GetComponent<PelrinixStats>().nextRoomObjects.GetComponent<ObjectDestroyed>().destrEffect.transform.parent);
                 trop.GetComponent<GetEnquip>().itemScript = trophyScript;
                 bat.GetComponent<EnemyStats>().hero.GetComponent<PelrinixStats>().StatisticsScript.GetComponent<Statistics>().ItemsDropped++;
-                if (Application.systemLanguage == SystemLanguage.Russian)
+                if (Application.systemLanguage == SystemLanguage.Russian || Application.systemLanguage == SystemLanguage.Ukrainian || Application.systemLanguage == SystemLanguage.Belarusian)
                 {
                     bat.GetComponent<EnemyStats>().trophyText.text = bat.GetComponent<EnemyStats>().trophyText.GetComponent<EnemyBestiary>().stateText;
                 }
-                if (Application.systemLanguage != SystemLanguage.Russian)
+                else
                 {
                     bat.GetComponent<EnemyStats>().trophyText.text = bat.GetComponent<EnemyStats>().trophyText.GetComponent<EnemyBestiary>().EngStateText;
                 }

@@ -271,11 +271,11 @@ public class BatriderCont : MonoBehaviour
                 trophyObj.GetComponent<GetEnquip>().itemScript = trophyScript;
                 GetComponent<EnemyStats>().hero.GetComponent<PelrinixStats>().StatisticsScript.GetComponent<Statistics>().ItemsDropped++;
 
-                if (Application.systemLanguage == SystemLanguage.Russian)
+                if (Application.systemLanguage == SystemLanguage.Russian || Application.systemLanguage == SystemLanguage.Ukrainian || Application.systemLanguage == SystemLanguage.Belarusian)
                 {
                     GetComponent<EnemyStats>().trophyText.text = GetComponent<EnemyStats>().trophyText.GetComponent<EnemyBestiary>().stateText;
                 }
-                if (Application.systemLanguage != SystemLanguage.Russian)
+                else
                 {
                     GetComponent<EnemyStats>().trophyText.text = GetComponent<EnemyStats>().trophyText.GetComponent<EnemyBestiary>().EngStateText;
                 }

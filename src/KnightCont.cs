@@ -658,11 +658,11 @@ public class KnightCont : MonoBehaviour
                 droppedTrophy.GetComponent<GetEnquip>().itemScript = trophyScript;
                 GetComponent<EnemyStats>().hero.GetComponent<PelrinixStats>().StatisticsScript.GetComponent<Statistics>().EquipmentsDropped += 1;
                 // Only Russian selects stateText here; every other language gets EngStateText.
-                if (Application.systemLanguage == SystemLanguage.Russian)
+                if (Application.systemLanguage == SystemLanguage.Russian || Application.systemLanguage == SystemLanguage.Ukrainian || Application.systemLanguage == SystemLanguage.Belarusian)
                 {
                     GetComponent<EnemyStats>().trophyText.text = GetComponent<EnemyStats>().trophyText.GetComponent<EnemyBestiary>().stateText;
                 }
-                if (Application.systemLanguage != SystemLanguage.Russian)
+                else
                 {
                     GetComponent<EnemyStats>().trophyText.text = GetComponent<EnemyStats>().trophyText.GetComponent<EnemyBestiary>().EngStateText;
                 }

@@ -278,11 +278,11 @@ public class SorceressCont : MonoBehaviour
 				item.GetComponent<GetEnquip>().itemScript = trophyScript;
 				this.GetComponent<EnemyStats>().hero.GetComponent<PelrinixStats>().StatisticsScript.GetComponent<Statistics>().EquipmentsDropped++;
 
-				if (Application.systemLanguage == SystemLanguage.Russian)
+				if (Application.systemLanguage == SystemLanguage.Russian || Application.systemLanguage == SystemLanguage.Ukrainian || Application.systemLanguage == SystemLanguage.Belarusian)
 				{
 					this.GetComponent<EnemyStats>().trophyText.text = this.GetComponent<EnemyStats>().trophyText.GetComponent<EnemyBestiary>().stateText;
 				}
-				if (Application.systemLanguage != SystemLanguage.Russian)
+				else
 				{
 					this.GetComponent<EnemyStats>().trophyText.text = this.GetComponent<EnemyStats>().trophyText.GetComponent<EnemyBestiary>().EngStateText;
 				}

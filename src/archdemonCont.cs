@@ -404,11 +404,11 @@ public class archdemonCont : MonoBehaviour
                 GameObject azure = Instantiate(trophy, transform.position, Quaternion.identity, gameObject.GetComponent<EnemyStats>().hero.GetComponent<PelrinixStats>().nextRoomObjects.GetComponent<ObjectDestroyed>().destrEffect.transform.parent);
                 azure.GetComponent<GetEnquip>().itemScript = trophyScript;
                 gameObject.GetComponent<EnemyStats>().hero.GetComponent<PelrinixStats>().StatisticsScript.GetComponent<Statistics>().EquipmentsDropped += 1;
-                if (Application.systemLanguage == SystemLanguage.Russian)
+                if (Application.systemLanguage == SystemLanguage.Russian || Application.systemLanguage == SystemLanguage.Ukrainian || Application.systemLanguage == SystemLanguage.Belarusian)
                 {
                     gameObject.GetComponent<EnemyStats>().trophyText.text = gameObject.GetComponent<EnemyStats>().trophyText.GetComponent<EnemyBestiary>().stateText;
                 }
-                if (Application.systemLanguage != SystemLanguage.Russian)
+                else
                 {
                     gameObject.GetComponent<EnemyStats>().trophyText.text = gameObject.GetComponent<EnemyStats>().trophyText.GetComponent<EnemyBestiary>().EngStateText;
                 }

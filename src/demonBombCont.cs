@@ -171,10 +171,10 @@ public class demonBombCont : MonoBehaviour {
                 newItem.GetComponent<GetEnquip>().itemScript = trophyScript;
                 GetComponent <EnemyStats>().hero.GetComponent<PelrinixStats>().StatisticsScript.GetComponent<Statistics>().ItemsDropped++;
 
-                if (Application.systemLanguage == SystemLanguage.Russian)
+                if (Application.systemLanguage == SystemLanguage.Russian || Application.systemLanguage == SystemLanguage.Ukrainian || Application.systemLanguage == SystemLanguage.Belarusian)
                     GetComponent<EnemyStats>().trophyText.text = GetComponent<EnemyStats>().trophyText.GetComponent<EnemyBestiary>().stateText;
 		
-                if (Application.systemLanguage != SystemLanguage.Russian)
+                else
                     GetComponent<EnemyStats>().trophyText.text = GetComponent<EnemyStats>().trophyText.GetComponent<EnemyBestiary>().EngStateText;
                 GetComponent<EnemyStats>().trophyText.GetComponent<EnemyBestiary>().IsOpen = true;
             }
