@@ -50,6 +50,7 @@ public class BatriderCont : MonoBehaviour
             if (GetComponent<EnemyStats>().Health <= 0)
             {
                 dead();
+                return;
             }
 
 

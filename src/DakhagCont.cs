@@ -222,10 +222,12 @@ public class DakhagCont : MonoBehaviour
             if (GetComponent<EnemyStats>().Health <= 0 && !bossRush)
             {
                 Dead();
+                return;
             }
             if (GetComponent<EnemyStats>().Health <= 0 && bossRush)
             {
                 BRDead();
+                return;
             }
 
             if (start)

@@ -157,10 +157,12 @@ public class DariusCont : MonoBehaviour
             if (GetComponent<EnemyStats>().Health <= 0 && !bossRush)
             {
                 Dead();
+                return;
             }
             if (GetComponent<EnemyStats>().Health <= 0 && bossRush)
             {
                 BRDead();
+                return;
             }
 
             if (GetComponent<EnemyStats>().Health <= health_Stage_2 && stage == 1)

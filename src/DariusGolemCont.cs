@@ -390,11 +390,13 @@ public class DariusGolemCont : MonoBehaviour
                 {
                     DeadGameOver();
                 }
+                return;
             }
 
             if (GetComponent<EnemyStats>().Health <= 0f && bossRush)
             {
                 BRDead();
+                return;
             }
 
             if (GetComponent<EnemyStats>().Health <= health_Stage_2 && stage == 1)
@@ -759,7 +761,7 @@ public class DariusGolemCont : MonoBehaviour
 
     void FixedUpdate()
     {
-        if (cooldown)
+        if (cooldown && !oneDead)
         {
             if (rangeToPelrinix <= -13f || rangeToPelrinix >= 13f)
             {

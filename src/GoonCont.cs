@@ -57,6 +57,7 @@ public class GoonCont : MonoBehaviour
             if (GetComponent<EnemyStats>().Health <= 0)
             {
                 dead();
+                return;
             }
             if (agr && !attack && !DamageTaken)
             {

@@ -191,10 +191,12 @@ public class KatsuroCont : MonoBehaviour
 			if (GetComponent<EnemyStats>().Health <= 0f && !bossRush)
 			{
 				Dead();
+				return;
 			}
 			if (GetComponent<EnemyStats>().Health <= 0f && bossRush)
 			{
 				BRDead();
+				return;
 			}
 			if (GetComponent<EnemyStats>().Health <= health_Stage_2 && stage == 1)
 			{

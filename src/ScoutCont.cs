@@ -83,6 +83,7 @@ public class ScoutCont : MonoBehaviour {
             if (gameObject.GetComponent<EnemyStats>().Health <= 0f)
             {
                 dead();
+                return;
             }
 
             //таймер для резкости поворотов

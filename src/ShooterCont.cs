@@ -56,6 +56,7 @@ public class ShooterCont : MonoBehaviour
             if (GetComponent<EnemyStats>().Health <= 0)
             {
                 dead();
+                return;
             }
             
             if (rotateReady == false)

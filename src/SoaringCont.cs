@@ -48,6 +48,7 @@ public class SoaringCont : MonoBehaviour
             if (GetComponent<EnemyStats>().Health <= 0)
             {
                 dead();
+                return;
             }
 
 

@@ -69,6 +69,7 @@ public class SorcererCont : MonoBehaviour
             {
                 dead();
                 oneDead = true;
+                return;
             }
 
 

@@ -153,15 +153,15 @@ public class TreantaurController : MonoBehaviour
             // 300 shows as 150/300.
             HealthBar.value = GetComponent<EnemyStats>().Health;
             HealthText.text = Mathf.RoundToInt(GetComponent<EnemyStats>().Health) + "/" + Mathf.RoundToInt(maxHealth);
-            // Death does not return early, so the rest of this block still runs in the same frame.
-            // Only from the next frame does oneDead skip it.
             if (GetComponent<EnemyStats>().Health <= 0 && !bossRush)
             {
                 Dead();
+                return;
             }
             if (GetComponent<EnemyStats>().Health <= 0 && bossRush)
             {
                 BRDead();
+                return;
             }
             // The stage checks run in order and each needs the previous stage, so one frame can
             // climb several stages. Dropping from 300 to 50 of 300 health goes 1→2→3→4 and leaves

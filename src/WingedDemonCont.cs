@@ -40,6 +40,7 @@ public class WingedDemonCont : MonoBehaviour {
 
 			if (GetComponent<EnemyStats>().Health <= 0) {
 				dead();
+				return;
 			}
 	
 			if (agr && push == false) {

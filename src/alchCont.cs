@@ -53,6 +53,7 @@ public class alchCont : MonoBehaviour
             if (GetComponent<EnemyStats>().Health <= 0)
             {
                 Dead();
+                return;
             }
 
             if (rangeToPelrinix > 0)

@@ -78,6 +78,7 @@ public class archdemonCont : MonoBehaviour
             if (gameObject.GetComponent<EnemyStats>().Health <= 0)
             {
                 dead();
+                return;
             }
 
             if (rotateReady == false)

@@ -45,6 +45,7 @@ public class dogDemonCont : MonoBehaviour
 			if (GetComponent<EnemyStats>().Health <= 0)
 			{
 				dead();
+				return;
 			}
 			if (agr && !DamageTaken)
 			{

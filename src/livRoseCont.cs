@@ -46,6 +46,7 @@ public class livRoseCont : MonoBehaviour
             if (GetComponent<EnemyStats>().Health <= 0)
             {
                 dead();
+                return;
             }
             if (!rotateReady)
             {

@@ -73,6 +73,7 @@ public class mDragonCont : MonoBehaviour
             if (GetComponent<EnemyStats>().Health <= 0)
             {
                 dead();
+                return;
             }
 
             if(rotateReady == false)

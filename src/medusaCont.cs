@@ -77,9 +77,8 @@ public class medusaCont : MonoBehaviour
         {
             if (GetComponent<EnemyStats>().Health <= 0)
             {
-                // dead() sets oneDead, but the rest of this block still runs once in the same
-                // frame.
                 dead();
+                return;
             }
 
             rangeToPoint = Vector3.Distance(currentPoint.transform.position, transform.position);

@@ -67,6 +67,7 @@ public class spearCont : MonoBehaviour
 			if (this.GetComponent<EnemyStats>().Health <= 0)
 			{
 				dead();
+				return;
 			}
 
 

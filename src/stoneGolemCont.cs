@@ -65,6 +65,7 @@ public class stoneGolemCont : MonoBehaviour
         if(GetComponent<EnemyStats>().Health <= 0)
         {
             dead();
+            return;
         }
         //обычный режим
         if(agr)

@@ -116,9 +116,11 @@ public class varmacCont : MonoBehaviour {
             HealthText.text = Mathf.RoundToInt(GetComponent<EnemyStats>().Health) + "/" + Mathf.RoundToInt(maxHealth);
             if(GetComponent<EnemyStats>().Health <= 0 && !bossRush){
                 Dead();
+                return;
             }
             if(GetComponent<EnemyStats>().Health <= 0 && bossRush){
                 BRDead();
+                return;
             }
 			if(GetComponent<EnemyStats>().Health <= health_Stage_2 && stage == 1){
 				cooldownMinDuration = cd_Min_Stage_2;
