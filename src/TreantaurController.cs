@@ -536,6 +536,7 @@ public class TreantaurController : MonoBehaviour
         GetComponent<Animator>().SetBool("1_act_run", false);
         GetComponent<Animator>().SetBool("4_act", false);
         GetComponent<Animator>().SetBool("Dead", true);
+        spikesObj.GetComponent<Animator>().SetBool("Up", false);
         plot.GetComponent<plotsObjects>().isTrue = true;
         barObject.SetActive(false);
         coll_1.GetComponent<PolygonCollider2D>().enabled = false;
@@ -604,6 +605,7 @@ public class TreantaurController : MonoBehaviour
         GetComponent<Animator>().SetBool("1_act_run", false);
         GetComponent<Animator>().SetBool("4_act", false);
         GetComponent<Animator>().SetBool("Dead", true);
+        spikesObj.GetComponent<Animator>().SetBool("Up", false);
         barObject.SetActive(false);
         coll_1.GetComponent<PolygonCollider2D>().enabled = false;
         coll_2.GetComponent<PolygonCollider2D>().enabled = false;
