@@ -38,6 +38,18 @@ namespace Game.Tests
 
             Hit(h, knight.gameObject);
             Assert.Equal(15, enemy.Health);
+
+            // the shield key let go with no shield held stalls no swing
+            Engine.Run(30);
+            Input.Press(KeyCode.Keypad2);
+            Input.Press(KeyCode.Keypad4);
+            Engine.Frame();
+            Input.Release(KeyCode.Keypad2);
+            Input.Release(KeyCode.Keypad4);
+            Engine.Frame();
+            float swing = h.ctl.attackAnim;
+            Engine.Frame();
+            Assert.True(h.ctl.attackAnim > swing);
         }
     
         [Fact]

@@ -30,6 +30,11 @@ namespace Game.Tests
             Engine.Run(10);
             Assert.True(bat.transform.position.x < 5.5f);
             KillPaysOut(h, bat, k => k.batkills, heart: false);
+
+            // the dead bat flies no further
+            float fell = bat.transform.position.x;
+            Engine.Run(10);
+            Assert.Equal(fell, bat.transform.position.x);
         }
 
         [Fact]

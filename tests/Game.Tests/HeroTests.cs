@@ -455,6 +455,10 @@ namespace Game.Tests
             Assert.True(h.ctl.SkillSlide && h.ctl.SkillDive && h.ctl.SkillPassTheBarrier && h.ctl.DoubleJump && h.ctl.SkillDashDown);
             foreach (Button b in buttons) Assert.True(b.interactable);
             Assert.Equal("Kick down", h.ctl.dashDownText.text);
+
+            // M in play wipes no save
+            Scene.Tap(KeyCode.M);
+            Assert.True(PlayerPrefs.HasKey("Slide"));
         }
     }
 }
