@@ -162,8 +162,8 @@ col.GetComponent<Arrow>().Destr();}
 if (col.tag == "Spikes" && Pelrinix.GetComponent<PelrinixController>().DamageTaken == false && Pelrinix.GetComponent<PelrinixController>().Dead == false && Pelrinix.GetComponent<PelrinixController>().DamageTakenCooldown == false && Pelrinix.GetComponent<PelrinixController>().UnDamage == false && Pelrinix.GetComponent<PelrinixController>().DamageTakenCooldown == false)
  {
  Pelrinix.GetComponent<PelrinixStats>().health -= col.GetComponent<ObjectDestroyed>().LifeTime / 100 * Pelrinix.GetComponent<PelrinixStats>().damageResist;
- Text lol = Instantiate(Pelrinix.GetComponent<PelrinixController>().text, Pelrinix.GetComponent<PelrinixController>().textSpawn.transform.position, Quaternion.identity, Pelrinix.GetComponent<PelrinixController>().textSpawn.transform.parent);
-lol.text = "-" + Mathf.RoundToInt(col.GetComponent<ObjectDestroyed>().LifeTime / 100 * Pelrinix.GetComponent<PelrinixStats>().damageResist);
+ Text dam = Instantiate(Pelrinix.GetComponent<PelrinixController>().text, Pelrinix.GetComponent<PelrinixController>().textSpawn.transform.position, Quaternion.identity, Pelrinix.GetComponent<PelrinixController>().textSpawn.transform.parent);
+dam.text = "-" + Mathf.RoundToInt(col.GetComponent<ObjectDestroyed>().LifeTime / 100 * Pelrinix.GetComponent<PelrinixStats>().damageResist);
 if (Pelrinix.GetComponent<PelrinixController>().rotateRight == true) {Pelrinix.GetComponent<Rigidbody2D>().velocity = new Vector2(-60, 40);}
  if (Pelrinix.GetComponent<PelrinixController>().rotateRight == false) {Pelrinix.GetComponent<Rigidbody2D>().velocity = new Vector2(60, 40);}
 
@@ -186,8 +186,8 @@ Pelrinix.GetComponent<PelrinixController>().DTC = -0.25f;                       
 if (col.tag == "CeilingSpikes" && Pelrinix.GetComponent<PelrinixController>().DamageTaken == false && Pelrinix.GetComponent<PelrinixController>().Dead == false && Pelrinix.GetComponent<PelrinixController>().DamageTakenCooldown == false && Pelrinix.GetComponent<PelrinixController>().UnDamage == false && Pelrinix.GetComponent<PelrinixController>().DamageTakenCooldown == false)
  {
  Pelrinix.GetComponent<PelrinixStats>().health -= col.GetComponent<CeilingSpikes>().damage / 100 * Pelrinix.GetComponent<PelrinixStats>().damageResist;
- Text lol = Instantiate(Pelrinix.GetComponent<PelrinixController>().text, Pelrinix.GetComponent<PelrinixController>().textSpawn.transform.position, Quaternion.identity, Pelrinix.GetComponent<PelrinixController>().textSpawn.transform.parent);
-lol.text = "-" + Mathf.RoundToInt(col.GetComponent<CeilingSpikes>().damage / 100 * Pelrinix.GetComponent<PelrinixStats>().damageResist);
+ Text dam = Instantiate(Pelrinix.GetComponent<PelrinixController>().text, Pelrinix.GetComponent<PelrinixController>().textSpawn.transform.position, Quaternion.identity, Pelrinix.GetComponent<PelrinixController>().textSpawn.transform.parent);
+dam.text = "-" + Mathf.RoundToInt(col.GetComponent<CeilingSpikes>().damage / 100 * Pelrinix.GetComponent<PelrinixStats>().damageResist);
 
                                     //Смещение в зависимости от положения шипов
 if (Pelrinix.transform.position.x - col.transform.position.x < 0) {Pelrinix.GetComponent<Rigidbody2D>().velocity = new Vector2(-60, 20);}
@@ -226,8 +226,8 @@ void OnTriggerEnter2D(Collider2D col)
 if (col.tag == "Barrier" && Pelrinix.GetComponent<PelrinixController>().Dead == false && Pelrinix.GetComponent<PelrinixController>().SkillPassTheBarrier == false && Pelrinix.GetComponent<PelrinixController>().UnDamage == false) 
  {
  Pelrinix.GetComponent<PelrinixStats>().health -= 50;
- Text lol = Instantiate(Pelrinix.GetComponent<PelrinixController>().text, Pelrinix.GetComponent<PelrinixController>().textSpawn.transform.position, Quaternion.identity, Pelrinix.GetComponent<PelrinixController>().textSpawn.transform.parent);
-lol.text = "-50";
+ Text dam = Instantiate(Pelrinix.GetComponent<PelrinixController>().text, Pelrinix.GetComponent<PelrinixController>().textSpawn.transform.position, Quaternion.identity, Pelrinix.GetComponent<PelrinixController>().textSpawn.transform.parent);
+dam.text = "-50";
 if (col.GetComponent<ObjectDestroyed>().TimerOn == false) {Pelrinix.GetComponent<Rigidbody2D>().velocity = new Vector2(-60, 40);}
  if (col.GetComponent<ObjectDestroyed>().TimerOn == true) {Pelrinix.GetComponent<Rigidbody2D>().velocity = new Vector2(60, 40);}
 
