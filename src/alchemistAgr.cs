@@ -6,7 +6,7 @@ public class alchemistAgr : MonoBehaviour
 
     private void OnTriggerEnter2D(Collider2D col)
     {
-        if (col.tag == "Pelrinix" && (bool)enemy.GetComponent<alchCont>() && enemy.GetComponent<alchCont>().agr == false)
+        if (col.tag == "Pelrinix" && enemy.GetComponent<alchCont>() && enemy.GetComponent<alchCont>().agr == false)
         {
             enemy.GetComponent<alchCont>().agr = true;
             enemy.GetComponent<alchCont>().cooldown = true;
