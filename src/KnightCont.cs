@@ -657,7 +657,7 @@ public class KnightCont : MonoBehaviour
                 // The spawned pickup receives trophyScript as its itemScript.
                 droppedTrophy.GetComponent<GetEnquip>().itemScript = trophyScript;
                 GetComponent<EnemyStats>().hero.GetComponent<PelrinixStats>().StatisticsScript.GetComponent<Statistics>().EquipmentsDropped += 1;
-                // Only Russian selects stateText here; every other language gets EngStateText.
+                // Russian, Ukrainian and Belarusian select stateText here; every other language gets EngStateText.
                 if (Application.systemLanguage == SystemLanguage.Russian || Application.systemLanguage == SystemLanguage.Ukrainian || Application.systemLanguage == SystemLanguage.Belarusian)
                 {
                     GetComponent<EnemyStats>().trophyText.text = GetComponent<EnemyStats>().trophyText.GetComponent<EnemyBestiary>().stateText;

@@ -365,8 +365,8 @@ public class boarCont : MonoBehaviour
                 trophyCopy.GetComponent<GetEnquip>().itemScript = trophyScript;
                 GetComponent<EnemyStats>().hero.GetComponent<PelrinixStats>().StatisticsScript.GetComponent<Statistics>().EquipmentsDropped++;
 
-                // Only the Russian system language gets stateText here. Every other language,
-                // Ukrainian and Belarusian included, gets EngStateText.
+                // Russian, Ukrainian and Belarusian get stateText here. Every other language gets
+                // EngStateText.
                 if (Application.systemLanguage == SystemLanguage.Russian || Application.systemLanguage == SystemLanguage.Ukrainian || Application.systemLanguage == SystemLanguage.Belarusian)
                 {
                     GetComponent<EnemyStats>().trophyText.text = GetComponent<EnemyStats>().trophyText.GetComponent<EnemyBestiary>().stateText;

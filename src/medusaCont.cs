@@ -216,8 +216,7 @@ public class medusaCont : MonoBehaviour
                 // The pickup's GetEnquip is given the item script to use.
                 trophyW.GetComponent<GetEnquip>().itemScript = trophyScript;
                 GetComponent<EnemyStats>().hero.GetComponent<PelrinixStats>().StatisticsScript.GetComponent<Statistics>().ItemsDropped += 1;
-                // Here only Russian gets stateText. Ukrainian and Belarusian get EngStateText,
-                // unlike the button text above.
+                // Here Russian, Ukrainian and Belarusian get stateText, as the button text above does.
                 if (Application.systemLanguage == SystemLanguage.Russian || Application.systemLanguage == SystemLanguage.Ukrainian || Application.systemLanguage == SystemLanguage.Belarusian)
                 {
                     GetComponent<EnemyStats>().trophyText.text = GetComponent<EnemyStats>().trophyText.GetComponent<EnemyBestiary>().stateText;
