@@ -73,11 +73,11 @@ public class morayCont : MonoBehaviour
         {
             if (GetComponent<EnemyStats>().Health <= 0f)
             {
-                // dead() sets oneDead, so the missile logic below is skipped this frame.
                 dead();
+                return;
             }
 
-            if (agr == true && oneDead == false)
+            if (agr == true)
             {
                 missileSpawnTimer += Time.deltaTime;
 
