@@ -105,6 +105,7 @@ public class DariusGolemCont : MonoBehaviour
 
     bool endDialogue_2;
     float d2Timer;
+    bool d2One;
     public Transform pelrinixAfterDialogue;
     public Transform camAfterDialogue;
 
@@ -333,8 +334,9 @@ public class DariusGolemCont : MonoBehaviour
             {
                 d2Timer += Time.deltaTime;
 
-                if (d2Timer >= 1.5f && d2Timer < 1.65f)
+                if (d2Timer >= 1.5f && d2One == false)
                 {
+                    d2One = true;
                     Pelrinix.transform.position = pelrinixAfterDialogue.position;
 
                     Pelrinix.GetComponent<PelrinixController>().camFollowObject.transform.position = camAfterDialogue.position;
