@@ -341,6 +341,7 @@ public class KatsuroCont : MonoBehaviour
 				{
 					knife = false;
 					knifeOne = false;
+					actionTimer = 0f;
 					cooldown = true;
 				}
 			}
@@ -517,6 +518,7 @@ public class KatsuroCont : MonoBehaviour
 				{
 					smokeBomb = false;
 					smokeBombOne = false;
+					actionTimer = 0f;
 					cooldown = true;
 				}
 			}

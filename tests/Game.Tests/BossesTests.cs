@@ -106,7 +106,20 @@ namespace Game.Tests
         {
             Hero h = NewHero();
             KatsuroCont b = Scene.BuildKatsuro(h, new Vector2(10, 0));
-            Fight<KaturoAgr>(h, b, () => b.colliders.activeSelf, 5, () => Engine.Run(400), 700);
+            Fight<KaturoAgr>(h, b, () => b.colliders.activeSelf, 3, () =>
+            {
+                // the hero swings close by just after a thrown knife: the back dash still dashes
+                Assert.True(Until(() => b.knife, 500));
+                Assert.True(Until(() => b.cooldown));
+                h.go.transform.position = b.transform.position + new Vector3(-6, 0, 0);
+                Input.Press(KeyCode.Keypad4);
+                Engine.Frame();
+                Input.Release(KeyCode.Keypad4);
+                Assert.True(Until(() => b.backDash, 5));
+                Engine.Frame();
+                Assert.True(b.backDash);
+                Engine.Run(400);
+            }, 700);
             Assert.Equal(1, h.kills.katsuro);
             Assert.True(b.Trophy.activeSelf);
         }
@@ -186,6 +199,7 @@ namespace Game.Tests
             Engine.Run(80);
             Assert.True(b.Trophy.activeSelf && h.ctl.ControlOn && !b.Pelrinix_1.activeSelf);
             Assert.Equal("noRoom(Clone)", h.stats.nextRoomObjects.name);
+            Assert.Equal(1, h.statistics.EquipmentsDropped);
             var s = b.GetComponent<EnemyStats>();
             Paid(h, s, 1500);
             Assert.Equal(1, h.kills.dariusGolem);
