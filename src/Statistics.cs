@@ -83,6 +83,7 @@ public class Statistics : MonoBehaviour
         QuestsCompleted = PlayerPrefs.GetInt("Stat_12");
         DecorationBroken = PlayerPrefs.GetInt("Stat_13");
         SecretsFound = PlayerPrefs.GetInt("Stat_14");
+        StudiedBooks = PlayerPrefs.GetInt("Stat_15");
         FamiliarsUpgraded = PlayerPrefs.GetInt("Stat_16");
         MakingPotions = PlayerPrefs.GetInt("Stat_17");
         MakingWeapons = PlayerPrefs.GetInt("Stat_18");
@@ -181,6 +182,7 @@ public class Statistics : MonoBehaviour
         PlayerPrefs.SetInt("Stat_12", QuestsCompleted);
         PlayerPrefs.SetInt("Stat_13", DecorationBroken);
         PlayerPrefs.SetInt("Stat_14", SecretsFound);
+        PlayerPrefs.SetInt("Stat_15", StudiedBooks);
         PlayerPrefs.SetInt("Stat_16", FamiliarsUpgraded);
         PlayerPrefs.SetInt("Stat_17", MakingPotions);
         PlayerPrefs.SetInt("Stat_18", MakingWeapons);

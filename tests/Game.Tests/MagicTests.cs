@@ -336,6 +336,12 @@ namespace Game.Tests
             Fireball();
             Assert.Equal(5, b.level);
             Assert.Equal(1, h.statistics.StudiedBooks);
+
+            // the studied book counts in the saved statistics
+            Scene.BuildSavePoint(h, 1, 1, Vector2.zero, m.Book(1)).save();
+            Restart();
+            Start(1, 1, 10000);
+            Assert.Equal(1, h.statistics.StudiedBooks);
         }
     }
 }
