@@ -249,6 +249,8 @@ public class ShooterCont : MonoBehaviour
                 GetComponent<Animator>().SetBool("Attack_3", false);
                 GetComponent<Animator>().SetBool("Run", false);
                 attack_1 = false;
+                attack_2 = false;
+                attack_1_one = false;
                 attacktimer = 0;
                     
                 DMGtimer = DMGtimer + Time.deltaTime;

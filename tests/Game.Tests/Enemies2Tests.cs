@@ -44,6 +44,20 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ShooterHurtDropsTheDashItsCooldownStartsMeanwhile()
+        {
+            var c = Scene.Enemy<ShooterCont>(h, 42, new Vector2(10, 0));
+            c.bomb = Scene.Enemy2Bomb(); c.cooldownDuration = 0.2f; c.DamageTakenTime = 1f;
+            Scene.Ground(Scene.Sensor<ShooterGroundCheck>(c.gameObject));
+            Wake(Scene.Sensor<ShooterAgr>(c.gameObject));
+            UnityEngine.Random.InitState(3);
+            Hit(h, c.gameObject);
+            Assert.True(c.DamageTaken);
+            Assert.True(Until(() => !c.DamageTaken));
+            Assert.False(c.attack_2 && c.cooldown);
+        }
+
+        [Fact]
         public void UrnSnakeStrikesWhileTheHeroIsNearHidesWhenHeLeavesAndPaysOut()
         {
             var c = Scene.Enemy<SnakeCont>(h, 26, new Vector2(5, 0));
