@@ -1,14 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-
-public class linkToSpheres : MonoBehaviour
-{
-    public GameObject sphere_1;
-    public GameObject sphere_2;
-    public GameObject sphere_3;
-    public GameObject sphere_4;
-    public GameObject sphere_5;
-}
 public class SorcererCont : MonoBehaviour
 {
     public bool agr;
